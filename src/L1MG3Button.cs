@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Pipe piece that turns in 60-degree steps. Its rotation in the scene is the correct angle.
+/// </summary>
+public class L1MG3Button : MonoBehaviour
+{
+    Button button;
+    float rightRotation;
+
+    public L1MG3Manager mg03Manager;
+
+    bool check;
+
+    // Use this for initialization
+    void Start()
+    {
+        check = false;
+        rightRotation = gameObject.transform.rotation.eulerAngles.z;
+        // Random.Range(1, 4) gives 1 to 3, so the piece starts 60, 120 or 180 degrees away from
+        // its solved angle.
+        int randRot = -60 * Random.Range(1, 4);
+        transform.Rotate(0, 0, randRot);
+    }
+
+    void OnMouseDown()
+    {
+        RotateObject();
+    }
+
+    public void RotateObject()
+    {
+        SoundManager.Instance.PlayAudioFile("loc01_mg03__turn_elements");
+        transform.Rotate(0, 0, 60);
+
+        if (gameObject.transform.rotation.eulerAngles.z > -10)
+        {
+            if (gameObject.transform.rotation.eulerAngles.z < 10)
+            {
+                transform.eulerAngles = new Vector3(0, 0, 0);
+            }
+        }
+
+
+        // The check flag keeps the manager's count to one entry per piece, taken off again when
+        // the piece leaves alignment.
+        if (rightRotation == gameObject.transform.rotation.eulerAngles.z)
+        {
+            check = true;
+            mg03Manager.IncrementCount();
+        }
+        else if (check)
+        {
+            mg03Manager.DecrementCount();
+            check = false;
+        }
+    }
+}

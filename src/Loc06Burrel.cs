@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty component; it has no behaviour.
+/// </summary>
+public class Loc06Burrel : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start()
+	{
+
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty component with no behaviour of its own.
+/// </summary>
+public class LowerAreaALever : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members, so adding it changes no behaviour.
+/// </summary>
+public class TouchCamera : MonoBehaviour {
+}
