@@ -1,0 +1,69 @@
+// Stand-in for the Unity engine (headless): Component and Behaviour. A component's name and tag
+// are its GameObject's. Enabling or disabling a MonoBehaviour on an active object sends
+// OnEnable/OnDisable.
+using System;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject _gameObject;
+
+        public GameObject gameObject => _gameObject;
+
+        public Transform transform => _gameObject?._transform;
+
+        public string tag
+        {
+            get => _gameObject.tag;
+            set => _gameObject.tag = value;
+        }
+
+        internal override string GetName() => _gameObject != null ? _gameObject.name : base.GetName();
+
+        internal override void SetName(string value)
+        {
+            if (_gameObject != null) _gameObject.name = value;
+            else base.SetName(value);
+        }
+
+        public T GetComponent<T>() => _gameObject.GetComponent<T>();
+        public Component GetComponent(Type type) => _gameObject.GetComponent(type);
+        public T[] GetComponents<T>() => _gameObject.GetComponents<T>();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>() => _gameObject.GetComponentInParent<T>();
+
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
+            _gameObject.SendMessage(methodName, value, options);
+
+        public void SendMessage(string methodName, SendMessageOptions options) => _gameObject.SendMessage(methodName, null, options);
+
+        /// <summary>
+        /// Called on the clone after Instantiate copied the fields of the original (all instance
+        /// fields for types of this assembly, serialized fields for game types), so a component
+        /// can fix up state that must not be shared or copied.
+        /// </summary>
+        protected internal virtual void OnCloned(Component original) { }
+    }
+
+    public class Behaviour : Component
+    {
+        bool _enabled = true;
+
+        public bool enabled
+        {
+            get => _enabled;
+            set
+            {
+                if (_enabled == value) return;
+                _enabled = value;
+                Engine.EnabledChanged(this);
+            }
+        }
+
+        internal void SetEnabledSilently(bool value) => _enabled = value;
+
+        public bool isActiveAndEnabled => _enabled && _gameObject != null && _gameObject.activeInHierarchy;
+    }
+}

@@ -1,0 +1,81 @@
+// Stand-in for the Unity engine (headless): colliders and rigidbodies keep their values; there
+// is no simulation. Physics2D.Raycast is a point test against box colliders.
+using System;
+
+namespace UnityEngine
+{
+    public enum ForceMode
+    {
+        Acceleration = 5,
+    }
+
+    public class Collider2D : Behaviour { }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = new Vector2(1f, 1f);
+    }
+
+    public class PolygonCollider2D : Collider2D { }
+
+    public class Rigidbody2D : Component { }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 angularVelocity;
+
+        /// <summary>Cap on the angular speed, in radians per second.</summary>
+        public float maxAngularVelocity = 7f;
+
+        /// <summary>
+        /// Torque about the body's own axes (taken as world axes: rotation is ignored). With
+        /// Acceleration it changes the angular velocity by torque x Time.deltaTime at once, capped
+        /// at maxAngularVelocity.
+        /// </summary>
+        public void AddRelativeTorque(Vector3 torque, ForceMode mode)
+        {
+            float dt = Time.deltaTime;
+            Vector3 v = new Vector3(angularVelocity.x + torque.x * dt, angularVelocity.y + torque.y * dt, angularVelocity.z + torque.z * dt);
+            float len = (float)Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
+            if (len > maxAngularVelocity && len > 0f)
+            {
+                float k = maxAngularVelocity / len;
+                v = new Vector3(v.x * k, v.y * k, v.z * k);
+            }
+            angularVelocity = v;
+        }
+    }
+
+    public struct RaycastHit2D
+    {
+        /// <summary>The collider hit; null when nothing was hit.</summary>
+        public Collider2D collider;
+    }
+
+    public static class Physics2D
+    {
+        /// <summary>
+        /// Returns the enabled BoxCollider2D on an active object whose box (centred on its
+        /// transform, size scaled through the parent chain) contains the origin. The direction is
+        /// ignored: the game only casts with Vector2.zero, a point query.
+        /// </summary>
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
+        {
+            foreach (BoxCollider2D box in Object.FindObjectsOfType<BoxCollider2D>())
+            {
+                if (box == null || !box.enabled || !box.gameObject.activeInHierarchy) continue;
+                Vector3 c = box.transform.position;
+                float sx = 1f, sy = 1f;
+                for (Transform t = box.transform; t != null; t = t.parent)
+                {
+                    sx *= t.localScale.x;
+                    sy *= t.localScale.y;
+                }
+                float hw = Math.Abs(box.size.x * sx) / 2f, hh = Math.Abs(box.size.y * sy) / 2f;
+                if (origin.x >= c.x - hw && origin.x <= c.x + hw && origin.y >= c.y - hh && origin.y <= c.y + hh)
+                    return new RaycastHit2D { collider = box };
+            }
+            return new RaycastHit2D();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine (headless): Rect, an axis-aligned rectangle.
+namespace UnityEngine
+{
+    public struct Rect
+    {
+        public float x, y, width, height;
+
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x; this.y = y; this.width = width; this.height = height;
+        }
+
+        public override string ToString() => $"(x:{x}, y:{y}, width:{width}, height:{height})";
+    }
+}
