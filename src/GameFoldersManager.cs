@@ -55,27 +55,13 @@ public class GameFoldersManager : MonoBehaviour
     {
         string folderPath = GetGameFolderPathByName(folderName);
         string sourcePath = Path.Combine(Application.dataPath, folderPath);
-        string targetPath = Path.Combine(GetRootPath(), folderPath);
+        // The root is the parent of the data folder, where OptionsPanel opens it.
+        string targetPath = Path.Combine(Path.GetDirectoryName(Application.dataPath), folderPath);
 
         if (Directory.Exists(sourcePath) && !Directory.Exists(targetPath))
         {
             Directory.Move(sourcePath, targetPath);
             Debug.Log("GAME FOLDERS: " + folderName + " moved to " + targetPath);
         }
-    }
-
-    /// <summary>
-    /// The parent of the data folder, with a trailing slash, as OptionsPanel builds it.
-    /// </summary>
-    private string GetRootPath()
-    {
-        string currentPath = Application.dataPath;
-        string[] splittedPath = currentPath.Split('/');
-        currentPath = "";
-        for (int i = 0; i < splittedPath.Length - 1; i++)
-        {
-            currentPath += splittedPath[i] + "/";
-        }
-        return currentPath;
     }
 }

@@ -95,30 +95,30 @@ public class GameManager : MonoBehaviour
 
     public void UpdateMGDoneCount()
     {
-        AddToStat("MGDoneCount");
+        AddToStat(XboxLiveManager.Instance.mgDoneStatName);
     }
 
     public void UpdateMGSkipCount()
     {
-        AddToStat("MGSkipCount");
+        AddToStat(XboxLiveManager.Instance.mgSkipStatName);
     }
 
     public void UpdateCollectableCount()
     {
-        AddToStat("CollectableCount");
+        AddToStat(XboxLiveManager.Instance.itemsCollectedStatName);
     }
 
     public void UpdateBerriesCount()
     {
-        AddToStat("BerriesCount");
+        AddToStat(XboxLiveManager.Instance.berriesCollectedStatName);
     }
 
     public void UpdateAchievementsCount()
     {
-        // AchievementManager has already saved the new "AchievementCounter".
-        Debug.Log("Achievements: " + SaveManager.Instance.GetInt("AchievementCounter"));
+        AddToStat(XboxLiveManager.Instance.achievementsCountStatName);
     }
 
+    // Statistics are kept in SaveManager under the names XboxLiveManager gives them.
     void AddToStat(string key)
     {
         SaveManager.Instance.SaveInt(key, SaveManager.Instance.GetInt(key) + 1);
@@ -135,7 +135,7 @@ public class GameManager : MonoBehaviour
         ProfileManager.Instance.SetScene(levels[index + 1]);
         Debug.Log("Next Level: " + ProfileManager.Instance.GetScene());
 
-        AddToStat("ChaptersCount");
+        AddToStat(XboxLiveManager.Instance.chaptersDoneStatName);
 
         ProfileManager.Instance.SaveString("saved", "saved");
         ProfileManager.Instance.SaveProfileData();

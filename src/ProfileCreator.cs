@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Main menu profile views: the profile view, the profile selector and the profile builder (the
-/// on-screen keyboard for a new profile's name). Each is shown or hidden as a whole.
+/// Main menu profile views: the profile view (with the profile builder, the on-screen keyboard for
+/// a new profile's name) and the profile selector. Each is shown or hidden as a whole.
 /// </summary>
 public class ProfileCreator : MonoBehaviour
 {
@@ -10,7 +10,6 @@ public class ProfileCreator : MonoBehaviour
 
     public GameObject profileView;
     public GameObject profileSelector;
-    public GameObject profileBuilder;
 
     void Awake()
     {
@@ -35,13 +34,5 @@ public class ProfileCreator : MonoBehaviour
     public void ShowProfileSelector(bool value)
     {
         profileSelector.SetActive(value);
-    }
-
-    /// <summary>
-    /// Opened from the selector to type a new profile's name.
-    /// </summary>
-    public void ShowProfileBuilder(bool value)
-    {
-        profileBuilder.SetActive(value);
     }
 }

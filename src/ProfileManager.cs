@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
@@ -53,7 +52,6 @@ public class ProfileManager : MonoBehaviour
         if (File.Exists(profilesDataPath))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            bf.Binder = new ProfileDataBinder();
             FileStream file = File.Open(profilesDataPath, FileMode.Open);
             profiles = (List<ProfileData>)bf.Deserialize(file);
             file.Close();
@@ -203,44 +201,5 @@ public class ProfileManager : MonoBehaviour
     public List<InventoryItem> GetInventoryItems()
     {
         return currentProfile.GetInventoryItems();
-    }
-
-    private sealed class ProfileDataBinder : SerializationBinder
-    {
-        public override Type BindToType(string assemblyName, string typeName)
-        {
-            Type type = Type.GetType(typeName + ", " + assemblyName);
-
-            if (type == null || !IsAllowed(type))
-                throw new SerializationException("Unexpected type in profiles data: " + typeName);
-
-            return type;
-        }
-
-        /// <summary>
-        /// As SaveManager's binder, plus the profile's own types and DateTime.
-        /// </summary>
-        private static bool IsAllowed(Type type)
-        {
-            if (type == typeof(ProfileData) || type == typeof(Quest) || type == typeof(InventoryItem)
-                || type == typeof(Loc01States) || type == typeof(Loc02States) || type == typeof(Loc03States)
-                || type == typeof(Loc04States) || type == typeof(Loc05States) || type == typeof(Loc06States)
-                || type == typeof(Loc07States) || type == typeof(DateTime) || type == typeof(string) || type.IsPrimitive)
-                return true;
-
-            if (type.IsArray)
-                return IsAllowed(type.GetElementType());
-
-            if (type.Assembly != typeof(object).Assembly || type.Namespace != "System.Collections.Generic")
-                return false;
-
-            foreach (Type argument in type.GetGenericArguments())
-            {
-                if (!IsAllowed(argument))
-                    return false;
-            }
-
-            return true;
-        }
     }
 }

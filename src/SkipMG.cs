@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Skip timer of the open mini-game. While a mini-game is open fillTime grows; when it reaches
 /// the game's waitTime the skip button shows, and pressing it runs that game's Skip(), which hides
-/// the button again through HideSkip.
+/// the button for good through HideSkip.
 /// </summary>
 public class SkipMG : MonoBehaviour
 {
@@ -21,6 +21,8 @@ public class SkipMG : MonoBehaviour
     /// Wait of the mini-games that have no waitTime of their own.
     /// </summary>
     public float waitTime = 60f;
+
+    private MonoBehaviour doneMG;
 
     void Awake()
     {
@@ -44,8 +46,8 @@ public class SkipMG : MonoBehaviour
     {
         MonoBehaviour activeMG = GetActiveMG();
 
-        // With no mini-game open the timer stays at zero and the button hidden.
-        if (activeMG == null)
+        // With no mini-game open, or the open one done, the timer stays at zero and the button hidden.
+        if (activeMG == null || activeMG == doneMG)
         {
             fillTime = 0;
             skipButton.gameObject.SetActive(false);
@@ -65,15 +67,14 @@ public class SkipMG : MonoBehaviour
     }
 
     /// <summary>
-    /// true hides the button and starts the wait again; false shows the button.
+    /// Called once the open game is won or skipped (with false by Loc02MG01, Loc07MG01/02 and the
+    /// Loc01 mirror, with true by the rest): either way the button goes and the timer stays stopped
+    /// until another mini-game opens.
     /// </summary>
     public void HideSkip(bool value)
     {
-        if (value)
-        {
-            fillTime = 0;
-        }
-        skipButton.gameObject.SetActive(!value);
+        doneMG = GetActiveMG();
+        skipButton.gameObject.SetActive(false);
     }
 
     /// <summary>
