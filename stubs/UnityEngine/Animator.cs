@@ -6,14 +6,11 @@ namespace UnityEngine
 {
     public enum AnimatorCullingMode
     {
-        AlwaysAnimate = 0,
+        AlwaysAnimate
     }
 
     /// <summary>Animator controller asset; a blank placeholder here.</summary>
-    public class RuntimeAnimatorController : Object
-    {
-        public RuntimeAnimatorController() { }
-    }
+    public class RuntimeAnimatorController : Object { }
 
     public class Animator : Behaviour
     {

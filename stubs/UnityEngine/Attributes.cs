@@ -19,17 +19,13 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
     public class HeaderAttribute : PropertyAttribute
     {
-        public readonly string header;
-
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
     public class SpaceAttribute : PropertyAttribute
     {
-        public readonly float height;
-
-        public SpaceAttribute(float height) { this.height = height; }
+        public SpaceAttribute(float height) { }
     }
 
     /// <summary>AddComponent adds these component types first when the object lacks them.</summary>

@@ -8,8 +8,6 @@ namespace UnityEngine
     /// <summary>Sound asset; a placeholder has length 0 unless the host sets it.</summary>
     public class AudioClip : Object
     {
-        public AudioClip() { }
-
         // Host interface: settable so a test can give a clip a duration in seconds.
         public float length { get; set; }
     }
@@ -30,17 +28,13 @@ namespace UnityEngine
             set => _volume = Math.Clamp(value, 0f, 1f);
         }
 
-        /// <summary>True after Play with a clip until Stop.</summary>
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
             if (!CanPlay()) return;
-            isPlaying = clip != null;
             if (clip != null) played.Add(clip.name);
         }
 
-        public void Stop() { isPlaying = false; }
+        public void Stop() { }
 
         /// <summary>Plays a clip over whatever plays; a null clip does nothing.</summary>
         public void PlayOneShot(AudioClip clip)
@@ -60,7 +54,6 @@ namespace UnityEngine
         protected internal override void OnCloned(Component original)
         {
             base.OnCloned(original);
-            isPlaying = false;
             played = new List<string>();
         }
     }

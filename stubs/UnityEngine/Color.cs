@@ -13,8 +13,6 @@ namespace UnityEngine
             this.r = r; this.g = g; this.b = b; this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
-
         public static Color red => new Color(1f, 0f, 0f, 1f);
         public static Color blue => new Color(0f, 0f, 1f, 1f);
         public static Color yellow => new Color(1f, 0.92156863f, 0.015686275f, 1f);
@@ -40,7 +38,7 @@ namespace UnityEngine
             string.Format(System.Globalization.CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
     }
 
-    /// <summary>RGBA colour with byte channels; converts to and from Color.</summary>
+    /// <summary>RGBA colour with byte channels; converts to Color.</summary>
     public struct Color32
     {
         public byte r, g, b, a;
@@ -52,11 +50,6 @@ namespace UnityEngine
 
         public static implicit operator Color(Color32 c) =>
             new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-
-        public static implicit operator Color32(Color c) =>
-            new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-
-        static byte ToByte(float v) => (byte)Math.Round(Math.Clamp(v, 0f, 1f) * 255f);
 
         public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
     }

@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine (headless): Component and Behaviour. A component's name and tag
 // are its GameObject's. Enabling or disabling a MonoBehaviour on an active object sends
 // OnEnable/OnDisable.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -13,11 +11,7 @@ namespace UnityEngine
 
         public Transform transform => _gameObject?._transform;
 
-        public string tag
-        {
-            get => _gameObject.tag;
-            set => _gameObject.tag = value;
-        }
+        public string tag => _gameObject.tag;
 
         internal override string GetName() => _gameObject != null ? _gameObject.name : base.GetName();
 
@@ -28,16 +22,11 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => _gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => _gameObject.GetComponent(type);
         public T[] GetComponents<T>() => _gameObject.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => _gameObject.GetComponentInParent<T>();
+        public T GetComponentInChildren<T>() => _gameObject.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>() => _gameObject.GetComponentsInChildren<T>();
 
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-            _gameObject.SendMessage(methodName, value, options);
-
-        public void SendMessage(string methodName, SendMessageOptions options) => _gameObject.SendMessage(methodName, null, options);
+        public void SendMessage(string methodName) => _gameObject.SendMessage(methodName);
 
         /// <summary>
         /// Called on the clone after Instantiate copied the fields of the original (all instance
@@ -63,7 +52,5 @@ namespace UnityEngine
         }
 
         internal void SetEnabledSilently(bool value) => _enabled = value;
-
-        public bool isActiveAndEnabled => _enabled && _gameObject != null && _gameObject.activeInHierarchy;
     }
 }

@@ -4,15 +4,12 @@ namespace UnityEngine
 {
     public enum CursorLockMode
     {
-        None = 0,
-        Locked = 1,
-        Confined = 2,
+        None, Locked
     }
 
     public enum CursorMode
     {
-        Auto = 0,
-        ForceSoftware = 1,
+        Auto
     }
 
     public static class Cursor

@@ -260,36 +260,20 @@ namespace UnityEngine
             foreach (InvokeEntry e in invokes) if (ReferenceEquals(e.owner, mb)) e.cancelled = true;
         }
 
-        // Puts a fresh clone (root and all its objects, in creation order) into the scene, or under
-        // an asset parent into that asset, places it, and wakes it.
-        internal static void AdoptClone(GameObject root, List<GameObject> all, Transform srcRoot, Transform parent, bool worldPositionStays)
+        // Puts a fresh clone (root and all its objects, in creation order) into the scene, places
+        // it, and wakes it.
+        internal static void AdoptClone(GameObject root, List<GameObject> all, Transform srcRoot)
         {
-            if (parent is not null && parent.destroyed) parent = null;
-            bool asset = parent != null && parent._gameObject.isAsset;
             foreach (GameObject g in all)
             {
-                if (asset) { g.isAsset = true; continue; }
                 live.Add(g);
                 foreach (Component c in g.components)
                     if (c is MonoBehaviour mb) behaviours.Add(mb);
             }
             Transform t = root._transform;
-            if (parent == null)
-            {
-                roots.Add(t);
-                t.CopyWorldFrom(srcRoot);
-            }
-            else
-            {
-                t._parent = parent;
-                parent.children.Add(t);
-                if (worldPositionStays)
-                {
-                    t.rotation = srcRoot.rotation;
-                    t.position = srcRoot.position;
-                }
-            }
-            if (!asset) HierarchyActiveChanged(root, false);
+            roots.Add(t);
+            t.CopyWorldFrom(srcRoot);
+            HierarchyActiveChanged(root, false);
         }
 
         internal static void ReplaceWithRectTransform(GameObject go)
@@ -687,12 +671,6 @@ namespace UnityEngine
         {
             if (mb.destroyed || mb._gameObject.isAsset) return;
             invokes.Add(new InvokeEntry { owner = mb, method = method, due = time + t, rate = rate });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour mb, string method)
-        {
-            foreach (InvokeEntry e in invokes)
-                if (ReferenceEquals(e.owner, mb) && (method == null || e.method == method)) e.cancelled = true;
         }
 
         // ======================= messages =======================

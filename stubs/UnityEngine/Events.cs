@@ -14,7 +14,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
 
         /// <summary>Calls the listeners present when Invoke starts, in the order added.</summary>
@@ -33,8 +32,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
 
         /// <summary>Calls the listeners present when Invoke starts, in the order added.</summary>
         public void Invoke(T0 arg0)

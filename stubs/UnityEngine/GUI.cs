@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public enum TextAnchor
     {
-        LowerRight = 8,
+        LowerRight
     }
 
     public class GUIStyleState

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (headless): GameObject. Every GameObject has a Transform as its
-// first component; AddComponent<RectTransform>() (or new GameObject(name, typeof(RectTransform)))
-// replaces it by a RectTransform. A new GameObject is a live, active scene object at the root.
+// first component; AddComponent<RectTransform>() replaces it by a RectTransform. A new GameObject
+// is a live, active scene object at the root.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -18,14 +18,7 @@ namespace UnityEngine
         internal bool isAsset;
         internal bool dontDestroyOnLoad;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, true) { }
-
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         // register == false: made by Instantiate, which registers the whole clone itself.
         internal GameObject(string name, bool register, bool rectTransform = false)
@@ -113,24 +106,24 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        /// <summary>Depth first from this object; inactive objects are skipped unless asked for.</summary>
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        /// <summary>Depth first from this object; inactive objects are skipped.</summary>
+        public T GetComponentInChildren<T>()
         {
             var list = new List<T>();
-            CollectInChildren(list, includeInactive, true);
+            CollectInChildren(list, true);
             return list.Count > 0 ? list[0] : default;
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        public T[] GetComponentsInChildren<T>()
         {
             var list = new List<T>();
-            CollectInChildren(list, includeInactive, false);
+            CollectInChildren(list, false);
             return list.ToArray();
         }
 
-        bool CollectInChildren<T>(List<T> list, bool includeInactive, bool firstOnly)
+        bool CollectInChildren<T>(List<T> list, bool firstOnly)
         {
-            if (!includeInactive && !activeInHierarchy) return false;
+            if (!activeInHierarchy) return false;
             foreach (Component c in components)
                 if (!c.destroyed && c is T t)
                 {
@@ -138,18 +131,8 @@ namespace UnityEngine
                     if (firstOnly) return true;
                 }
             foreach (Transform child in _transform.children.ToArray())
-                if (child._gameObject.CollectInChildren(list, includeInactive, firstOnly) && firstOnly) return true;
+                if (child._gameObject.CollectInChildren(list, firstOnly) && firstOnly) return true;
             return false;
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = _transform; t != null; t = t._parent)
-            {
-                T c = t._gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default;
         }
 
         /// <summary>The first active scene object with this tag, or null.</summary>
@@ -160,28 +143,11 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in Engine.LiveObjects())
-                if (go._tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
-        }
-
         /// <summary>Calls the method on every MonoBehaviour of this object, whatever its access.</summary>
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessage(string methodName)
         {
-            bool received = Engine.SendMessage(this, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            Engine.SendMessage(this, methodName, null);
         }
-
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
     }
 
-    public enum SendMessageOptions
-    {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1,
-    }
 }

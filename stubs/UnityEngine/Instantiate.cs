@@ -18,13 +18,9 @@ namespace UnityEngine
 {
     public partial class Object
     {
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false);
+        public static Object Instantiate(Object original) => Cloner.Clone(original);
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, false);
-
-        /// <summary>Clone under parent, keeping the original's local position (or its world one).</summary>
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays = false) where T : Object =>
-            (T)Cloner.Clone(original, parent, worldPositionStays);
+        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original);
     }
 
     internal static class Cloner
@@ -38,7 +34,7 @@ namespace UnityEngine
             typeof(Transform), typeof(RectTransform), typeof(GameObject),
         };
 
-        internal static Object Clone(Object original, Transform parent, bool worldPositionStays)
+        internal static Object Clone(Object original)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -58,7 +54,7 @@ namespace UnityEngine
             root.name = srcRoot.name + "(Clone)";
             foreach (var (src, dst) in pairs) CopyFields(src, dst, map);
             foreach (var (src, dst) in pairs) dst.OnCloned(src);
-            Engine.AdoptClone(root, all, srcRoot._transform, parent, worldPositionStays);
+            Engine.AdoptClone(root, all, srcRoot._transform);
             return (Object)map[original];
         }
 

@@ -12,21 +12,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
         public static Vector2 zero => new Vector2(0f, 0f);
-        public static Vector2 one => new Vector2(1f, 1f);
-
-        public float magnitude => (float)Math.Sqrt((double)x * x + (double)y * y);
-
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
-        public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-        public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
-        public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
-
-        /// <summary>Equal when closer than 1e-5.</summary>
-        public static bool operator ==(Vector2 a, Vector2 b) => (a - b).SqrMag() < 1e-10f;
-        public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
-        float SqrMag() => x * x + y * y;
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
@@ -47,11 +32,7 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
         public static Vector3 one => new Vector3(1f, 1f, 1f);
         public static Vector3 right => new Vector3(1f, 0f, 0f);
-        public static Vector3 left => new Vector3(-1f, 0f, 0f);
-        public static Vector3 up => new Vector3(0f, 1f, 0f);
         public static Vector3 down => new Vector3(0f, -1f, 0f);
-        public static Vector3 forward => new Vector3(0f, 0f, 1f);
-        public static Vector3 back => new Vector3(0f, 0f, -1f);
 
         public float sqrMagnitude => x * x + y * y + z * z;
         public float magnitude => (float)Math.Sqrt((double)x * x + (double)y * y + (double)z * z);
@@ -63,15 +44,6 @@ namespace UnityEngine
                 float m = magnitude;
                 return m > 1e-5f ? this / m : zero;
             }
-        }
-
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-
-        /// <summary>Linear interpolation, t clamped to 0..1.</summary>
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
 
         /// <summary>Moves from current towards target by at most maxDistanceDelta.</summary>
@@ -122,7 +94,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 
         /// <summary>Equal when closer than 1e-5.</summary>
@@ -151,10 +122,10 @@ namespace UnityEngine
             _x = x; _y = y; _z = z; _w = w; _euler = default; _hasEuler = false;
         }
 
-        public float x { get => _x; set { _x = value; _hasEuler = false; } }
-        public float y { get => _y; set { _y = value; _hasEuler = false; } }
-        public float z { get => _z; set { _z = value; _hasEuler = false; } }
-        public float w { get => _w; set { _w = value; _hasEuler = false; } }
+        public float x => _x;
+        public float y => _y;
+        public float z => _z;
+        public float w => _w;
 
         public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
 
@@ -165,8 +136,6 @@ namespace UnityEngine
             q._hasEuler = true;
             return q;
         }
-
-        public static Quaternion Euler(float x, float y, float z) => Euler(new Vector3(x, y, z));
 
         public static Quaternion Euler(Vector3 euler)
         {
@@ -295,22 +264,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public const float Deg2Rad = (float)(Math.PI / 180.0);
-        public const float Rad2Deg = (float)(180.0 / Math.PI);
-        public const float Infinity = float.PositiveInfinity;
-
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
-        public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
-        public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int i) => Math.Abs(i);
-        public static float Min(float a, float b) => a < b ? a : b;
-        public static float Max(float a, float b) => a > b ? a : b;
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-        public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
-        public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
-        public static bool Approximately(float a, float b) =>
-            Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
     }
 }

@@ -17,17 +17,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && ReferenceEquals(routine.owner, this)) routine.Stop();
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Engine.CoroutinesOf(this))
-                if (c.root == routine) c.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in Engine.CoroutinesOf(this)) c.Stop();
@@ -39,10 +28,6 @@ namespace UnityEngine
         /// <summary>Calls the named method after time seconds, then every repeatRate seconds.</summary>
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.AddInvoke(this, methodName, time, repeatRate);
-
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
-
-        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
     }
 
     public class YieldInstruction { }
@@ -59,7 +44,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
 
@@ -71,7 +55,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            root = routine;
             stack.Push(routine);
         }
 

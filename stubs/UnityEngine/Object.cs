@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine (headless): UnityEngine.Object, the base of every engine object.
 // A destroyed object compares equal to null and is false as a bool. Destroy takes effect at the
 // end of the frame (Engine.Frame). Instantiate is in Instantiate.cs.
-using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public enum ForceMode
     {
-        Acceleration = 5,
+        Acceleration
     }
 
     public class Collider2D : Behaviour { }

@@ -20,11 +20,5 @@ namespace UnityEngine
             if (max <= min) return min;
             return rng.Next(min, max);
         }
-
-        /// <summary>Float in [min, max], both ends included.</summary>
-        public static float Range(float min, float max)
-        {
-            return min + (float)rng.NextDouble() * (max - min);
-        }
     }
 }

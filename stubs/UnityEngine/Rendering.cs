@@ -5,16 +5,10 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     /// <summary>Image asset; a blank placeholder here.</summary>
-    public class Sprite : Object
-    {
-        public Sprite() { }
-    }
+    public class Sprite : Object { }
 
     /// <summary>Texture asset (cursor images); a blank placeholder here.</summary>
-    public class Texture2D : Object
-    {
-        public Texture2D() { }
-    }
+    public class Texture2D : Object { }
 
     public class Shader : Object
     {
@@ -62,7 +56,6 @@ namespace UnityEngine
                 if (_material == null) _material = new Material { name = "Default-Material" };
                 return _material;
             }
-            set => _material = value;
         }
     }
 

@@ -33,7 +33,6 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser
     {
         void Authenticate(Action<bool> callback);
-        bool authenticated { get; }
         string userName { get; }
         string id { get; }
         bool underage { get; }
@@ -55,7 +54,6 @@ namespace UnityEngine.SocialPlatforms.Impl
     public class LocalUser : ILocalUser
     {
         public void Authenticate(Action<bool> callback) { callback?.Invoke(false); }
-        public bool authenticated => false;
         public string userName => "";
         public string id => "0";
         public bool underage => false;

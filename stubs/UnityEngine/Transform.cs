@@ -10,8 +10,7 @@ namespace UnityEngine
 {
     public enum Space
     {
-        World = 0,
-        Self = 1,
+        World, Self
     }
 
     public class Transform : Component
@@ -26,11 +25,7 @@ namespace UnityEngine
 
         // ---- hierarchy ----
 
-        public Transform parent
-        {
-            get => _parent;
-            set => SetParent(value, true);
-        }
+        public Transform parent => _parent;
 
         public void SetParent(Transform parent) => SetParent(parent, true);
 
@@ -91,8 +86,6 @@ namespace UnityEngine
         }
 
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         // ---- position and scale ----
 
@@ -202,12 +195,6 @@ namespace UnityEngine
         {
             get => _localEuler;
             set => SetLocal(Quaternion.RawEuler(value), value);
-        }
-
-        public Quaternion localRotation
-        {
-            get => LocalQ();
-            set => SetLocal(value, value.eulerAngles);
         }
 
         public Vector3 eulerAngles

@@ -9,11 +9,10 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
 
         Material _material;
 
-        /// <summary>The material set, or a blank one made on first use.</summary>
+        /// <summary>A blank material, made on first use.</summary>
         public Material material
         {
             get
@@ -21,7 +20,6 @@ namespace UnityEngine.UI
                 if (_material == null) _material = new Material { name = "Default UI Material" };
                 return _material;
             }
-            set => _material = value;
         }
 
         public RectTransform rectTransform => transform as RectTransform ?? GetComponent<RectTransform>();
@@ -32,16 +30,8 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic
     {
         float _fillAmount = 1f;
-        Sprite _overrideSprite;
 
-        public Sprite sprite;
-
-        /// <summary>Shown instead of sprite when set; reading it gives the sprite shown.</summary>
-        public Sprite overrideSprite
-        {
-            get => _overrideSprite != null ? _overrideSprite : sprite;
-            set => _overrideSprite = value;
-        }
+        public Sprite overrideSprite;
 
         /// <summary>0..1; values outside are clamped.</summary>
         public float fillAmount
