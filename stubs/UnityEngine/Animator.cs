@@ -14,10 +14,10 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        [System.NonSerialized] Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         // Host interface: every trigger name passed to SetTrigger, in order.
-        public List<string> firedTriggers = new List<string>();
+        [System.NonSerialized] public List<string> firedTriggers = new List<string>();
 
         public RuntimeAnimatorController runtimeAnimatorController;
         public AnimatorCullingMode cullingMode;
@@ -36,32 +36,18 @@ namespace UnityEngine
             foreach (string t in firedTriggers) if (t == name) n++;
             return n;
         }
-
-        // A clone starts from the controller's defaults: no parameters set, nothing fired.
-        protected internal override void OnCloned(Component original)
-        {
-            base.OnCloned(original);
-            bools = new Dictionary<string, bool>();
-            firedTriggers = new List<string>();
-        }
     }
 
     /// <summary>Legacy animation component.</summary>
     public class Animation : Behaviour
     {
         // Host interface: names of the clips passed to Play, in order.
-        public List<string> played = new List<string>();
+        [System.NonSerialized] public List<string> played = new List<string>();
 
         public bool Play(string animation)
         {
             played.Add(animation);
             return true;
-        }
-
-        protected internal override void OnCloned(Component original)
-        {
-            base.OnCloned(original);
-            played = new List<string>();
         }
     }
 }

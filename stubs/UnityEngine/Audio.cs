@@ -19,7 +19,7 @@ namespace UnityEngine
         public AudioClip clip;
 
         // Host interface: names of the clips played through Play and PlayOneShot, in order.
-        public List<string> played = new List<string>();
+        [NonSerialized] public List<string> played = new List<string>();
 
         /// <summary>0..1; values outside are clamped.</summary>
         public float volume
@@ -48,13 +48,6 @@ namespace UnityEngine
             if (enabled && gameObject.activeInHierarchy) return true;
             Debug.LogWarning("Can not play a disabled audio source");
             return false;
-        }
-
-        // A clone is silent and has played nothing yet.
-        protected internal override void OnCloned(Component original)
-        {
-            base.OnCloned(original);
-            played = new List<string>();
         }
     }
 }

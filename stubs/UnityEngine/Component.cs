@@ -27,13 +27,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() => _gameObject.GetComponentsInChildren<T>();
 
         public void SendMessage(string methodName) => _gameObject.SendMessage(methodName);
-
-        /// <summary>
-        /// Called on the clone after Instantiate copied the fields of the original (all instance
-        /// fields for types of this assembly, serialized fields for game types), so a component
-        /// can fix up state that must not be shared or copied.
-        /// </summary>
-        protected internal virtual void OnCloned(Component original) { }
     }
 
     public class Behaviour : Component

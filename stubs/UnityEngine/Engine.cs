@@ -174,13 +174,6 @@ namespace UnityEngine
             finally { ReleaseWake(); }
         }
 
-        public static T Build<T>(Func<T> build)
-        {
-            T result = default;
-            Build(() => { result = build(); });
-            return result;
-        }
-
         /// <summary>Sends a message (OnApplicationQuit, OnApplicationFocus...) to every script on active objects.</summary>
         public static void SendMessageToAll(string message, object arg = null)
         {
@@ -195,9 +188,6 @@ namespace UnityEngine
             SendMessage(go, "OnMouseDown", null);
             if (!go.destroyed && go.activeInHierarchy) SendMessage(go, "OnMouseUp", null);
         }
-
-        /// <summary>True while Engine.Frame runs.</summary>
-        public static bool InFrame => inFrame;
 
         // ======================= registry =======================
 
@@ -385,11 +375,15 @@ namespace UnityEngine
                 Call(mb, "Awake");
             }
             if (mb.destroyed || !mb._gameObject.activeInHierarchy) return;
-            if (mb.enabled && !mb.enabledState)
-            {
-                mb.enabledState = true;
-                Call(mb, "OnEnable");
-            }
+            if (mb.enabled) SetEnabledState(mb, true);
+        }
+
+        // OnEnable or OnDisable when the script's enabled state changes.
+        static void SetEnabledState(MonoBehaviour mb, bool on)
+        {
+            if (mb.enabledState == on) return;
+            mb.enabledState = on;
+            Call(mb, on ? "OnEnable" : "OnDisable");
         }
 
         // OnDisable for the enabled scripts of an object that became inactive, and its children.
@@ -399,11 +393,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb && !mb.destroyed)
                 {
                     foreach (Coroutine co in coroutines) if (ReferenceEquals(co.owner, mb)) co.Stop();
-                    if (mb.enabledState)
-                    {
-                        mb.enabledState = false;
-                        Call(mb, "OnDisable");
-                    }
+                    SetEnabledState(mb, false);
                 }
             foreach (Transform child in go._transform.children.ToArray())
                 if (child._gameObject.activeSelf) Deactivate(child._gameObject);
@@ -414,16 +404,7 @@ namespace UnityEngine
             if (!(b is MonoBehaviour mb) || mb.destroyed || !mb.awoken) return;
             GameObject go = mb._gameObject;
             if (go == null || go.isAsset || !go.activeInHierarchy) return;
-            if (mb.enabled && !mb.enabledState)
-            {
-                mb.enabledState = true;
-                Call(mb, "OnEnable");
-            }
-            else if (!mb.enabled && mb.enabledState)
-            {
-                mb.enabledState = false;
-                Call(mb, "OnDisable");
-            }
+            SetEnabledState(mb, mb.enabled);
         }
 
         // ======================= frame phases =======================
@@ -546,11 +527,7 @@ namespace UnityEngine
             Subtree(go, all);
             foreach (GameObject g in all)
                 foreach (Component c in g.components.ToArray())
-                    if (c is MonoBehaviour mb && mb.enabledState)
-                    {
-                        mb.enabledState = false;
-                        Call(mb, "OnDisable");
-                    }
+                    if (c is MonoBehaviour mb) SetEnabledState(mb, false);
             foreach (GameObject g in all)
                 foreach (Component c in g.components.ToArray())
                     if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed) Call(mb, "OnDestroy");
@@ -571,11 +548,7 @@ namespace UnityEngine
         {
             if (c is MonoBehaviour mb)
             {
-                if (mb.enabledState)
-                {
-                    mb.enabledState = false;
-                    Call(mb, "OnDisable");
-                }
+                SetEnabledState(mb, false);
                 if (mb.awoken && !mb.destroyed) Call(mb, "OnDestroy");
                 Forget(mb);
             }
@@ -681,16 +654,11 @@ namespace UnityEngine
         internal static MethodInfo FindMethod(Type type, string name, int paramCount)
         {
             var key = (type, name, paramCount);
-            lock (methods)
-            {
-                if (methods.TryGetValue(key, out MethodInfo m)) return m;
-                m = null;
-                for (Type t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
-                    foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (mi.Name == name && mi.GetParameters().Length == paramCount && !mi.IsGenericMethodDefinition) { m = mi; break; }
-                methods[key] = m;
-                return m;
-            }
+            if (methods.TryGetValue(key, out MethodInfo m)) return m;
+            for (Type t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
+                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (mi.Name == name && mi.GetParameters().Length == paramCount && !mi.IsGenericMethodDefinition) { m = mi; break; }
+            return methods[key] = m;
         }
 
         // Calls a message with no arguments; logs what it throws. Returns what it returned.

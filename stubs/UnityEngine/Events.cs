@@ -11,7 +11,7 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent
     {
-        readonly List<UnityAction> listeners = new List<UnityAction>();
+        [NonSerialized] readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
@@ -29,7 +29,7 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent<T0>
     {
-        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        [NonSerialized] readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
 

@@ -3,11 +3,11 @@
 // every component with its field values. References that point inside the original (to its
 // objects or components, also inside arrays, List<T> and serializable classes) are pointed at the
 // clone's own objects; other references are kept.
-// Fields copied: for component types of this assembly, all instance fields (then OnCloned lets a
-// component fix up its state); for game types, public and [SerializeField] fields of types Unity
+// Fields copied: for types of this assembly, all instance fields but the [NonSerialized] ones
+// (run-time state: event listeners, animator parameters, what was played), which keep their
+// initializer values; for game types, public and [SerializeField] fields of types Unity
 // serializes (others keep their initializer values). Lists, arrays and serializable classes are
-// copied, so clone and original never share one. Delegates (event listeners) whose target is an
-// object of the original are re-bound to the clone's.
+// copied, so clone and original never share one.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -53,7 +53,6 @@ namespace UnityEngine
             GameObject root = Mirror(srcRoot, map, pairs, all);
             root.name = srcRoot.name + "(Clone)";
             foreach (var (src, dst) in pairs) CopyFields(src, dst, map);
-            foreach (var (src, dst) in pairs) dst.OnCloned(src);
             Engine.AdoptClone(root, all, srcRoot._transform);
             return (Object)map[original];
         }
@@ -125,19 +124,16 @@ namespace UnityEngine
 
         static FieldInfo[] FieldsToCopy(Type type)
         {
-            lock (fieldCache)
-            {
-                if (fieldCache.TryGetValue(type, out FieldInfo[] cached)) return cached;
-                var list = new List<FieldInfo>();
-                for (Type t = type; t != null && t != typeof(object) && !coreTypes.Contains(t); t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    {
-                        if (IsEngineType(t)) { list.Add(f); continue; }
-                        bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly;
-                        if (serialized && IsSerializable(f.FieldType)) list.Add(f);
-                    }
-                return fieldCache[type] = list.ToArray();
-            }
+            if (fieldCache.TryGetValue(type, out FieldInfo[] cached)) return cached;
+            var list = new List<FieldInfo>();
+            for (Type t = type; t != null && t != typeof(object) && !coreTypes.Contains(t); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (IsEngineType(t)) { if (!f.IsNotSerialized) list.Add(f); continue; }
+                    bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly;
+                    if (serialized && IsSerializable(f.FieldType)) list.Add(f);
+                }
+            return fieldCache[type] = list.ToArray();
         }
 
         static void CopyFields(object src, object dst, Dictionary<object, object> map)
@@ -152,7 +148,6 @@ namespace UnityEngine
             if (v is Object o) return map.TryGetValue(o, out object r) ? r : o;
             Type t = v.GetType();
             if (t.IsPrimitive || t.IsEnum || v is string || v is decimal) return v;
-            if (v is Delegate d) return Rebind(d, map);
             if (t.IsValueType)
             {
                 if (IsEngineType(t) || IsFramework(t)) return v;
@@ -192,23 +187,6 @@ namespace UnityEngine
                 return copy;
             }
             return v;
-        }
-
-        // Re-binds the listeners whose target is an object of the original to the clone's object.
-        static Delegate Rebind(Delegate d, Dictionary<object, object> map)
-        {
-            Delegate[] list = d.GetInvocationList();
-            bool changed = false;
-            for (int i = 0; i < list.Length; i++)
-            {
-                object target = list[i].Target;
-                if (target != null && map.TryGetValue(target, out object nt))
-                {
-                    Delegate nd = Delegate.CreateDelegate(list[i].GetType(), nt, list[i].Method, false);
-                    if (nd != null) { list[i] = nd; changed = true; }
-                }
-            }
-            return changed ? Delegate.Combine(list) : d;
         }
     }
 }

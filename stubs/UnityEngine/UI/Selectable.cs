@@ -43,13 +43,6 @@ namespace UnityEngine.UI
         {
             if (IsInteractable()) onClick.Invoke();
         }
-
-        // Listeners added at run time are not copied to a clone.
-        protected internal override void OnCloned(Component original)
-        {
-            base.OnCloned(original);
-            onClick = new ButtonClickedEvent();
-        }
     }
 
     public class Toggle : Selectable, IPointerClickHandler
@@ -78,12 +71,6 @@ namespace UnityEngine.UI
         {
             if (IsInteractable()) isOn = !isOn;
         }
-
-        protected internal override void OnCloned(Component original)
-        {
-            base.OnCloned(original);
-            onValueChanged = new ToggleEvent();
-        }
     }
 
     public class Slider : Selectable
@@ -108,12 +95,6 @@ namespace UnityEngine.UI
                 _value = v;
                 onValueChanged.Invoke(v);
             }
-        }
-
-        protected internal override void OnCloned(Component original)
-        {
-            base.OnCloned(original);
-            onValueChanged = new SliderEvent();
         }
     }
 }
