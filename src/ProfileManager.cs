@@ -119,7 +119,13 @@ public class ProfileManager : MonoBehaviour
         currentProfile.dateTime = DateTime.Now;
 
         if (!profiles.Contains(currentProfile))
+        {
+            // Slots find a profile by its name, so a new one with no name or a taken one gets a number.
+            string typedName = currentProfile.name;
+            for (int i = 1; currentProfile.name == "" || profiles.Exists(p => p.GetName() == currentProfile.name); i++)
+                currentProfile.name = typedName + i;
             profiles.Add(currentProfile);
+        }
 
         SaveProfiles();
     }
