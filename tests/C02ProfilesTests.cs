@@ -39,6 +39,7 @@ public class C02ProfilesTests : GameTest
         SaveLoadSlot first = SaveLoadPanel.Instance.slots[0], second = SaveLoadPanel.Instance.slots[1];
         Assert.True(first.closeButton.gameObject.activeSelf && second.closeButton.gameObject.activeSelf);
         Assert.Equal("0%", second.header.text);
+        Assert.Equal("save_Loc01", second.GetComponent<Image>().overrideSprite.name);
 
         Click(first);
         Open("Loc01");

@@ -49,6 +49,7 @@ public class C03SavesTests : GameTest
         SaveLoadPanel.Instance.Show();
         SaveLoadSlot slot = SaveLoadPanel.Instance.slots[0];
         Assert.Equal("1%", slot.header.text);
+        Assert.NotEqual(default(System.DateTime).ToString(), slot.time.text);
         slot.GetComponent<Button>().onClick.Invoke();
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc01"));
         ProfileManager profile = ProfileManager.Instance;
