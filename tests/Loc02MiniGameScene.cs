@@ -1,6 +1,7 @@
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Xunit;
 
 /// <summary>
 /// The part of Loc02 that its mini-game 5 and the skip button need (hint button, content list,
@@ -23,7 +24,7 @@ public static class Loc02MiniGameScene
         };
         ProfileManager.Instance.SaveString("Loc02Cutscene", "Watched");
         MainMenuManager.Instance.CheatPlayLevel("2");
-        GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc02");
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc02"));
         Engine.Frame();
     }
 }
