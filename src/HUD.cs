@@ -114,8 +114,7 @@ public class HUD : MonoBehaviour
 
     public void ShowOptionPanel()
     {
-        // Escape toggles: the first press creates the pause panel, the next resumes through the
-        // options panel.
+        // Escape toggles: the first press creates the pause panel, the next resumes through it.
         if (pausePanel == null)
         {
             Debug.Log("Application on pause!");
@@ -127,7 +126,7 @@ public class HUD : MonoBehaviour
         else
         {
             GameManager.Instance.SetGamePauseStatus(false);
-            OptionsPanel.Instance.ToGame();
+            PausePanel.Instance.UnPauseGame();
         }
     }
 
