@@ -61,7 +61,7 @@ namespace Host
             Add<Journal>();
             Add<Inventory>();
             Add<AchievementManager>();
-            Add<FXManager>();
+            Add<FXManager>().gameObject.tag = "FXManager";
             Add<CursorManager>();
             Add<LocalizationManager>();
             Add<XboxLiveManager>();

@@ -198,12 +198,11 @@ public class OptionsPanel : MonoBehaviour {
 		if (SaveManager.Instance.HasKey ("currentResolution")) {
 			currentResolution = SaveManager.Instance.GetString ("currentResolution");
 			string[] values = currentResolution.Split ('x');
-			// Both branches are the same; the saved resolution is applied with the current
-			// windowed toggle as the third argument.
+			// As in PausePanel, only 1920x1080 is applied fullscreen.
 			if (currentResolution == "1920x1080") {
-				Screen.SetResolution (int.Parse(values [0]), int.Parse(values [1]), windowed.isOn);
+				Screen.SetResolution (int.Parse(values [0]), int.Parse(values [1]), true);
 			} else {
-				Screen.SetResolution (int.Parse(values [0]), int.Parse(values [1]), windowed.isOn);
+				Screen.SetResolution (int.Parse(values [0]), int.Parse(values [1]), false);
 			}
 		}
 	}
