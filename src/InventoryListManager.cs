@@ -29,7 +29,7 @@ public class InventoryListManager : MonoBehaviour
     /// </summary>
     int itemsCounter = 6;
 
-    public List<GameObject> collectedItems;
+    public List<GameObject> collectedItems = new List<GameObject>();
 
     List<GameObject> invWindows = new List<GameObject>();
     GameObject tutorialArrow;

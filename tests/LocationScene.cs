@@ -1,0 +1,137 @@
+using System;
+using Host;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.PostProcessing;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The scene content every location needs (its camera, the "Canvas", the HUD with the hint
+/// mini-game, the inventory list with its window prefab, the hint and content managers and the
+/// location's own managers), and the player's ways into it and through its inventory.
+/// </summary>
+public static class LocationScene
+{
+    /// <summary>From the boot to the menu, then into the location from the levels panel (its cutscene watched); content adds the test's own objects.</summary>
+    public static void Enter(string loc, Action content = null)
+    {
+        GameHost.SceneBuilders[loc] = () => { Build(loc); content?.Invoke(); };
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
+        Engine.Frame();
+        ProfileManager.Instance.SaveString(loc + "Cutscene", "Watched");
+        MainMenuManager.Instance.CheatPlayLevel(loc.Substring(4));
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == loc));
+        Engine.Frame();
+    }
+
+    static void Build(string loc)
+    {
+        var game = typeof(Journal).Assembly;
+        GameObject camera = Obj("Main Camera", null, typeof(Camera), typeof(PostProcessingBehaviour), typeof(Animator));
+        camera.tag = "MainCamera";
+        Component cameraScript = camera.AddComponent(game.GetType(loc + "SmoothCamera2D") ?? game.GetType(loc + "Camera"));
+        foreach (string area in new[] { "AreaA", "AreaB", "AreaC", "AreaD" })
+            cameraScript.GetType().GetField("target_" + area).SetValue(cameraScript, Obj(area, null).transform);
+        cameraScript.GetType().GetField("target").SetValue(cameraScript, cameraScript.GetType().GetField("target_AreaA").GetValue(cameraScript));
+        GameHost.Fill(cameraScript);
+
+        Transform canvas = Obj("Canvas", null).transform;
+        canvas.gameObject.tag = "Canvas";
+        HUD hud = Obj("HUD", canvas, typeof(HUD)).GetComponent<HUD>();
+        hud.gameObject.tag = "HUD";
+        hud.hintMG = HintWindow(hud.transform);
+        GameHost.Fill(hud);
+        GameHost.Fill(Obj("InventoryListManager", canvas, typeof(Animator), typeof(InventoryListManager)).GetComponent<InventoryListManager>()).prefabWindow = WindowPrefab();
+        GameHost.Fill(Obj("HintManager", canvas, typeof(HintManager)).GetComponent<HintManager>());
+        foreach (Type type in new[] { typeof(LocContentManager), typeof(AreaBlocks), typeof(SwipeManager), game.GetType(loc + "Manager"), game.GetType(loc + "QuestImplementation"), game.GetType(loc + "HiddenPanelsManager") })
+            GameHost.Fill((Component)Obj(type.Name, null, type).GetComponent(type));
+        Engine.CreatePrefab("FX/StarWayParticles", "StarWayParticles").AddComponent<ItemFlyer>();
+    }
+
+    /// <summary>The hint mini-game window: 15 fields, 15 berry places, row arrows Left/Right 1-3 and column arrows Up/Down 1-5.</summary>
+    static GameObject HintWindow(Transform hud)
+    {
+        GameObject window = Obj("HintMG", hud, typeof(HintMG));
+        window.SetActive(false);
+        Obj("CloseTexture", window.transform, typeof(Button));
+        HintMGFields fields = Obj("HintMGFields", window.transform, typeof(HintMGFields)).GetComponent<HintMGFields>();
+        fields.hintMG = window.GetComponent<HintMG>();
+        fields.fieldsHolder = Obj("Fields", fields.transform);
+        fields.berriesHolder = Obj("Berries", fields.transform);
+        for (int i = 0; i < 15; i++)
+        {
+            Obj("Field", fields.fieldsHolder.transform, typeof(Image), typeof(Animator), typeof(HintMGField));
+            Obj("Berrie", fields.berriesHolder.transform, typeof(Image), typeof(HintMGBerrie));
+        }
+        foreach (string side in new[] { "Left", "Right", "Up", "Down" })
+        {
+            Transform arrows = Obj(side, window.transform).transform;
+            for (int n = 1; n <= (side == "Left" || side == "Right" ? 3 : 5); n++)
+                Obj(n.ToString(), arrows, typeof(Button), typeof(HintMGMover)).GetComponent<HintMGMover>().fields = fields;
+        }
+        return window;
+    }
+
+    /// <summary>An inventory window: its item is dragged only once collected.</summary>
+    static GameObject WindowPrefab()
+    {
+        GameObject root = Engine.CreatePrefab("Prefabs/InventoryWindow", "InventoryWindow");
+        InventoryWindow window = root.AddComponent<InventoryWindow>();
+        window.anim = root.AddComponent<Animator>();
+        window.hint = Obj("hint", root.transform);
+        Obj("hintImage", window.hint.transform, typeof(Image));
+        window.questItem = Obj("questItem", root.transform, typeof(Image), typeof(CanvasGroup), typeof(BoxCollider2D), typeof(InventoryWindowItem), typeof(DragHandler));
+        window.questItem.GetComponent<CanvasGroup>().blocksRaycasts = false;
+        window.questItem.GetComponent<InventoryWindowItem>().inventoryWindow = window;
+        window.questmark = Obj("questmark", root.transform, typeof(Animator), typeof(Image));
+        GameHost.Fill(window);
+        DragHandler drag = window.questItem.GetComponent<DragHandler>();
+        drag.draggable = false;
+        drag.parent = window.frame.gameObject;
+        return root;
+    }
+
+    /// <summary>A new object under parent with the given components, not filled.</summary>
+    public static GameObject Obj(string name, Transform parent, params Type[] with)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        foreach (Type type in with) go.AddComponent(type);
+        return go;
+    }
+
+    /// <summary>The item of the inventory window showing itemName, or null.</summary>
+    public static GameObject Item(string itemName)
+    {
+        GameObject window = InventoryListManager.Instance.GetInventoryWindowByItemName(itemName);
+        return window == null ? null : window.GetComponent<InventoryWindow>().questItem;
+    }
+
+    /// <summary>Drags the window item of itemName and drops it on target, as the event system does.</summary>
+    public static void Drop(string itemName, GameObject target)
+    {
+        GameObject item = Item(itemName);
+        var data = new PointerEventData(EventSystem.current) { pointerDrag = item };
+        ExecuteEvents.Execute<IBeginDragHandler>(item, data, (h, d) => h.OnBeginDrag((PointerEventData)d));
+        ExecuteEvents.Execute<IDropHandler>(target, data, (h, d) => h.OnDrop((PointerEventData)d));
+        ExecuteEvents.Execute<IEndDragHandler>(item, data, (h, d) => h.OnEndDrag((PointerEventData)d));
+        Engine.Frame();
+    }
+
+    /// <summary>A pointer click on the object (a window item picks it up, a slot takes the held item).</summary>
+    public static void Click(GameObject target)
+    {
+        ExecuteEvents.Execute<IPointerClickHandler>(target, new PointerEventData(EventSystem.current), (h, d) => h.OnPointerClick((PointerEventData)d));
+        Engine.Frame();
+    }
+
+    /// <summary>Pointer enter (true) or exit (false), as the event system sends on hover.</summary>
+    public static void Hover(GameObject target, bool enter)
+    {
+        var data = new PointerEventData(EventSystem.current);
+        if (enter) ExecuteEvents.Execute<IPointerEnterHandler>(target, data, (h, d) => h.OnPointerEnter((PointerEventData)d));
+        else ExecuteEvents.Execute<IPointerExitHandler>(target, data, (h, d) => h.OnPointerExit((PointerEventData)d));
+    }
+}
