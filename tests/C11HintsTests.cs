@@ -40,6 +40,24 @@ public class C11HintsTests : GameTest
         Assert.Contains("hint_fail", SoundManager.Instance.effectsSource.played);
     }
 
+    [Fact]
+    public void C11_Hints_InTheTutorialTheButtonTargetsTheNail()
+    {
+        Loc01Tutorial tutorial = null;
+        LocationScene.Enter("Loc01", () =>
+        {
+            tutorial = LocationScene.Obj("Loc01Tutorial", null, typeof(Loc01Tutorial)).GetComponent<Loc01Tutorial>();
+            tutorial.stick = LocationScene.Obj("stick", tutorial.transform, typeof(Button));
+            tutorial.nail = LocationScene.Obj("ci_nail", tutorial.transform, typeof(Image), typeof(CollectableItem));
+            tutorial.nail.GetComponent<CollectableItem>().enabled = false;
+            GameHost.Fill(tutorial).wheelToNail.SetActive(false);
+        });
+        HintManager.Instance.hintButton.onClick.Invoke();
+        Assert.True(tutorial.wheelToNail.activeSelf && tutorial.nail.GetComponent<CollectableItem>().enabled);
+        Assert.Contains("hint_explode", SoundManager.Instance.effectsSource.played);
+        Assert.False(HintMG.Instance != null && HintMG.Instance.gameObject.activeSelf);
+    }
+
     /// <summary>Presses the arrows along a shortest way that brings the five marked fields under the berries.</summary>
     static void SolveHintMG()
     {
