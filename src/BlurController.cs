@@ -34,8 +34,6 @@ public class BlurController : MonoBehaviour
     /// </summary>
     public void SetBlur()
     {
-        Destroy(gameObject);
-
         if (size < 3f && blurIn == true)
         {
             size += 0.1f;
