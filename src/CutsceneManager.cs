@@ -29,6 +29,7 @@ public class CutsceneManager : MonoBehaviour
     /// </summary>
     int step = 0;
     int click = 0;
+    bool ended;
 
     string lastAreaAnimation = "";
     string lastCharacterAnimation = "";
@@ -161,12 +162,14 @@ public class CutsceneManager : MonoBehaviour
 
     void Next()
     {
+        if (ended) return;
         step++;
         int cutsceneIndex = GetCutsceneIndex();
         // 999 means no row matches this location and step, so the cutscene is over: fade out and
-        // load the next scene after 4 seconds.
+        // load the next scene after 4 seconds, once; later clicks and timers do nothing.
         if (cutsceneIndex == 999)
         {
+            ended = true;
             CreateFX();
             StartCoroutine(WaitThenLoad());
         }
