@@ -201,8 +201,9 @@ public class CutsceneManager : MonoBehaviour
             ProfileManager.Instance.SaveString(loc + "Cutscene", "Watched");
             if (ProfileManager.Instance.GetScene() == "Final")
             {
-                // After the ending, the profile is reset to Loc01 before returning to the menu.
+                // After the ending, the profile is reset to Loc01 and saved before returning to the menu.
                 ProfileManager.Instance.SetScene("Loc01");
+                ProfileManager.Instance.SaveProfileData();
                 SceneManager.LoadScene("MainMenu");
             }
             else
