@@ -187,7 +187,7 @@ public class Loc05MG03 : MonoBehaviour
     {
         SkipMG.Instance.HideSkip(true);
         SoundManager.Instance.PlayAudioFile("loc05_mg03_win");
-
+        GameManager.Instance.UpdateMGSkipCount();
         Journal.Instance.SetQuestInvStatus("Q511");
         Journal.Instance.AddNewQuestByID("Q511");
         Loc05Jukebox.Instance.DeleteMG();
