@@ -2,6 +2,7 @@ using System;
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class L05StoryTests : GameTest
@@ -38,7 +39,7 @@ public class L05StoryTests : GameTest
         Assert.Equal("loc05_background_music", SoundManager.Instance.gameplaySource.clip.name);
 
         // Area A: the picture, the chest, the sphinx and its puzzle, the door.
-        N("Q502_Picture").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        N("Q502_Picture").GetComponent<Button>().onClick.Invoke();
         Engine.Click(N("ci_worm"));
         Engine.RunSeconds(1.2f, 0.1f);
         LocationScene.Drop("ci_worm", N("Q503_Sphinx"));
@@ -53,7 +54,7 @@ public class L05StoryTests : GameTest
         Loc05HiddenPanelsManager.Instance.HideTargetPanel();
         Assert.Equal("loc05_area_A_ambient", SoundManager.Instance.GetBackgroundMusicName());
         Assert.True(Loc05Sphinx.Instance.gems.activeSelf && s.Q503Done);
-        Skip(() => Loc05Sphinx.Instance.GetComponent<UnityEngine.UI.Button>().onClick.Invoke());
+        Skip(() => Loc05Sphinx.Instance.GetComponent<Button>().onClick.Invoke());
         Assert.True(s.mg01Done && Loc05Sphinx.Instance.key.activeSelf);
         cam.Swipe("left");
         Assert.Equal(0, s.CameraArea);   // the door is still shut
@@ -67,13 +68,13 @@ public class L05StoryTests : GameTest
 
         // Area B: the toy and its towers, the fortune teller, the bandit, the lift.
         Use("ci_toy_hand", N("Q508_Toy"));
-        Skip(() => Loc05Toy.Instance.mgButton.GetComponent<UnityEngine.UI.Button>().onClick.Invoke());
+        Skip(() => Loc05Toy.Instance.mgButton.GetComponent<Button>().onClick.Invoke());
         Assert.True(s.mg02Done && j.GetQuestTakenStatusByID("Q507"));
         Use("ci_magic_ball", N("Q507_FortuneTeller"));
         Use("ci_5_coin", N("Q509_FortuneTeller"));
         Use("ci_block", Loc05Lift.Instance.lift);
         Assert.True(s.Q507Done && s.Q509Done && s.Q504Done && Loc05Lift.Instance.block.activeSelf);
-        N("Q505_Bandit").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        N("Q505_Bandit").GetComponent<Button>().onClick.Invoke();
         Use("ci_seven", N("Q505_Bandit"));
         Assert.Equal("Q505_2_Bandit", N("Q505_Bandit").name);
         cam.Swipe("down");
@@ -84,7 +85,7 @@ public class L05StoryTests : GameTest
         Use("ci_5_card", Loc05Lift.Instance.lift);
         Assert.True(s.Q506Done && Loc05Lift.Instance.greenB.activeSelf && j.GetQuestTakenStatusByID("Q514"));
         Assert.Equal(3, s.CameraArea);
-        var liftButton = Loc05Lift.Instance.lift.GetComponent<UnityEngine.UI.Button>();
+        var liftButton = Loc05Lift.Instance.lift.GetComponent<Button>();
         liftButton.onClick.Invoke();
         Assert.Equal(2, s.CameraArea);
         liftButton.onClick.Invoke();
@@ -96,7 +97,7 @@ public class L05StoryTests : GameTest
 
         // Areas C and D: notes, capsule lock, energy panel, robots, bug, lamps, jukebox.
         Use("ci_note", N("Q514_Notes"));
-        Skip(() => Loc05TinyDancer.Instance.capsule.GetComponent<UnityEngine.UI.Button>().onClick.Invoke());
+        Skip(() => Loc05TinyDancer.Instance.capsule.GetComponent<Button>().onClick.Invoke());
         Assert.True(s.mg05Done && !Loc05TinyDancer.Instance.capsule.activeSelf);
         Skip(() => Loc05EnergyContainers.Instance.panel.onClick.Invoke());
         Assert.True(s.mg04Done && j.GetQuestTakenStatusByID("Q512") && j.GetQuestTakenStatusByID("Q515"));
@@ -114,7 +115,7 @@ public class L05StoryTests : GameTest
         Assert.Equal(1f, Loc05EnergyContainers.Instance.redFill.fillAmount);
         Loc05RobotGirl.Instance.lever.onClick.Invoke();
         Assert.True(s.Q510Done && j.GetQuestTakenStatusByID("Q511"));
-        Skip(() => Loc05Jukebox.Instance.mgButton.GetComponent<UnityEngine.UI.Button>().onClick.Invoke());
+        Skip(() => Loc05Jukebox.Instance.mgButton.GetComponent<Button>().onClick.Invoke());
         Assert.True(s.mg03Done && Loc05Jukebox.Instance.opened.activeSelf);
         Assert.Equal(5, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgSkipStatName));
         Assert.Equal(4, s.CameraArea);
@@ -126,7 +127,7 @@ public class L05StoryTests : GameTest
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
         Engine.Frame();
         SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc05"));
         Engine.Frame();
         Assert.Equal(Loc05Camera.Instance.target_AreaD, Loc05Camera.Instance.target);
