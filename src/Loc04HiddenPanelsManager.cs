@@ -69,14 +69,14 @@ public class Loc04HiddenPanelsManager : MonoBehaviour
     /// </summary>
     public void ShowABurrel()
     {
-        SoundManager.Instance.PlayAudioFile("loc04_open_hp_a_drawer");
+        SoundManager.Instance.PlayAudioFile("loc04_open_hp_a_burrel");
 
         target = aBurrel;
         ShowTargetPanel();
     }
     public void ShowADrawer()
     {
-        SoundManager.Instance.PlayAudioFile("loc04_open_hp_a_burrel");
+        SoundManager.Instance.PlayAudioFile("loc04_open_hp_a_drawer");
 
         target = aDrawer;
         ShowTargetPanel();
