@@ -14,10 +14,10 @@ using Xunit;
 /// </summary>
 public static class LocationScene
 {
-    /// <summary>From the boot to the menu, then into the location from the levels panel (its cutscene watched); content adds the test's own objects.</summary>
-    public static void Enter(string loc, Action content = null)
+    /// <summary>From the boot to the menu, then into the location from the levels panel (its cutscene watched); content adds the test's own objects, early ones that start before the location's managers.</summary>
+    public static void Enter(string loc, Action content = null, Action early = null)
     {
-        GameHost.SceneBuilders[loc] = () => { Build(loc); content?.Invoke(); };
+        GameHost.SceneBuilders[loc] = () => { early?.Invoke(); Build(loc); content?.Invoke(); };
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
         Engine.Frame();
         ProfileManager.Instance.SaveString(loc + "Cutscene", "Watched");

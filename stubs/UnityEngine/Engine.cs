@@ -94,7 +94,7 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: a scene load queued before it; pending Start calls; Update; coroutines and
-        /// Invoke timers; FixedUpdate; LateUpdate; end-of-frame destroys; a scene load queued
+        /// Invoke timers; FixedUpdate; trigger contacts; LateUpdate; end-of-frame destroys; a scene load queued
         /// during the frame; then Time.time advances by deltaTime * timeScale and one-frame input
         /// (key and button down/up) is cleared.
         /// </summary>
@@ -114,6 +114,7 @@ namespace UnityEngine
                 CoroutinePhase();
                 InvokePhase();
                 MessagePhase("FixedUpdate");
+                Physics2D.Step();
                 MessagePhase("LateUpdate");
                 DestroyPhase();
                 LoadPendingScene();

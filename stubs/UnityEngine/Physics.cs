@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (headless): colliders and rigidbodies keep their values; there
-// is no simulation. Physics2D.Raycast is a point test against box colliders.
+// is no simulation of forces. Physics2D.Raycast is a point test against box colliders, and each
+// frame boxes on a Rigidbody2D object that start to overlap another box get OnTriggerEnter2D.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -54,6 +56,50 @@ namespace UnityEngine
 
     public static class Physics2D
     {
+        static readonly HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+
+        /// <summary>
+        /// After FixedUpdate: a box on an object with a Rigidbody2D that now overlaps another box
+        /// (and did not last frame) sends OnTriggerEnter2D(other) to both objects.
+        /// </summary>
+        internal static void Step()
+        {
+            BoxCollider2D[] boxes = Object.FindObjectsOfType<BoxCollider2D>();
+            var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+            foreach (BoxCollider2D a in boxes)
+            {
+                if (!a.enabled || a.GetComponent<Rigidbody2D>() == null) continue;
+                foreach (BoxCollider2D b in boxes)
+                {
+                    if (b.gameObject == a.gameObject || !b.enabled || !Overlap(a, b)) continue;
+                    now.Add((a, b));
+                    if (touching.Contains((a, b))) continue;
+                    Engine.SendMessage(a.gameObject, "OnTriggerEnter2D", b);
+                    Engine.SendMessage(b.gameObject, "OnTriggerEnter2D", a);
+                }
+            }
+            touching.Clear();
+            touching.UnionWith(now);
+        }
+
+        static bool Overlap(BoxCollider2D a, BoxCollider2D b)
+        {
+            Vector2 ha = HalfSize(a), hb = HalfSize(b);
+            Vector3 pa = a.transform.position, pb = b.transform.position;
+            return Math.Abs(pa.x - pb.x) < ha.x + hb.x && Math.Abs(pa.y - pb.y) < ha.y + hb.y;
+        }
+
+        static Vector2 HalfSize(BoxCollider2D box)
+        {
+            float sx = 1f, sy = 1f;
+            for (Transform t = box.transform; t != null; t = t.parent)
+            {
+                sx *= t.localScale.x;
+                sy *= t.localScale.y;
+            }
+            return new Vector2(Math.Abs(box.size.x * sx) / 2f, Math.Abs(box.size.y * sy) / 2f);
+        }
+
         /// <summary>
         /// Returns the enabled BoxCollider2D on an active object whose box (centred on its
         /// transform, size scaled through the parent chain) contains the origin. The direction is
