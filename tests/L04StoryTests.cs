@@ -133,7 +133,6 @@ public class L04StoryTests : GameTest
 
         // The bug hands over its machine part (its animation's event), and the level ends.
         Open("bBugWindow");
-        Engine.RunSeconds(1.6f);
         Loc04Bug.Instance.BackToIdle();
         Assert.Contains("ACH_14", AchievementManager.Instance.achievements);
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Chapter", 4f));
@@ -146,7 +145,7 @@ public class L04StoryTests : GameTest
         Engine.Frame();
         ProfileManager.Instance.ChangeCurrentProfileByName(ProfileManager.Instance.profiles[0].GetName());   // as its save slot does
         L04Scene.Enter(L04Scene.Story, L04Scene.ControlPanel);
-        Assert.Equal("AreaD", Loc04Camera.Instance.currentArea);
+        Assert.Equal(("AreaD", "loc04_area_D_ambient"), (Loc04Camera.Instance.currentArea, SoundManager.Instance.GetBackgroundMusicName()));
         Assert.True(J.GetQuestDoneStatusByID("Q418") && Loc04Camera.Instance.entranceAtoB.activeSelf && Loc04Engine.Instance.cover.activeSelf);
         Assert.Equal(("Q402_2_Fan", "Q403_2_RWSign", "Q415_2_FirstAid", "Q418_SignalPanel"), (Loc04Fan.Instance.body.name, Loc04RailwayStationEntrance.Instance.slot.name, Loc04FirstAid.Instance.firstAid.name, Loc04SignalPanel.Instance.name));
         Assert.True(Loc04Fan.Instance.windParticles.activeSelf && Loc04StaffDoor.Instance.opened.activeSelf && Loc04BlueSafeDoor.Instance.doorOpened.activeSelf);
