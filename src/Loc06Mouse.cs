@@ -18,12 +18,12 @@ public class Loc06Mouse : MonoBehaviour
 		{
 			Destroy(gameObject);
 		}
+		anim = GetComponent<Animator> ();
 	}
 
 	// Use this for initialization
 	void Start()
 	{
-		anim = GetComponent<Animator> ();
 	}
 
 	public void ShowMachinePart()

@@ -33,15 +33,17 @@ public class Loc06Stuff : MonoBehaviour
     {
         anim = GetComponent<Animator>();
 
-        // Saved moves replay through the same handlers as clicks, so they also need Q613 done.
+        // Saved moves are shown again without reporting their quests a second time.
         if(ProfileManager.Instance.loc06States.Q614Done == true)
         {
-            MoveBag();
+            bagMoved = true;
+            anim.SetTrigger("MoveBag");
         }
 
         if (ProfileManager.Instance.loc06States.Q615Done == true)
         {
-            MoveBox();
+            boxMoved = true;
+            anim.SetTrigger("MoveBox");
         }
 
         // Listeners are added after the replay, so restoring saved state never counts as a click.

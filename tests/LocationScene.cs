@@ -26,6 +26,19 @@ public static class LocationScene
         Engine.Frame();
     }
 
+    /// <summary>From any scene back to the menu, the saved profile picked as its slot does, then into loc again from the levels panel.</summary>
+    public static void Reenter(string loc)
+    {
+        string profile = ProfileManager.Instance.currentProfile.GetName();
+        SceneManager.LoadScene("MainMenu");
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
+        Engine.Frame();
+        ProfileManager.Instance.ChangeCurrentProfileByName(profile);
+        MainMenuManager.Instance.CheatPlayLevel(loc.Substring(4));
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == loc));
+        Engine.Frame();
+    }
+
     static void Build(string loc)
     {
         var game = typeof(Journal).Assembly;
