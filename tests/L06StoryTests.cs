@@ -123,8 +123,11 @@ public class L06StoryTests : GameTest
         LocationScene.Drop("ci_6_water_bucket", flower.slot);
         Assert.True(flower.dirt.activeSelf && flower.flowers.activeSelf && Done("Q610"));
 
-        // The flowers chase the spiders; the brum made of its two parts clears the webs.
+        // The flowers chase the spiders in D, through the opened door; the brum made of its two
+        // parts clears the webs.
         Take(flower.flowers);
+        door.toD.GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(4, States.CameraArea);
         LocationScene.Drop("ci_6_flowers", In(Loc06Spider.Instance.gameObject, "Q608_Spider"));
         Assert.True(Loc06Spider.Instance.flowers.activeSelf && Taken("Q612"));
         panels.ShowABurrel();
