@@ -62,7 +62,7 @@ public class Caterpillar : MonoBehaviour
         bool iq114 = ProfileManager.Instance.loc01States.Q114Done;
         bool hk = ProfileManager.Instance.HasKey("ci_safe_key");
         bool q110 = Journal.Instance.GetQuestTakenStatusByID("Q110");
-        if (iq114 && !hk && q110)
+        if (done == false && iq114 && !hk && q110)
         {
             ShowWinBubble();
         }

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Stairs with small, empty, roped and full states rebuilt from Q107b, Q108 and the saved ropes
-/// flag.
+/// Stairs with small, empty, roped and full states rebuilt from Q107b, Q108 and the saved ropes and
+/// rungs flags.
 /// </summary>
 public class Loc01Stairs : MonoBehaviour {
 
@@ -52,6 +52,10 @@ public class Loc01Stairs : MonoBehaviour {
         {
             stairsRopesStatus = true;
         }
+        if (ProfileManager.Instance.loc01States.Q108StairsAdded)
+        {
+            stairsFullStatus = true;
+        }
 
         // Small and empty stairs are shown as exact opposites; full and roped layers stack on top.
         stairsSmall.SetActive(!stairsEmptyStatus);
@@ -87,7 +91,7 @@ public class Loc01Stairs : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only the ropes are saved here; the empty and full states depend on quest flags.
+    /// The ropes and rungs are saved; the empty state depends on the quest flag.
     /// </summary>
     public void ShowLoc01StairsRopes()
     {
@@ -98,6 +102,7 @@ public class Loc01Stairs : MonoBehaviour {
 
     public void ShowLoc01StairsFull()
     {
+        ProfileManager.Instance.loc01States.Q108StairsAdded = true;
         stairsFullStatus = true;
         stairsFull.SetActive(true);
     }
