@@ -87,7 +87,7 @@ public class L01StoryTests : GameTest
     {
         Engine.Frame();
         Engine.Click(o[item]);
-        Engine.RunSeconds(1.2f);
+        Engine.RunSeconds(1.2f, 0.1f);
     }
 
     void Use(string item, string slot) => LocationScene.Drop(item, o[slot]);
@@ -180,7 +180,7 @@ public class L01StoryTests : GameTest
         Use("ci_lamp", "Q105_Switchboard");
         Click("Q105_Switchboard");
         Engine.Frame();
-        Engine.RunSeconds(60.5f, 0.5f);
+        Engine.RunSeconds(60.5f, 1f);
         SkipMG.Instance.skipButton.onClick.Invoke();
         Engine.RunSeconds(2.1f);
         Assert.True(States.mg01Done && J.GetQuestDoneStatusByID("Q106") && Loc01Cabin.Instance.doorOpen.activeSelf);
