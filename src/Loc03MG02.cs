@@ -67,14 +67,13 @@ public class Loc03MG02 : MonoBehaviour
                 }
             }
         }
-        CheckMoves();
     }
 
 
 
     void CheckMoves()
     {
-        // Uses equality, so winning fires once at exactly 17 placements.
+        // Runs only after a placement and uses equality, so winning fires once at exactly 17 placements.
         if (moveCounter == 17)
         {
             GameObject fireworks = Instantiate(Resources.Load("FX/PuzzleFireworks")) as GameObject;
