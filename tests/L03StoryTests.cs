@@ -113,9 +113,11 @@ public class L03StoryTests : GameTest
 
         Loc03Hatch.Instance.toD();
         Assert.Equal(4, s.CameraArea);
+        Assert.Equal("loc03_area_D_ambient", SoundManager.Instance.GetBackgroundMusicName());
         Loc03ControlPanel.Instance.ShowMG();
         Skip();
         Assert.True(s.mg05Done && s.controlPanel);
+        Assert.Equal(4, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgSkipStatName));
         L03Scene.Collect("ci_fuel");
 
         // Leave through the pause panel and come back: the saved state is restored.
