@@ -46,6 +46,9 @@ public static class L03Scene
     static void Content()
     {
         O.Clear();
+        Loc03HiddenPanelsManager panels = UnityEngine.Object.FindObjectOfType<Loc03HiddenPanelsManager>();
+        foreach (var panel in typeof(Loc03HiddenPanelsManager).GetFields().Where(f => f.FieldType == typeof(GameObject)))
+            ((GameObject)panel.GetValue(panels)).SetActive(false);   // close-ups start hidden
         Add<SkipMG>();
         Add<Loc03MGManager>();
         Add<L3TrafficLights>(null, typeof(Animator));
@@ -84,10 +87,9 @@ public static class L03Scene
         Engine.RunSeconds(1.5f, 0.25f);
     }
 
-    static GameObject Prefab(int k, out Transform root)
+    static Transform Prefab(int k)
     {
-        root = Engine.CreatePrefab("MiniGames/Loc03/MG" + k, "MG" + k).transform;
-        return root.gameObject;
+        return Engine.CreatePrefab("MiniGames/Loc03/MG" + k, "MG" + k).transform;
     }
 
     static GameObject Child(Transform parent, string name, params Type[] with)
@@ -102,7 +104,7 @@ public static class L03Scene
     /// </summary>
     static void Prefabs()
     {
-        Prefab(1, out Transform r1);
+        Transform r1 = Prefab(1);
         Loc03MG01 mg1 = r1.gameObject.AddComponent<Loc03MG01>();
         mg1.checkButton = Child(r1, "Check", typeof(Image), typeof(Button)).GetComponent<Button>();
         GameHost.Fill(mg1);
@@ -110,7 +112,7 @@ public static class L03Scene
         for (int i = 0; i < 10; i++) Child(keys, i.ToString(), typeof(Button));
         keys.gameObject.AddComponent<Loc03MG01ButtonPanel>();
 
-        Prefab(2, out Transform r2);
+        Transform r2 = Prefab(2);
         Loc03MG02 mg2 = r2.gameObject.AddComponent<Loc03MG02>();
         for (int i = 1; i <= 17; i++)
         {
@@ -120,7 +122,7 @@ public static class L03Scene
             Child(r2, "P" + i, typeof(PolygonCollider2D), typeof(CanvasGroup), typeof(Animator), typeof(Loc03MG02Part)).transform.localPosition = new Vector3(100 * i, -100, 0);
         }
 
-        Prefab(3, out Transform r3);
+        Transform r3 = Prefab(3);
         Loc03MG03 mg3 = GameHost.Fill(r3.gameObject.AddComponent<Loc03MG03>());
         r3.gameObject.AddComponent<Animator>();
         Transform grid = Child(r3, "Icons").transform;
@@ -135,14 +137,14 @@ public static class L03Scene
             for (int n = 1; n <= 5; n++) Child(arrows, n.ToString(), typeof(Button), typeof(Loc03MG03NextButton));
         }
 
-        Prefab(4, out Transform r4);
+        Transform r4 = Prefab(4);
         Loc03MG04 mg4 = r4.gameObject.AddComponent<Loc03MG04>();
         mg4.buttons = new List<Loc03MG04Button>();
         for (int i = 1; i <= 9; i++)
             mg4.buttons.Add(Child(r4, i.ToString(), typeof(Button), typeof(Animator), typeof(BoxCollider2D), typeof(CanvasGroup), typeof(Loc03MG04Button)).GetComponent<Loc03MG04Button>());
         GameHost.Fill(mg4).reward.SetActive(false);
 
-        Prefab(5, out Transform r5);
+        Transform r5 = Prefab(5);
         Loc03MG05 mg5 = r5.gameObject.AddComponent<Loc03MG05>();
         mg5.partsPanel = Child(r5, "Parts", typeof(Loc03MG05PartsPanel)).GetComponent<Loc03MG05PartsPanel>();
         foreach (int n in new[] { 1, 11, 10, 9, 8, 7, 6, 5, 4, 2, 3, 12 })
