@@ -43,7 +43,7 @@ public class L2Control : MonoBehaviour
     public void Fix()
     {
         fixedControl.SetActive(true);
-        brokenControl.SetActive(true);
+        brokenControl.SetActive(false);
     }
 
     public void Show()

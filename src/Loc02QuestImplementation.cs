@@ -82,6 +82,10 @@ public class Loc02QuestImplementation : MonoBehaviour
 		{
 			ExecuteQ211(questID, item);
 		}
+		if (questID == "Q212")
+		{
+			ExecuteQ212(questID, item);
+		}
 		if (questID == "Q213")
 		{
 			ExecuteQ213(questID, item);
@@ -126,8 +130,7 @@ public class Loc02QuestImplementation : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Q218 has no flag here, so completing it is not saved in loc02States; Q212 has a flag but no
-	/// dispatch entry reaches its handler.
+	/// Q218 has no flag here, so completing it is not saved in loc02States.
 	/// </summary>
 	private void SaveDoneID(string ID)
 	{
