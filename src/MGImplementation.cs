@@ -16,13 +16,13 @@ public class MGImplementation : MonoBehaviour
     }
 
     /// <summary>
-    /// Scales: the buckets leave their place and show up at the pump (Loc02Buckets.Start,
-    /// Loc02Pump.Start).
+    /// Scales: the buckets leave their place and show up at the pump, unless its hose has already
+    /// emptied them (Loc02Buckets.Start, Loc02Pump.Start).
     /// </summary>
     public void ExecuteL2MG2()
     {
         Loc02Buckets.Instance.DestroyGO();
-        Loc02Pump.Instance.ShowBuckets(true);
+        Loc02Pump.Instance.ShowBuckets(!ProfileManager.Instance.loc02States.Q204_2Done);
     }
 
     /// <summary>

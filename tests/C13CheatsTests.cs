@@ -16,7 +16,7 @@ public class C13CheatsTests : GameTest
         Press(KeyCode.L);
         Assert.True(levels.activeSelf);
 
-        Loc02MiniGameScene.Enter();
+        L02Scene.EnterForMG5();
         Press(KeyCode.H);
         Assert.Contains("hint_fail", SoundManager.Instance.effectsSource.played);
 

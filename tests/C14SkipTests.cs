@@ -9,7 +9,7 @@ public class C14SkipTests : GameTest
     public void C14_Skip_TimerFillsWhileAMiniGameIsOpenThenSkipRunsItsSkipAndStaysHidden()
     {
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Loc02MiniGameScene.Enter();
+        L02Scene.EnterForMG5();
         GameObject skip = SkipMG.Instance.skipButton.gameObject;
 
         Loc02MGManager.Instance.LoadMG(5);
