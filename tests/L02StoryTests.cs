@@ -18,7 +18,7 @@ public class L02StoryTests : GameTest
         LocationScene.Click(prop);
         Engine.RunSeconds(60.5f, 0.5f);
         SkipMG.Instance.skipButton.onClick.Invoke();
-        Assert.True(k == 3 ? States.mg03Done : ProfileManager.Instance.GetString("L2MG4") == "Wait");
+        Assert.True(k == 4 ? ProfileManager.Instance.GetString("L2MG4") == "Wait" : k == 3 ? States.mg03Done : States.mg02Done);
         Engine.RunSeconds(1.1f);
     }
 
@@ -73,6 +73,8 @@ public class L02StoryTests : GameTest
         Assert.True(Loc02Pump.Instance.pistonGO.activeSelf && Loc02Grass.Instance.key == null && L2DropHandler.Instance.drops[0].activeSelf);
         Assert.True(L2Locomotive.Instance.locomotiveMoved.activeSelf && Loc02SmoothCamera2D.Instance.target.name == "AreaB");
         Assert.NotNull(Named("Q208_Oven").GetComponent<Slot>());
+        Skip(Named("Q207_Buckets"), 2);   // the hose has emptied the buckets: they stay off the pump
+        Assert.True(Loc02Buckets.Instance == null && !Loc02Pump.Instance.waterBucket.activeSelf);
 
         Use("ci_clock", "Q208_Oven");
         Give("Q216_Poles");
