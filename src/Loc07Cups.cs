@@ -29,7 +29,7 @@ public class Loc07Cups : MonoBehaviour
     /// <summary>
     /// Opens mini-game 2 only while it is unsolved and its pointer is showing.
     /// </summary>
-    void LoadMG()
+    public void LoadMG()
     {
         if(ProfileManager.Instance.loc07States.mg02Done == false &&
             mgPointer.activeSelf == true)

@@ -131,7 +131,7 @@ public class Loc07HiddenPanelsManager : MonoBehaviour
         if (sublocName == "aBreadKeeper")
         {
             ShowABreadKeeper();
-            Loc07Camera.Instance.GoToArea("AreaB");
+            Loc07Camera.Instance.GoToArea("AreaA");
         }
         else if (sublocName == "aVase")
         {

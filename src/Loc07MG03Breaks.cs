@@ -85,7 +85,7 @@ public class Loc07MG03Breaks : MonoBehaviour
             Loc07MG03.Instance.HideBreak(7, 1);
         }
 
-        if (this.gameObject.name == "Breaks6")
+        if (this.gameObject.name == "Breaks 6")
         {
             Loc07MG03.Instance.HideBreak(8, 2);
         }

@@ -1,6 +1,6 @@
 using UnityEngine;
 /// <summary>
-/// Toaster state: its button, slots and two toasts that become collectable after Q706.
+/// Toaster state: its button, slots and two toasts that become collectable after Q709.
 /// </summary>
 public class Loc07Toster : MonoBehaviour
 {
@@ -28,9 +28,9 @@ public class Loc07Toster : MonoBehaviour
 
     private void Start()
     {
-        // On reload after Q706, the button and collectable toasts are restored without replaying
+        // On reload after Q709, the button and collectable toasts are restored without replaying
         // the animation.
-        if (ProfileManager.Instance.loc07States.Q706Done)
+        if (ProfileManager.Instance.loc07States.Q709Done)
         {
             ShowButton(true);
             AddCollectebleItem();
