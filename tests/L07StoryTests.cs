@@ -67,6 +67,7 @@ public class L07StoryTests : GameTest
 
         Loc07HiddenPanelsManager.Instance.ShowSublocByName("aBreadKeeper");   // as a hint does
         Assert.True(Loc07HiddenPanelsManager.Instance.aBreadKeeper.activeSelf);
+        Assert.Contains("loc07_open_hp_a_bread_keeper", SoundManager.Instance.effectsSource.played);
         Assert.Equal(1, States.CameraArea);
         Loc07HiddenPanelsManager.Instance.HideTargetPanel();
         Press("honeyBottle");
@@ -148,7 +149,7 @@ public class L07StoryTests : GameTest
         Assert.Equal("AreaD", Loc07Camera.Instance.currentArea);
         Assert.True(Loc07Toster.Instance.button.activeSelf && O("ci_7_tost (1)") == null);
         Assert.True(O("Q702_BreadHouse") == null && O("Q703_CandyVase") == null && O("Q718_Pasta") == null);
-        Assert.True(O("vaseLoader").activeSelf && !O("vasePointer").activeSelf);
+        Assert.False(O("vasePointer").activeSelf);
         Assert.Equal("Q711_2_Catapult", O("Q711_Catapult").name);
         Assert.True(Loc07Spices.Instance.handlerFinish.activeSelf && Loc07Grinder.Instance.handlerDown.activeSelf);
         Assert.True(Loc07IceCreamMachine.Instance.coverOpened.activeSelf && !O("iceLoader").activeSelf);
