@@ -71,5 +71,8 @@ public class C08ProgressionTests : GameTest
         Assert.Equal("Loc01", Scene);
         Assert.Equal("Loc01", ProfileManager.Instance.GetScene());
         Assert.True(HUD.Instance.demoPanel.activeSelf);
+
+        GameHost.Add<EndManager>().PlayLevel();   // the end screen's button
+        Assert.True(GameHost.RunUntil(() => Scene == "MainMenu"));
     }
 }

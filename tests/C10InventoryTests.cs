@@ -53,5 +53,14 @@ public class C10InventoryTests : GameTest
         Assert.Null(LocationScene.Item("hookstick"));
         Assert.False(inventory.isInventoryContainsItem("hookstick"));
         Assert.NotNull(LocationScene.Item("ci_step"));
+
+        // A seventh window opens the second page; a removal brings it back and hides the buttons.
+        foreach (string id in new[] { "Q102", "Q104", "Q111", "Q116" }) Journal.Instance.AddNewQuestByID(id);
+        InventoryListManager list = InventoryListManager.Instance;
+        Assert.Equal(1, list.invList2.transform.childCount);
+        Assert.True(list.nextButton.gameObject.activeSelf);
+        inventory.RemoveItem("ci_honey");
+        Assert.Equal(0, list.invList2.transform.childCount);
+        Assert.False(list.nextButton.gameObject.activeSelf);
     }
 }
