@@ -111,14 +111,8 @@ namespace UnityEngine
             {
                 if (box == null || !box.enabled || !box.gameObject.activeInHierarchy) continue;
                 Vector3 c = box.transform.position;
-                float sx = 1f, sy = 1f;
-                for (Transform t = box.transform; t != null; t = t.parent)
-                {
-                    sx *= t.localScale.x;
-                    sy *= t.localScale.y;
-                }
-                float hw = Math.Abs(box.size.x * sx) / 2f, hh = Math.Abs(box.size.y * sy) / 2f;
-                if (origin.x >= c.x - hw && origin.x <= c.x + hw && origin.y >= c.y - hh && origin.y <= c.y + hh)
+                Vector2 h = HalfSize(box);
+                if (origin.x >= c.x - h.x && origin.x <= c.x + h.x && origin.y >= c.y - h.y && origin.y <= c.y + h.y)
                     return new RaycastHit2D { collider = box };
             }
             return new RaycastHit2D();
