@@ -92,18 +92,6 @@ public class L01StoryTests : GameTest
 
     void Use(string item, string slot) => LocationScene.Drop(item, o[slot]);
 
-    /// <summary>The pause panel's main-menu button, then the profile's save slot back into Loc01.</summary>
-    static void LeaveAndComeBack()
-    {
-        GameHost.Add<PausePanel>().ToMainMenu();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Engine.Frame();
-        SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc01"));
-        Engine.Frame();
-    }
-
     [Fact]
     public void L01_Q_FromTheTutorialToTheMachinePartWithAReloadBetweenTheRungsAndTheRopes()
     {
@@ -148,7 +136,7 @@ public class L01StoryTests : GameTest
         Use("hookstick", "Q107b_Stairs");
         Take("ci_step");
         Use("ci_step", "Q108_Stairs");
-        LeaveAndComeBack();
+        LocationScene.LeaveAndComeBack("Loc01");
         Assert.True(Loc01Stairs.Instance.stairsFull.activeSelf);
         Assert.True(o["Q108_Stairs"].activeSelf && !o["Q107b_Stairs"].activeSelf);
         Assert.True(o["Q101_2_Pointer"].activeSelf && Loc01Plug.Instance.plug.activeSelf);

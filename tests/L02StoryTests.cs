@@ -25,7 +25,6 @@ public class L02StoryTests : GameTest
     [Fact]
     public void L02_Q_FromTheBrokenDoorToTheMachinePartWithAReturnToTheMenuOnTheWay()
     {
-        GameHost.Fill(Engine.CreatePrefab("UI/PausePanel", "PausePanel").AddComponent<PausePanel>());
         Enter();
         Assert.True(GameHost.RunUntil(() => Taken("Q201"), 2f));
         Use("ci_loop", "Q201_Door");
@@ -60,15 +59,7 @@ public class L02StoryTests : GameTest
         Assert.True(Taken("Q208") && L2Locomotive.Instance.locomotiveMoved.activeSelf);
 
         // To the menu and back: the oven turns into the clock's slot only when the scene starts.
-        Input.PressKey(KeyCode.Escape);
-        Engine.Frame();
-        PausePanel.Instance.ToMainMenu();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Engine.Frame();
-        SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc02"));
-        Engine.Frame();
+        LocationScene.LeaveAndComeBack("Loc02");
         Assert.True(Loc02AreaADoor.Instance.toB.activeSelf && Loc02Fly.Instance.flyFixed.activeSelf && Loc02Rails.Instance.fixedRails.activeSelf);
         Assert.True(Loc02Pump.Instance.pistonGO.activeSelf && Loc02Grass.Instance.key == null && L2DropHandler.Instance.drops[0].activeSelf);
         Assert.True(L2Locomotive.Instance.locomotiveMoved.activeSelf && Loc02SmoothCamera2D.Instance.target.name == "AreaB");

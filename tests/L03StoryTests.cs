@@ -27,7 +27,6 @@ public class L03StoryTests : GameTest
     [Fact]
     public void L03_Q_FromTheCleatThroughEveryQuestToTheLevelEndWithARevisit()
     {
-        GameHost.Fill(Engine.CreatePrefab("UI/PausePanel", "PausePanel").AddComponent<PausePanel>());
         L03Scene.Enter();
         Loc03States s = ProfileManager.Instance.loc03States;
         Assert.True(GameHost.RunUntil(() => Taken("Q301"), 2f));
@@ -121,15 +120,7 @@ public class L03StoryTests : GameTest
         L03Scene.Collect("ci_fuel");
 
         // Leave through the pause panel and come back: the saved state is restored.
-        Input.PressKey(KeyCode.Escape);
-        Engine.Frame();
-        PausePanel.Instance.ToMainMenu();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Engine.Frame();
-        SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc03"));
-        Engine.Frame();
+        LocationScene.LeaveAndComeBack("Loc03");
         s = ProfileManager.Instance.loc03States;
         Assert.True(s.Q308Done && Done("Q308"));
         Assert.Equal(Loc03Camera.Instance.target_AreaD, Loc03Camera.Instance.target);

@@ -121,15 +121,7 @@ public class L05StoryTests : GameTest
         Assert.Equal(4, s.CameraArea);
 
         // To the menu and back through the save slot: every Start replays its saved state.
-        GameHost.Add<PausePanel>();
-        Engine.Frame();
-        PausePanel.Instance.ToMainMenu();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Engine.Frame();
-        SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc05"));
-        Engine.Frame();
+        LocationScene.LeaveAndComeBack("Loc05");
         Assert.Equal(Loc05Camera.Instance.target_AreaD, Loc05Camera.Instance.target);
         Assert.True(Loc05Picture.Instance.worm.activeSelf && Loc05Sphinx.Instance.gems.activeSelf && Loc05Lift.Instance.greenB.activeSelf);
         Assert.True(Loc05Bandit.Instance.curtainOpened.activeSelf && Loc05Toy.Instance.mgButton == null && Loc05Lamps.Instance.lamps.activeSelf);

@@ -139,13 +139,7 @@ public class L07StoryTests : GameTest
         Assert.Contains("ACH_24", AchievementManager.Instance.achievements);
 
         // Leave through the pause menu and continue the saved game: the sugar bowl is still to do.
-        GameHost.Add<PausePanel>().ToMainMenu();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Engine.Frame();
-        SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc07"));
-        Engine.RunSeconds(0.1f, 0.1f);
+        LocationScene.LeaveAndComeBack("Loc07");
         Assert.Equal("AreaD", Loc07Camera.Instance.currentArea);
         Assert.True(Loc07Toster.Instance.button.activeSelf && O("ci_7_tost (1)") == null);
         Assert.True(O("Q702_BreadHouse") == null && O("Q703_CandyVase") == null && O("Q718_Pasta") == null);

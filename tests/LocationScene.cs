@@ -26,6 +26,18 @@ public static class LocationScene
         Engine.Frame();
     }
 
+    /// <summary>The pause panel's main-menu button, then the profile's save slot back into loc.</summary>
+    public static void LeaveAndComeBack(string loc)
+    {
+        GameHost.Add<PausePanel>().ToMainMenu();
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
+        Engine.Frame();
+        SaveLoadPanel.Instance.Show();
+        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == loc));
+        Engine.Frame();
+    }
+
     /// <summary>From any scene back to the menu, the saved profile picked as its slot does, then into loc again from the levels panel.</summary>
     public static void Reenter(string loc)
     {
