@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Loc01 with its mini-game manager and skip button, the MiniGames/Loc01/MGk prefabs, and the
+/// Loc01 with the MiniGames/Loc01/MGk prefabs, and the
 /// player's way through each mini-game by its rule.
 /// </summary>
 public static class L01Scene
@@ -14,12 +14,7 @@ public static class L01Scene
 
     public static void Enter(Action content = null)
     {
-        LocationScene.Enter("Loc01", () =>
-        {
-            GameHost.Add<Loc01MGManager>();
-            GameHost.Add<SkipMG>();
-            content?.Invoke();
-        });
+        LocationScene.Enter("Loc01", content);
     }
 
     /// <summary>A scene object with the given components, its inspector fields filled after set runs.</summary>

@@ -43,8 +43,6 @@ public static class L02Scene
 
     static void Props()
     {
-        GameHost.Add<Loc02MGManager>();
-        GameHost.Add<SkipMG>();
         foreach (string item in Loose) Collectable(item, null);
         Prop<Loc02AreaADoor>(d => { d.broken = Slot("Q201_Door", d); d.locked = Slot("Q201_2_Door", d); d.locked.SetActive(false); });
         Prop<Loc02Fly>(f => { f.flyBroken = Slot("Q202_Fly", f, true); f.flyFixed = Obj("flyFixed", f.transform, typeof(Animator)); });

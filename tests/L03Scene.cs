@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Loc03's own scene content (its props, slots, quest givers, collectables and the skip button)
+/// Loc03's own scene content (its props, slots, quest givers and collectables)
 /// and its five mini-game prefabs MiniGames/Loc03/MG1..MG5; objects are kept by name in O.
 /// </summary>
 public static class L03Scene
@@ -49,8 +49,6 @@ public static class L03Scene
         Loc03HiddenPanelsManager panels = UnityEngine.Object.FindObjectOfType<Loc03HiddenPanelsManager>();
         foreach (var panel in typeof(Loc03HiddenPanelsManager).GetFields().Where(f => f.FieldType == typeof(GameObject)))
             ((GameObject)panel.GetValue(panels)).SetActive(false);   // close-ups start hidden
-        Add<SkipMG>();
-        Add<Loc03MGManager>();
         Add<L3TrafficLights>(null, typeof(Animator));
         Slot("Q301_TrafficLights");
         Slot("Q302_TrafficLights");

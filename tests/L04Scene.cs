@@ -14,11 +14,11 @@ public static class L04Scene
     static readonly Type[] SlotOf = { typeof(Image), typeof(Slot) };
     static readonly Type[] GiverOf = { typeof(Image), typeof(Button), typeof(QuestGiver), typeof(Slot) };
 
-    /// <summary>Into Loc04 with its mini-game manager, skip button, prefabs and the given parts; early parts start before the location's managers.</summary>
+    /// <summary>Into Loc04 with its prefabs and the given parts; early parts start before the location's managers.</summary>
     public static void Enter(Action parts, Action early = null)
     {
         Prefabs();
-        LocationScene.Enter("Loc04", () => { GameHost.Add<Loc04MGManager>(); GameHost.Add<SkipMG>(); parts(); }, early);
+        LocationScene.Enter("Loc04", parts, early);
     }
 
     /// <summary>The live object of that name.</summary>

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Loc05's own scene content (its quest holders with their slots, collectables and mini-game
-/// buttons, the mini-game manager and the skip button) and its mini-game prefabs MG1..MG5.
+/// buttons) and its mini-game prefabs MG1..MG5.
 /// Slot, giver and collectable objects are kept by name in Named.
 /// </summary>
 public static class L05Scene
@@ -18,8 +18,6 @@ public static class L05Scene
     public static void Build()
     {
         Named.Clear();
-        GameHost.Add<Loc05MGManager>();
-        GameHost.Add<SkipMG>();
         var panels = UnityEngine.Object.FindObjectOfType<Loc05HiddenPanelsManager>();
         foreach (GameObject panel in new[] { panels.aChest, panels.dCupboard }) panel.SetActive(false);
         Slot(Add<Loc05AreaADoor>().door.gameObject, "Q501_Door");

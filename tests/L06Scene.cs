@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Loc06's own scene content: its story objects with their slots and quest givers, the
-/// collectables in the close-up panels (panels hidden), the mini-game and skip managers, and the
+/// collectables in the close-up panels (panels hidden), and the
 /// mini-game prefabs MiniGames/Loc06/MG1..MG5.
 /// </summary>
 public static class L06Scene
@@ -23,8 +23,6 @@ public static class L06Scene
 
     static void Build()
     {
-        GameHost.Add<Loc06MGManager>();
-        GameHost.Add<SkipMG>();
         Loc06HiddenPanelsManager p = UnityEngine.Object.FindObjectOfType<Loc06HiddenPanelsManager>();
         Pieces(p.aBag, "ci_6_prop");
         Pieces(p.aBurrel, "ci_6_brum_part", "ci_6_stick");

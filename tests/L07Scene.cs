@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The Loc07 kitchen's scene content (its props, the quest slots and givers named as in
-/// Quests.xml, the items to collect, the mini-game manager and skip button) and its mini-game
+/// Quests.xml, the items to collect) and its mini-game
 /// prefabs.
 /// </summary>
 public static class L07Scene
@@ -29,8 +29,6 @@ public static class L07Scene
     public static void Props()
     {
         objs.Clear();
-        GameHost.Add<Loc07MGManager>();
-        GameHost.Add<SkipMG>();
         foreach (string giver in new[] { "Q701_Ladle", "Q706_SugarBowl", "Q710_Spices", "Q717_IceCream" })
             Slot(giver).AddComponent<QuestGiver>();
         foreach (string slot in new[] { "Q704_Coil", "Q705_BreadHouse", "Q707_Covers", "Q708_Covers", "Q712_Pan", "Q713_Grinder", "Q714_Grinder", "Q715_Grinder", "Q716_GarlicPressor" })

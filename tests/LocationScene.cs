@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// The scene content every location needs (its camera, the "Canvas", the HUD with the hint
 /// mini-game, the inventory list with its window prefab, the hint and content managers and the
-/// location's own managers), and the player's ways into it and through its inventory.
+/// location's own managers with its mini-game manager and the skip button), and the player's ways into it and through its inventory.
 /// </summary>
 public static class LocationScene
 {
@@ -70,7 +70,7 @@ public static class LocationScene
         GameHost.Fill(hud);
         GameHost.Fill(Obj("InventoryListManager", canvas, typeof(Animator), typeof(InventoryListManager)).GetComponent<InventoryListManager>()).prefabWindow = WindowPrefab();
         GameHost.Fill(Obj("HintManager", canvas, typeof(HintManager)).GetComponent<HintManager>());
-        foreach (Type type in new[] { typeof(LocContentManager), typeof(AreaBlocks), typeof(SwipeManager), game.GetType(loc + "Manager"), game.GetType(loc + "QuestImplementation"), game.GetType(loc + "HiddenPanelsManager") })
+        foreach (Type type in new[] { typeof(LocContentManager), typeof(AreaBlocks), typeof(SwipeManager), game.GetType(loc + "Manager"), game.GetType(loc + "QuestImplementation"), game.GetType(loc + "HiddenPanelsManager"), game.GetType(loc + "MGManager"), typeof(SkipMG) })
             GameHost.Fill((Component)Obj(type.Name, null, type).GetComponent(type));
         Engine.CreatePrefab("FX/StarWayParticles", "StarWayParticles").AddComponent<ItemFlyer>();
     }
