@@ -167,10 +167,7 @@ public class L01StoryTests : GameTest
         Take("ci_lamp");
         Use("ci_lamp", "Q105_Switchboard");
         Click("Q105_Switchboard");
-        Engine.Frame();
-        Engine.RunSeconds(60.5f, 1f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
-        Engine.RunSeconds(2.1f);
+        LocationScene.SkipOpenMiniGame();
         Assert.True(States.mg01Done && J.GetQuestDoneStatusByID("Q106") && Loc01Cabin.Instance.doorOpen.activeSelf);
         Assert.Equal(1, L01Scene.Stat(true));
         Take("ci_wire");

@@ -16,10 +16,8 @@ public class L02StoryTests : GameTest
     static void Skip(GameObject prop, int k)
     {
         LocationScene.Click(prop);
-        Engine.RunSeconds(60.5f, 0.5f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
+        LocationScene.SkipOpenMiniGame();
         Assert.True(k == 4 ? ProfileManager.Instance.GetString("L2MG4") == "Wait" : k == 3 ? States.mg03Done : States.mg02Done);
-        Engine.RunSeconds(1.1f);
     }
 
     [Fact]

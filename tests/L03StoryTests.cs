@@ -18,9 +18,7 @@ public class L03StoryTests : GameTest
     /// <summary>Waits out the skip timer of the open mini-game, skips it and lets it close.</summary>
     static void Skip()
     {
-        Engine.RunSeconds(61f, 5f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
-        Engine.RunSeconds(2.5f, 0.25f);
+        LocationScene.SkipOpenMiniGame();
         Assert.True(Loc03MGManager.Instance.activeMG == null);
     }
 

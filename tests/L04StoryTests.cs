@@ -76,11 +76,9 @@ public class L04StoryTests : GameTest
 
         // Floor mini-game, skipped once its skip button shows; the signal mini-game, solved.
         Loc04Floor.Instance.pileOfParts.GetComponent<Button>().onClick.Invoke();
-        Engine.RunSeconds(61f, 0.5f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
+        LocationScene.SkipOpenMiniGame();
         Assert.True(States.mg02Done && Loc04Floor.Instance.fixedFloor.activeSelf);
         Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgSkipStatName));
-        Engine.RunSeconds(1.1f);
         Loc04SignalPanel.Instance.GetComponent<Button>().onClick.Invoke();
         Engine.Frame();
         L04Scene.SolveMG3();

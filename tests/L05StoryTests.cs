@@ -21,10 +21,7 @@ public class L05StoryTests : GameTest
     static void Skip(Action open)
     {
         open();
-        Engine.RunSeconds(60.5f, 0.5f);
-        Assert.True(SkipMG.Instance.skipButton.gameObject.activeSelf);
-        SkipMG.Instance.skipButton.onClick.Invoke();
-        Engine.RunSeconds(2.1f, 0.1f);
+        LocationScene.SkipOpenMiniGame();
     }
 
     [Fact]

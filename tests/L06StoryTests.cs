@@ -20,15 +20,6 @@ public class L06StoryTests : GameTest
         Engine.RunSeconds(1.2f, 0.1f);
     }
 
-    /// <summary>Waits for the skip button of the open mini-game, presses it, and lets the game close.</summary>
-    static void Skip()
-    {
-        Engine.Frame();
-        Engine.RunSeconds(61f, 2f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
-        Engine.RunSeconds(2.1f, 0.1f);
-    }
-
     [Fact]
     public void L06_Q_GardenFromTheFilterToTheMachinePartAndBack()
     {
@@ -80,10 +71,10 @@ public class L06StoryTests : GameTest
         LocationScene.Drop("ci_filter", river.pump);
         Assert.True(river.filter.activeSelf && river.mgPointer.activeSelf && Loc06Table.Instance.mgPointer.activeSelf);
         river.pump.GetComponent<Button>().onClick.Invoke();
-        Skip();
+        LocationScene.SkipOpenMiniGame();
         Assert.True(States.mg01Done && Taken("Q611") && river.pumpWater.activeSelf);
         Loc06Table.Instance.table.onClick.Invoke();
-        Skip();
+        LocationScene.SkipOpenMiniGame();
         Take(Loc06Table.Instance.valve);
         LocationScene.Drop("ci_6_valve", river.pump);
         Assert.True(river.valve.activeSelf && river.waterBucket.activeSelf && !river.emptyBucket.activeSelf);
@@ -91,7 +82,7 @@ public class L06StoryTests : GameTest
         // The card opens the books' memory game (skipped), which gives the key to the door to D.
         LocationScene.Drop("ci_6_card", books.slot);
         books.mgLoader.GetComponent<Button>().onClick.Invoke();
-        Skip();
+        LocationScene.SkipOpenMiniGame();
         Give(door.planks);
         panels.ShowCSub();
         Take(In(panels.cSub, "ci_6_mounting_tool"));

@@ -28,11 +28,7 @@ public class L07StoryTests : GameTest
     static void SkipFrom(string loader)
     {
         Press(loader);
-        Engine.Frame();
-        Engine.RunSeconds(60f, 10f);
-        Assert.True(SkipMG.Instance.skipButton.gameObject.activeSelf);
-        SkipMG.Instance.skipButton.onClick.Invoke();
-        Engine.RunSeconds(3f, 1f);
+        LocationScene.SkipOpenMiniGame();
     }
 
     [Fact]

@@ -38,6 +38,16 @@ public static class LocationScene
         Engine.Frame();
     }
 
+    /// <summary>Waits out the open mini-game's skip timer, presses the skip button once it shows and lets the game close.</summary>
+    public static void SkipOpenMiniGame()
+    {
+        Engine.Frame();
+        Engine.RunSeconds(61f, 0.5f);
+        Assert.True(SkipMG.Instance.skipButton.gameObject.activeSelf);
+        SkipMG.Instance.skipButton.onClick.Invoke();
+        Engine.RunSeconds(3f, 0.1f);
+    }
+
     /// <summary>From any scene back to the menu, the saved profile picked as its slot does, then into loc again from the levels panel.</summary>
     public static void Reenter(string loc)
     {
