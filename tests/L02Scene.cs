@@ -87,9 +87,6 @@ public static class L02Scene
 
     static GameObject Collectable(string name, Component parent) => Obj(name, parent?.transform, typeof(Image), typeof(CollectableItem));
 
-    /// <summary>The live object of that name.</summary>
-    public static GameObject Named(string name) => Object.FindObjectsOfType<Transform>().First(t => t.name == name).gameObject;
-
     /// <summary>Clicks the collectables of these names and waits out their flight to the inventory.</summary>
     public static void Take(params string[] names)
     {

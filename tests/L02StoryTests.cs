@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using static L02Scene;
+using static LocationScene;
 
 public class L02StoryTests : GameTest
 {

@@ -21,7 +21,7 @@ public class L04MiniGameTests : GameTest
         L04Scene.Enter(L04Scene.Lighthouse);
         Loc04Lighthouse.Instance.closed.GetComponent<Button>().onClick.Invoke();
         Engine.Frame();
-        GameObject ring2 = L04Scene.Find("Button2");
+        GameObject ring2 = LocationScene.Named("Button2");
         Engine.Click(ring2);
         Engine.Click(ring2);   // pressed again while the ring still turns: ignored
         Engine.RunSeconds(0.3f);
@@ -93,13 +93,13 @@ public class L04MiniGameTests : GameTest
         L04Scene.Enter(() => { });
         Loc04MGManager.Instance.LoadMG(6);
         Engine.Frame();
-        void Press(string button, int times) { for (int i = 0; i < times; i++) L04Scene.Find(button).GetComponent<Button>().onClick.Invoke(); }
+        void Press(string button, int times) { for (int i = 0; i < times; i++) LocationScene.Named(button).GetComponent<Button>().onClick.Invoke(); }
         Press("Down 4", 1); Press("Down 1", 3); Press("Up 2", 3); Press("Down 3", 1);
         Assert.Equal("7399", Loc04MG06.Instance.currentNumber);
         Assert.False(States.mg06Done);
         Press("Down 3", 1);
         Assert.True(States.mg06Done);
-        Assert.False(L04Scene.Find("Up 1").GetComponent<Button>().interactable);
+        Assert.False(LocationScene.Named("Up 1").GetComponent<Button>().interactable);
         Assert.Equal("active", Journal.Instance.GetQuestFromJournalByID("Q407").GetQuestInvStatus());
         Engine.RunSeconds(2.1f);
         AssertClosedAndCounted<Loc04MG06>();

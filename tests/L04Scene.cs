@@ -21,13 +21,10 @@ public static class L04Scene
         LocationScene.Enter("Loc04", parts, early);
     }
 
-    /// <summary>The live object of that name.</summary>
-    public static GameObject Find(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == name).gameObject;
-
     /// <summary>Collects a scene item (it flies to its inventory window).</summary>
     public static void Take(params string[] items)
     {
-        foreach (string item in items) { Engine.Click(Find(item)); Engine.RunSeconds(1.2f, 0.1f); }
+        foreach (string item in items) { Engine.Click(LocationScene.Named(item)); Engine.RunSeconds(1.2f, 0.1f); }
     }
 
     static T Add<T>(string name, params Type[] with) where T : Component

@@ -9,8 +9,8 @@ public class L04StoryTests : GameTest
 {
     static Loc04States States => ProfileManager.Instance.loc04States;
     static Journal J => Journal.Instance;
-    static void Give(string giver) => L04Scene.Find(giver).GetComponent<Button>().onClick.Invoke();
-    static void Use(string item, string slot) => LocationScene.Drop(item, L04Scene.Find(slot));
+    static void Give(string giver) => LocationScene.Named(giver).GetComponent<Button>().onClick.Invoke();
+    static void Use(string item, string slot) => LocationScene.Drop(item, LocationScene.Named(slot));
     static void Open(string panel) { Loc04HiddenPanelsManager.Instance.ShowSublocByName(panel); Engine.Frame(); }
     static bool Played(string sound) => SoundManager.Instance.effectsSource.played.Contains(sound);
 

@@ -31,9 +31,9 @@ public class L05MiniGameTests : GameTest
     public void L05_MG1_PictureEachPieceOnItsOwnPlaceShowsTheSphinxKey()
     {
         var mg = Open<Loc05MG01>(1);
-        L05Scene.Drag(mg.parts[0], mg.slots[1]);
+        LocationScene.Drag(mg.parts[0], mg.slots[1]);
         Assert.True(mg.parts[0].activeSelf);   // not its place
-        for (int i = 0; i < 12; i++) L05Scene.Drag(mg.parts[i], mg.slots[i]);
+        for (int i = 0; i < 12; i++) LocationScene.Drag(mg.parts[i], mg.slots[i]);
         Assert.True(ProfileManager.Instance.loc05States.mg01Done && Loc05Sphinx.Instance.key.activeSelf);
         Assert.Equal("active", Journal.Instance.GetQuestInvStatusByName("Q501"));
         Closed<Loc05MG01>();
@@ -44,7 +44,7 @@ public class L05MiniGameTests : GameTest
     {
         var mg = Open<Loc05MG02>(2);
         Loc05MG02Stick[] sticks = { mg.stick1, mg.stick2, mg.stick3 };
-        void Move(int from, int to) => L05Scene.Drag(sticks[from].transform.GetChild(0).gameObject, sticks[to].gameObject);
+        void Move(int from, int to) => LocationScene.Drag(sticks[from].transform.GetChild(0).gameObject, sticks[to].gameObject);
         void Hanoi(int n, int from, int to, int via)
         {
             if (n == 0) return;

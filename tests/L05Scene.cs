@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Host;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -124,16 +123,6 @@ public static class L05Scene
             int value = i;
             buttons[i].onClick.AddListener(() => call(value));
         }
-    }
-
-    /// <summary>Drags item onto target and lets it go, as the event system does (drop before end drag).</summary>
-    public static void Drag(GameObject item, GameObject target)
-    {
-        var data = new PointerEventData(EventSystem.current) { pointerDrag = item };
-        ExecuteEvents.Execute<IBeginDragHandler>(item, data, (h, d) => h.OnBeginDrag((PointerEventData)d));
-        ExecuteEvents.Execute<IDropHandler>(target, data, (h, d) => h.OnDrop((PointerEventData)d));
-        ExecuteEvents.Execute<IEndDragHandler>(item, data, (h, d) => h.OnEndDrag((PointerEventData)d));
-        Engine.Frame();
     }
 
     static GameObject Prefab<T>(int k) where T : Component

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Host;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -137,6 +138,9 @@ public static class LocationScene
         return go;
     }
 
+    /// <summary>The live object of that name.</summary>
+    public static GameObject Named(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == name).gameObject;
+
     /// <summary>The item of the inventory window showing itemName, or null.</summary>
     public static GameObject Item(string itemName)
     {
@@ -145,9 +149,11 @@ public static class LocationScene
     }
 
     /// <summary>Drags the window item of itemName and drops it on target, as the event system does.</summary>
-    public static void Drop(string itemName, GameObject target)
+    public static void Drop(string itemName, GameObject target) => Drag(Item(itemName), target);
+
+    /// <summary>Drags item onto target and lets it go, as the event system does (drop before end drag).</summary>
+    public static void Drag(GameObject item, GameObject target)
     {
-        GameObject item = Item(itemName);
         var data = new PointerEventData(EventSystem.current) { pointerDrag = item };
         ExecuteEvents.Execute<IBeginDragHandler>(item, data, (h, d) => h.OnBeginDrag((PointerEventData)d));
         ExecuteEvents.Execute<IDropHandler>(target, data, (h, d) => h.OnDrop((PointerEventData)d));
