@@ -7,14 +7,6 @@ public class L04MiniGameTests : GameTest
 {
     static Loc04States States => ProfileManager.Instance.loc04States;
 
-    /// <summary>The game closed, its close sound played, counted once as won.</summary>
-    static void AssertClosedAndCounted<T>() where T : Object
-    {
-        Assert.Null(Object.FindObjectOfType<T>());
-        Assert.Contains("close_mg", SoundManager.Instance.effectsSource.played);
-        Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgDoneStatName));
-    }
-
     [Fact]
     public void L04_MG1_RingsTurnedUntilTheColourRowsMatchOpenTheLighthouse()
     {
@@ -34,7 +26,7 @@ public class L04MiniGameTests : GameTest
         Assert.Equal(1, Loc04Lighthouse.Instance.GetComponent<Animator>().GetTriggerCount("Hide"));
         Assert.False(Loc04Lighthouse.Instance.mgPointer.activeSelf);
         Engine.RunSeconds(0.5f);
-        AssertClosedAndCounted<Loc04MG01>();
+        LocationScene.AssertClosedAndCounted<Loc04MG01>();
     }
 
     [Fact]
@@ -48,7 +40,7 @@ public class L04MiniGameTests : GameTest
         Loc04MG02.Instance.buttons[8].GetComponent<Button>().onClick.Invoke();
         Assert.True(States.mg02Done && Loc04Floor.Instance.fixedFloor.activeSelf);
         Engine.RunSeconds(1.1f);
-        AssertClosedAndCounted<Loc04MG02>();
+        LocationScene.AssertClosedAndCounted<Loc04MG02>();
 
         Loc04TicketWindow.Instance.button.GetComponent<Button>().onClick.Invoke();
         Assert.True(Loc04HiddenPanelsManager.Instance.bBugWindow.activeSelf);
@@ -70,7 +62,7 @@ public class L04MiniGameTests : GameTest
         Assert.Equal("Q418_SignalPanel", Loc04SignalPanel.Instance.name);
         Assert.True(Journal.Instance.GetQuestTakenStatusByID("Q418"));
         Assert.NotNull(LocationScene.Item("ci_bug_ticket"));
-        AssertClosedAndCounted<Loc04MG03>();
+        LocationScene.AssertClosedAndCounted<Loc04MG03>();
     }
 
     [Fact]
@@ -84,7 +76,7 @@ public class L04MiniGameTests : GameTest
         Assert.True(States.mg04Done && States.navigation);
         Assert.True(Loc04NavigationPanel.Instance.navigationPanelDone.activeSelf);
         Assert.True(Loc04ControlPanel.Instance.glass[0].activeSelf);
-        AssertClosedAndCounted<Loc04MG04>();
+        LocationScene.AssertClosedAndCounted<Loc04MG04>();
     }
 
     [Fact]
@@ -102,7 +94,7 @@ public class L04MiniGameTests : GameTest
         Assert.False(LocationScene.Named("Up 1").GetComponent<Button>().interactable);
         Assert.Equal("active", Journal.Instance.GetQuestFromJournalByID("Q407").GetQuestInvStatus());
         Engine.RunSeconds(2.1f);
-        AssertClosedAndCounted<Loc04MG06>();
+        LocationScene.AssertClosedAndCounted<Loc04MG06>();
         Loc04MGManager.Instance.LoadMG(6);
         Engine.Frame();
         Assert.Null(Object.FindObjectOfType<Loc04MG06>());

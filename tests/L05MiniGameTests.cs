@@ -20,9 +20,7 @@ public class L05MiniGameTests : GameTest
     static void Closed<T>() where T : Component
     {
         Engine.RunSeconds(2.1f, 0.1f);
-        Assert.Null(Object.FindObjectOfType<T>());
-        Assert.Contains("close_mg", SoundManager.Instance.effectsSource.played);
-        Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgDoneStatName));
+        LocationScene.AssertClosedAndCounted<T>();
     }
 
     static bool Played(string sound) => SoundManager.Instance.effectsSource.played.Contains(sound);

@@ -20,9 +20,7 @@ public class L06MiniGameTests : GameTest
     {
         Assert.Contains("loc06_mg0" + k + "_win", SoundManager.Instance.effectsSource.played);
         Engine.RunSeconds(2.1f, 0.1f);
-        Assert.Null(Object.FindObjectOfType<T>());
-        Assert.Contains("close_mg", SoundManager.Instance.effectsSource.played);
-        Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgDoneStatName));
+        LocationScene.AssertClosedAndCounted<T>();
         Assert.Null(Open<T>(k));
     }
 

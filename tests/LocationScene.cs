@@ -49,6 +49,14 @@ public static class LocationScene
         Engine.RunSeconds(3f, 0.1f);
     }
 
+    /// <summary>The mini-game closed, its close sound played, counted once as won.</summary>
+    public static void AssertClosedAndCounted<T>() where T : UnityEngine.Object
+    {
+        Assert.Null(UnityEngine.Object.FindObjectOfType<T>());
+        Assert.Contains("close_mg", SoundManager.Instance.effectsSource.played);
+        Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgDoneStatName));
+    }
+
     /// <summary>From any scene back to the menu, the saved profile picked as its slot does, then into loc again from the levels panel.</summary>
     public static void Reenter(string loc)
     {
