@@ -43,8 +43,6 @@ public static class L02Scene
 
     static void Props()
     {
-        GameHost.Add<Loc02MGManager>();
-        GameHost.Add<SkipMG>();
         foreach (string item in Loose) Collectable(item, null);
         Prop<Loc02AreaADoor>(d => { d.broken = Slot("Q201_Door", d); d.locked = Slot("Q201_2_Door", d); d.locked.SetActive(false); });
         Prop<Loc02Fly>(f => { f.flyBroken = Slot("Q202_Fly", f, true); f.flyFixed = Obj("flyFixed", f.transform, typeof(Animator)); });
@@ -88,9 +86,6 @@ public static class L02Scene
         : Obj(name, parent.transform, typeof(Image), typeof(Slot));
 
     static GameObject Collectable(string name, Component parent) => Obj(name, parent?.transform, typeof(Image), typeof(CollectableItem));
-
-    /// <summary>The live object of that name.</summary>
-    public static GameObject Named(string name) => Object.FindObjectsOfType<Transform>().First(t => t.name == name).gameObject;
 
     /// <summary>Clicks the collectables of these names and waits out their flight to the inventory.</summary>
     public static void Take(params string[] names)

@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using static L02Scene;
+using static LocationScene;
 
 public class L02StoryTests : GameTest
 {
@@ -16,16 +17,13 @@ public class L02StoryTests : GameTest
     static void Skip(GameObject prop, int k)
     {
         LocationScene.Click(prop);
-        Engine.RunSeconds(60.5f, 0.5f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
+        LocationScene.SkipOpenMiniGame();
         Assert.True(k == 4 ? ProfileManager.Instance.GetString("L2MG4") == "Wait" : k == 3 ? States.mg03Done : States.mg02Done);
-        Engine.RunSeconds(1.1f);
     }
 
     [Fact]
     public void L02_Q_FromTheBrokenDoorToTheMachinePartWithAReturnToTheMenuOnTheWay()
     {
-        GameHost.Fill(Engine.CreatePrefab("UI/PausePanel", "PausePanel").AddComponent<PausePanel>());
         Enter();
         Assert.True(GameHost.RunUntil(() => Taken("Q201"), 2f));
         Use("ci_loop", "Q201_Door");
@@ -60,15 +58,7 @@ public class L02StoryTests : GameTest
         Assert.True(Taken("Q208") && L2Locomotive.Instance.locomotiveMoved.activeSelf);
 
         // To the menu and back: the oven turns into the clock's slot only when the scene starts.
-        Input.PressKey(KeyCode.Escape);
-        Engine.Frame();
-        PausePanel.Instance.ToMainMenu();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Engine.Frame();
-        SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc02"));
-        Engine.Frame();
+        LocationScene.LeaveAndComeBack("Loc02");
         Assert.True(Loc02AreaADoor.Instance.toB.activeSelf && Loc02Fly.Instance.flyFixed.activeSelf && Loc02Rails.Instance.fixedRails.activeSelf);
         Assert.True(Loc02Pump.Instance.pistonGO.activeSelf && Loc02Grass.Instance.key == null && L2DropHandler.Instance.drops[0].activeSelf);
         Assert.True(L2Locomotive.Instance.locomotiveMoved.activeSelf && Loc02SmoothCamera2D.Instance.target.name == "AreaB");

@@ -18,16 +18,13 @@ public class L03StoryTests : GameTest
     /// <summary>Waits out the skip timer of the open mini-game, skips it and lets it close.</summary>
     static void Skip()
     {
-        Engine.RunSeconds(61f, 5f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
-        Engine.RunSeconds(2.5f, 0.25f);
+        LocationScene.SkipOpenMiniGame();
         Assert.True(Loc03MGManager.Instance.activeMG == null);
     }
 
     [Fact]
     public void L03_Q_FromTheCleatThroughEveryQuestToTheLevelEndWithARevisit()
     {
-        GameHost.Fill(Engine.CreatePrefab("UI/PausePanel", "PausePanel").AddComponent<PausePanel>());
         L03Scene.Enter();
         Loc03States s = ProfileManager.Instance.loc03States;
         Assert.True(GameHost.RunUntil(() => Taken("Q301"), 2f));
@@ -121,15 +118,7 @@ public class L03StoryTests : GameTest
         L03Scene.Collect("ci_fuel");
 
         // Leave through the pause panel and come back: the saved state is restored.
-        Input.PressKey(KeyCode.Escape);
-        Engine.Frame();
-        PausePanel.Instance.ToMainMenu();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
-        Engine.Frame();
-        SaveLoadPanel.Instance.Show();
-        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Loc03"));
-        Engine.Frame();
+        LocationScene.LeaveAndComeBack("Loc03");
         s = ProfileManager.Instance.loc03States;
         Assert.True(s.Q308Done && Done("Q308"));
         Assert.Equal(Loc03Camera.Instance.target_AreaD, Loc03Camera.Instance.target);

@@ -7,21 +7,13 @@ public class L04MiniGameTests : GameTest
 {
     static Loc04States States => ProfileManager.Instance.loc04States;
 
-    /// <summary>The game closed, its close sound played, counted once as won.</summary>
-    static void AssertClosedAndCounted<T>() where T : Object
-    {
-        Assert.Null(Object.FindObjectOfType<T>());
-        Assert.Contains("close_mg", SoundManager.Instance.effectsSource.played);
-        Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgDoneStatName));
-    }
-
     [Fact]
     public void L04_MG1_RingsTurnedUntilTheColourRowsMatchOpenTheLighthouse()
     {
         L04Scene.Enter(L04Scene.Lighthouse);
         Loc04Lighthouse.Instance.closed.GetComponent<Button>().onClick.Invoke();
         Engine.Frame();
-        GameObject ring2 = L04Scene.Find("Button2");
+        GameObject ring2 = LocationScene.Named("Button2");
         Engine.Click(ring2);
         Engine.Click(ring2);   // pressed again while the ring still turns: ignored
         Engine.RunSeconds(0.3f);
@@ -34,7 +26,7 @@ public class L04MiniGameTests : GameTest
         Assert.Equal(1, Loc04Lighthouse.Instance.GetComponent<Animator>().GetTriggerCount("Hide"));
         Assert.False(Loc04Lighthouse.Instance.mgPointer.activeSelf);
         Engine.RunSeconds(0.5f);
-        AssertClosedAndCounted<Loc04MG01>();
+        LocationScene.AssertClosedAndCounted<Loc04MG01>();
     }
 
     [Fact]
@@ -48,7 +40,7 @@ public class L04MiniGameTests : GameTest
         Loc04MG02.Instance.buttons[8].GetComponent<Button>().onClick.Invoke();
         Assert.True(States.mg02Done && Loc04Floor.Instance.fixedFloor.activeSelf);
         Engine.RunSeconds(1.1f);
-        AssertClosedAndCounted<Loc04MG02>();
+        LocationScene.AssertClosedAndCounted<Loc04MG02>();
 
         Loc04TicketWindow.Instance.button.GetComponent<Button>().onClick.Invoke();
         Assert.True(Loc04HiddenPanelsManager.Instance.bBugWindow.activeSelf);
@@ -70,7 +62,7 @@ public class L04MiniGameTests : GameTest
         Assert.Equal("Q418_SignalPanel", Loc04SignalPanel.Instance.name);
         Assert.True(Journal.Instance.GetQuestTakenStatusByID("Q418"));
         Assert.NotNull(LocationScene.Item("ci_bug_ticket"));
-        AssertClosedAndCounted<Loc04MG03>();
+        LocationScene.AssertClosedAndCounted<Loc04MG03>();
     }
 
     [Fact]
@@ -84,7 +76,7 @@ public class L04MiniGameTests : GameTest
         Assert.True(States.mg04Done && States.navigation);
         Assert.True(Loc04NavigationPanel.Instance.navigationPanelDone.activeSelf);
         Assert.True(Loc04ControlPanel.Instance.glass[0].activeSelf);
-        AssertClosedAndCounted<Loc04MG04>();
+        LocationScene.AssertClosedAndCounted<Loc04MG04>();
     }
 
     [Fact]
@@ -93,16 +85,16 @@ public class L04MiniGameTests : GameTest
         L04Scene.Enter(() => { });
         Loc04MGManager.Instance.LoadMG(6);
         Engine.Frame();
-        void Press(string button, int times) { for (int i = 0; i < times; i++) L04Scene.Find(button).GetComponent<Button>().onClick.Invoke(); }
+        void Press(string button, int times) { for (int i = 0; i < times; i++) LocationScene.Named(button).GetComponent<Button>().onClick.Invoke(); }
         Press("Down 4", 1); Press("Down 1", 3); Press("Up 2", 3); Press("Down 3", 1);
         Assert.Equal("7399", Loc04MG06.Instance.currentNumber);
         Assert.False(States.mg06Done);
         Press("Down 3", 1);
         Assert.True(States.mg06Done);
-        Assert.False(L04Scene.Find("Up 1").GetComponent<Button>().interactable);
+        Assert.False(LocationScene.Named("Up 1").GetComponent<Button>().interactable);
         Assert.Equal("active", Journal.Instance.GetQuestFromJournalByID("Q407").GetQuestInvStatus());
         Engine.RunSeconds(2.1f);
-        AssertClosedAndCounted<Loc04MG06>();
+        LocationScene.AssertClosedAndCounted<Loc04MG06>();
         Loc04MGManager.Instance.LoadMG(6);
         Engine.Frame();
         Assert.Null(Object.FindObjectOfType<Loc04MG06>());

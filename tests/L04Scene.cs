@@ -14,20 +14,17 @@ public static class L04Scene
     static readonly Type[] SlotOf = { typeof(Image), typeof(Slot) };
     static readonly Type[] GiverOf = { typeof(Image), typeof(Button), typeof(QuestGiver), typeof(Slot) };
 
-    /// <summary>Into Loc04 with its mini-game manager, skip button, prefabs and the given parts; early parts start before the location's managers.</summary>
+    /// <summary>Into Loc04 with its prefabs and the given parts; early parts start before the location's managers.</summary>
     public static void Enter(Action parts, Action early = null)
     {
         Prefabs();
-        LocationScene.Enter("Loc04", () => { GameHost.Add<Loc04MGManager>(); GameHost.Add<SkipMG>(); parts(); }, early);
+        LocationScene.Enter("Loc04", parts, early);
     }
-
-    /// <summary>The live object of that name.</summary>
-    public static GameObject Find(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == name).gameObject;
 
     /// <summary>Collects a scene item (it flies to its inventory window).</summary>
     public static void Take(params string[] items)
     {
-        foreach (string item in items) { Engine.Click(Find(item)); Engine.RunSeconds(1.2f, 0.1f); }
+        foreach (string item in items) { Engine.Click(LocationScene.Named(item)); Engine.RunSeconds(1.2f, 0.1f); }
     }
 
     static T Add<T>(string name, params Type[] with) where T : Component

@@ -9,8 +9,8 @@ public class L04StoryTests : GameTest
 {
     static Loc04States States => ProfileManager.Instance.loc04States;
     static Journal J => Journal.Instance;
-    static void Give(string giver) => L04Scene.Find(giver).GetComponent<Button>().onClick.Invoke();
-    static void Use(string item, string slot) => LocationScene.Drop(item, L04Scene.Find(slot));
+    static void Give(string giver) => LocationScene.Named(giver).GetComponent<Button>().onClick.Invoke();
+    static void Use(string item, string slot) => LocationScene.Drop(item, LocationScene.Named(slot));
     static void Open(string panel) { Loc04HiddenPanelsManager.Instance.ShowSublocByName(panel); Engine.Frame(); }
     static bool Played(string sound) => SoundManager.Instance.effectsSource.played.Contains(sound);
 
@@ -76,11 +76,9 @@ public class L04StoryTests : GameTest
 
         // Floor mini-game, skipped once its skip button shows; the signal mini-game, solved.
         Loc04Floor.Instance.pileOfParts.GetComponent<Button>().onClick.Invoke();
-        Engine.RunSeconds(61f, 0.5f);
-        SkipMG.Instance.skipButton.onClick.Invoke();
+        LocationScene.SkipOpenMiniGame();
         Assert.True(States.mg02Done && Loc04Floor.Instance.fixedFloor.activeSelf);
         Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgSkipStatName));
-        Engine.RunSeconds(1.1f);
         Loc04SignalPanel.Instance.GetComponent<Button>().onClick.Invoke();
         Engine.Frame();
         L04Scene.SolveMG3();

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using Host;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
 /// Loc05's own scene content (its quest holders with their slots, collectables and mini-game
-/// buttons, the mini-game manager and the skip button) and its mini-game prefabs MG1..MG5.
+/// buttons) and its mini-game prefabs MG1..MG5.
 /// Slot, giver and collectable objects are kept by name in Named.
 /// </summary>
 public static class L05Scene
@@ -18,8 +17,6 @@ public static class L05Scene
     public static void Build()
     {
         Named.Clear();
-        GameHost.Add<Loc05MGManager>();
-        GameHost.Add<SkipMG>();
         var panels = UnityEngine.Object.FindObjectOfType<Loc05HiddenPanelsManager>();
         foreach (GameObject panel in new[] { panels.aChest, panels.dCupboard }) panel.SetActive(false);
         Slot(Add<Loc05AreaADoor>().door.gameObject, "Q501_Door");
@@ -126,16 +123,6 @@ public static class L05Scene
             int value = i;
             buttons[i].onClick.AddListener(() => call(value));
         }
-    }
-
-    /// <summary>Drags item onto target and lets it go, as the event system does (drop before end drag).</summary>
-    public static void Drag(GameObject item, GameObject target)
-    {
-        var data = new PointerEventData(EventSystem.current) { pointerDrag = item };
-        ExecuteEvents.Execute<IBeginDragHandler>(item, data, (h, d) => h.OnBeginDrag((PointerEventData)d));
-        ExecuteEvents.Execute<IDropHandler>(target, data, (h, d) => h.OnDrop((PointerEventData)d));
-        ExecuteEvents.Execute<IEndDragHandler>(item, data, (h, d) => h.OnEndDrag((PointerEventData)d));
-        Engine.Frame();
     }
 
     static GameObject Prefab<T>(int k) where T : Component

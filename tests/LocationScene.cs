@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Host;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -10,7 +11,7 @@ using Xunit;
 /// <summary>
 /// The scene content every location needs (its camera, the "Canvas", the HUD with the hint
 /// mini-game, the inventory list with its window prefab, the hint and content managers and the
-/// location's own managers), and the player's ways into it and through its inventory.
+/// location's own managers with its mini-game manager and the skip button), and the player's ways into it and through its inventory.
 /// </summary>
 public static class LocationScene
 {
@@ -24,6 +25,36 @@ public static class LocationScene
         MainMenuManager.Instance.CheatPlayLevel(loc.Substring(4));
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == loc));
         Engine.Frame();
+    }
+
+    /// <summary>The pause panel's main-menu button, then the profile's save slot back into loc.</summary>
+    public static void LeaveAndComeBack(string loc)
+    {
+        GameHost.Add<PausePanel>().ToMainMenu();
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
+        Engine.Frame();
+        SaveLoadPanel.Instance.Show();
+        SaveLoadPanel.Instance.slots[0].GetComponent<Button>().onClick.Invoke();
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == loc));
+        Engine.Frame();
+    }
+
+    /// <summary>Waits out the open mini-game's skip timer, presses the skip button once it shows and lets the game close.</summary>
+    public static void SkipOpenMiniGame()
+    {
+        Engine.Frame();
+        Engine.RunSeconds(61f, 0.5f);
+        Assert.True(SkipMG.Instance.skipButton.gameObject.activeSelf);
+        SkipMG.Instance.skipButton.onClick.Invoke();
+        Engine.RunSeconds(3f, 0.1f);
+    }
+
+    /// <summary>The mini-game closed, its close sound played, counted once as won.</summary>
+    public static void AssertClosedAndCounted<T>() where T : UnityEngine.Object
+    {
+        Assert.Null(UnityEngine.Object.FindObjectOfType<T>());
+        Assert.Contains("close_mg", SoundManager.Instance.effectsSource.played);
+        Assert.Equal(1, SaveManager.Instance.GetInt(XboxLiveManager.Instance.mgDoneStatName));
     }
 
     /// <summary>From any scene back to the menu, the saved profile picked as its slot does, then into loc again from the levels panel.</summary>
@@ -58,7 +89,7 @@ public static class LocationScene
         GameHost.Fill(hud);
         GameHost.Fill(Obj("InventoryListManager", canvas, typeof(Animator), typeof(InventoryListManager)).GetComponent<InventoryListManager>()).prefabWindow = WindowPrefab();
         GameHost.Fill(Obj("HintManager", canvas, typeof(HintManager)).GetComponent<HintManager>());
-        foreach (Type type in new[] { typeof(LocContentManager), typeof(AreaBlocks), typeof(SwipeManager), game.GetType(loc + "Manager"), game.GetType(loc + "QuestImplementation"), game.GetType(loc + "HiddenPanelsManager") })
+        foreach (Type type in new[] { typeof(LocContentManager), typeof(AreaBlocks), typeof(SwipeManager), game.GetType(loc + "Manager"), game.GetType(loc + "QuestImplementation"), game.GetType(loc + "HiddenPanelsManager"), game.GetType(loc + "MGManager"), typeof(SkipMG) })
             GameHost.Fill((Component)Obj(type.Name, null, type).GetComponent(type));
         Engine.CreatePrefab("FX/StarWayParticles", "StarWayParticles").AddComponent<ItemFlyer>();
     }
@@ -115,6 +146,9 @@ public static class LocationScene
         return go;
     }
 
+    /// <summary>The live object of that name.</summary>
+    public static GameObject Named(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == name).gameObject;
+
     /// <summary>The item of the inventory window showing itemName, or null.</summary>
     public static GameObject Item(string itemName)
     {
@@ -123,9 +157,11 @@ public static class LocationScene
     }
 
     /// <summary>Drags the window item of itemName and drops it on target, as the event system does.</summary>
-    public static void Drop(string itemName, GameObject target)
+    public static void Drop(string itemName, GameObject target) => Drag(Item(itemName), target);
+
+    /// <summary>Drags item onto target and lets it go, as the event system does (drop before end drag).</summary>
+    public static void Drag(GameObject item, GameObject target)
     {
-        GameObject item = Item(itemName);
         var data = new PointerEventData(EventSystem.current) { pointerDrag = item };
         ExecuteEvents.Execute<IBeginDragHandler>(item, data, (h, d) => h.OnBeginDrag((PointerEventData)d));
         ExecuteEvents.Execute<IDropHandler>(target, data, (h, d) => h.OnDrop((PointerEventData)d));
