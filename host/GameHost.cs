@@ -57,7 +57,9 @@ namespace Host
             Add<SaveManager>();
             Add<ProfileManager>();
             Add<GameManager>();
-            Add<SoundManager>();
+            SoundManager sound = Add<SoundManager>();
+            sound.SetMusicVolume(0.8f);   // the scene's volumes, until the options save others
+            sound.SetEffectsVolume(0.8f);
             Add<Journal>();
             Add<Inventory>();
             Add<AchievementManager>();
@@ -77,7 +79,7 @@ namespace Host
         /// <summary>The main menu: its manager, the save slots and the profile view.</summary>
         static void BuildMainMenu()
         {
-            BuildCamera();
+            BuildCamera().AddComponent<CameraPostProcessing>();
             new GameObject("HUD").tag = "HUD";
             Add<MainMenuManager>();
             SaveLoadPanel saveLoad = Add<SaveLoadPanel>(null, typeof(Animator));
@@ -98,12 +100,13 @@ namespace Host
             return null;
         }
 
-        static void BuildCamera()
+        static GameObject BuildCamera()
         {
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
             camera.AddComponent<PostProcessingBehaviour>();
+            return camera;
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // The start (JOBS.md C01): boots the game on the engine stand-in as Unity would, waits for the main
-// menu, picks an empty save slot as a player would and runs until the new game's first location.
+// menu, picks an empty save slot as a player would, runs until the new game's first location and quits.
 using System;
 using System.IO;
 using UnityEngine;
@@ -14,6 +14,18 @@ namespace Host
             string saves = args.Length > 0 ? args[0] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "adventure-saves");
             Console.WriteLine("Saves: " + saves);
             GameHost.Boot(saves);
+            try
+            {
+                return Run();
+            }
+            finally
+            {
+                Engine.SendMessageToAll("OnApplicationQuit");   // as Unity does when the game quits
+            }
+        }
+
+        static int Run()
+        {
             if (!GameHost.RunUntil(() => MainMenuManager.Instance != null && SaveLoadPanel.Instance != null && SceneManager.GetActiveScene().name == "MainMenu"))
             {
                 Console.WriteLine("The main menu did not come up.");

@@ -150,13 +150,13 @@ public class OptionsPanel : MonoBehaviour {
 	private void ShowWalkthroughFolder () {
 		string folderPath = GameFoldersManager.Instance.GetGameFolderPathByName("Strategic Guide");
 		// Opens the folder with the operating system's default handler for that path.
-		Process.Start (MakeFolderPath (folderPath));
+		Process.Start (new ProcessStartInfo (MakeFolderPath (folderPath)) { UseShellExecute = true });
 		UnityEngine.Debug.Log (folderPath);
 	}
 
 	private void ShowBonusContentFolder () {
 		string folderPath = GameFoldersManager.Instance.GetGameFolderPathByName("Bonus");
-		Process.Start (MakeFolderPath (folderPath));
+		Process.Start (new ProcessStartInfo (MakeFolderPath (folderPath)) { UseShellExecute = true });
 		UnityEngine.Debug.Log (folderPath);
 	}
 

@@ -67,13 +67,14 @@ public class SkipMG : MonoBehaviour
     }
 
     /// <summary>
-    /// Called once the open game is won or skipped (with false by Loc02MG01, Loc07MG01/02 and the
-    /// Loc01 mirror, with true by the rest): either way the button goes and the timer stays stopped
-    /// until another mini-game opens.
+    /// Hides the button. With true (a won or skipped game, and L1MG2Manager until its mirror
+    /// opens) the timer stays stopped until another mini-game opens; with false (the Loc01 mirror,
+    /// and the wins of Loc02MG01 and Loc07MG01/02) it starts again and the skip shows after the wait.
     /// </summary>
     public void HideSkip(bool value)
     {
-        doneMG = GetActiveMG();
+        doneMG = value ? GetActiveMG() : null;
+        fillTime = 0;
         skipButton.gameObject.SetActive(false);
     }
 

@@ -186,6 +186,7 @@ public class SoundManager : MonoBehaviour {
         if (value) {
             // A fade-in starts from silence; Update then raises the volume each frame.
             musicSource.volume = 0;
+            gameplaySource.volume = 0;
         }
     }
 
@@ -225,7 +226,7 @@ public class SoundManager : MonoBehaviour {
     }
 
     private void AudioOut() {
-        if (musicSource.volume >= 0) {
+        if (musicSource.volume > 0) {
             musicSource.volume -= 0.01f;
             gameplaySource.volume -= 0.01f;
         } else {

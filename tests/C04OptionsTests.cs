@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Threading;
 using Host;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -38,6 +40,22 @@ public class C04OptionsTests : GameTest
         Assert.True(Screen.fullScreen);
         Assert.False(options.windowed.isOn);
 
+        // No file manager here: an opener of the test's own, first on PATH, notes each folder the shell is asked to open.
+        string bin = Path.Combine(saveFolder, "bin"), opened = Path.Combine(bin, "opened"), path = Environment.GetEnvironmentVariable("PATH");
+        Directory.CreateDirectory(bin);
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + opened + "\"\n");
+        File.SetUnixFileMode(Path.Combine(bin, "xdg-open"), UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        try
+        {
+            options.walkthroughButton.GetComponent<Button>().onClick.Invoke();
+            Assert.True(SpinWait.SpinUntil(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 1, 5000));
+            options.bonusContentButton.GetComponent<Button>().onClick.Invoke();
+            Assert.True(SpinWait.SpinUntil(() => File.ReadAllLines(opened).Length == 2, 5000));
+        }
+        finally { Environment.SetEnvironmentVariable("PATH", path); }
+        Assert.Equal(new[] { Path.Combine(saveFolder, "Strategic Guide"), Path.Combine(saveFolder, "Bonus") }, File.ReadAllLines(opened));
+
         options.musicSlider.value = 0.3f;
         options.effectsSlider.value = 1.5f;   // out of range: the slider keeps it at 1
         Assert.Equal(0.3f, SoundManager.Instance.musicSource.volume);
@@ -46,11 +64,11 @@ public class C04OptionsTests : GameTest
         options.cursorToggle.OnPointerClick(new PointerEventData(EventSystem.current));
         Assert.False(CursorManager.Instance.showMain);
         Assert.Equal("False", SaveManager.Instance.GetString("CursorMode"));
-        options.windowed.OnPointerClick(new PointerEventData(EventSystem.current));
-        Assert.False(Screen.fullScreen);
-        options.nextResolution.onClick.Invoke();
+        AssertResolution(options.nextResolution, options.windowed, "1600x900 windowed");
         Assert.Equal("1600x900", options.resolution.text);
-        Assert.Equal(1600, Screen.width);
+        AssertResolution(options.previousResolution, options.windowed, "1920x1080 fullscreen");
+        options.windowed.OnPointerClick(new PointerEventData(EventSystem.current));
+        Engine.Frame();
         Assert.False(Screen.fullScreen);
 
         Text label = options.languageLabel.GetComponent<Text>();
@@ -66,6 +84,7 @@ public class C04OptionsTests : GameTest
 
         // The menu's dark-mode buttons; a location's camera takes the setting when it starts.
         PostProcessingBehaviour filter = Camera.main.GetComponent<PostProcessingBehaviour>();
+        Assert.False(filter.enabled);   // dark mode is off in a fresh menu
         MainMenuManager.Instance.EnableDarkMode(true);
         Assert.True(filter.enabled && ProfileManager.Instance.GetDarkMode());
         MainMenuManager.Instance.EnableDarkMode(false);
@@ -73,5 +92,21 @@ public class C04OptionsTests : GameTest
         MainMenuManager.Instance.EnableDarkMode(true);
         HudScene.NewGame();
         Assert.True(Camera.main.GetComponent<PostProcessingBehaviour>().enabled);
+
+        // The pause panel's twin, from the saved 1920x1080 fullscreen to 800x600 and back.
+        Input.PressKey(KeyCode.Escape);
+        Engine.RunFrames(2);
+        PausePanel pause = PausePanel.Instance;
+        AssertResolution(pause.previousResolution, pause.windowed, "800x600 windowed");
+        AssertResolution(pause.nextResolution, pause.windowed, "1920x1080 fullscreen");
+    }
+
+    /// <summary>The button changes the resolution; when the frame ends the screen and the windowed toggle show it.</summary>
+    static void AssertResolution(Button button, Toggle windowed, string expected)
+    {
+        button.onClick.Invoke();
+        Engine.Frame();
+        Assert.Equal(expected, Screen.width + "x" + Screen.height + (Screen.fullScreen ? " fullscreen" : " windowed"));
+        Assert.Equal(!Screen.fullScreen, windowed.isOn);
     }
 }

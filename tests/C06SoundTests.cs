@@ -18,6 +18,7 @@ public class C06SoundTests : GameTest
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu"));
         SoundManager sound = SoundManager.Instance;
         Assert.Equal("mm_background", sound.musicSource.clip.name);
+        Assert.Equal((0.8f, 0.8f), (sound.musicVolume, sound.effectsVolume));   // a fresh install's volumes
         sound.SetMusicVolume(0.5f);
 
         Engine.Frame();
@@ -42,5 +43,18 @@ public class C06SoundTests : GameTest
         Assert.Equal(plays, sound.gameplaySource.played.Count(c => c == "loc01_background_music"));
         Engine.RunSeconds(3);
         Assert.Equal(plays + 1, sound.gameplaySource.played.Count(c => c == "loc01_background_music"));
+
+        // A location entered with no fade-out before it (the levels panel): both tracks rise from silence to the slider.
+        FXManager.Instance.CreateBlurOut();
+        Engine.RunSeconds(2);
+        Assert.InRange(sound.musicSource.volume, 0.5f, 0.52f);
+        Assert.Equal(sound.musicSource.volume, sound.gameplaySource.volume);
+        // A fade-out (a level's end) stops at silence, and the slider holds after it.
+        FXManager.Instance.CreateBlurIn();
+        Engine.RunSeconds(1);
+        Assert.Equal(0f, sound.musicSource.volume);
+        sound.SetMusicVolume(0.7f);
+        Engine.RunSeconds(1);
+        Assert.Equal(0.7f, sound.musicSource.volume);
     }
 }

@@ -45,6 +45,9 @@ public class L01MiniGameTests : GameTest
         Loc01MGManager.Instance.LoadMG(2);
         Engine.Frame();
         L1MG2Manager mg = L1MG2Manager.Instance;
+        GameObject skip = SkipMG.Instance.skipButton.gameObject;
+        Engine.RunSeconds(61f, 0.5f);
+        Assert.False(skip.activeSelf);   // no skip before the mirror opens
         mg.slot.GetComponent<Button>().onClick.Invoke();   // its QuestGiver
         Assert.True(Journal.Instance.GetQuestTakenStatusByID("Q116"));
         Engine.Click(card);
@@ -52,6 +55,8 @@ public class L01MiniGameTests : GameTest
         LocationScene.Drop("ci_key_card", mg.slot);
         Assert.True(States.Q116Done && mg.mirrorOpen.activeSelf && mg.slot == null);
         Assert.Equal("open", States.mg02Status);
+        Engine.RunSeconds(61f, 0.5f);
+        Assert.True(skip.activeSelf);
 
         L1MG2ButtonController disks = mg.GetComponent<L1MG2ButtonController>();
         disks.RotateObject("Yellow");

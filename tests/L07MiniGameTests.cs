@@ -15,12 +15,12 @@ public class L07MiniGameTests : GameTest
         return Object.FindObjectOfType<T>();
     }
 
-    /// <summary>Counted once as solved; closed after its wait, and LoadMG opens it no more.</summary>
+    /// <summary>Counted once as solved; closed after its wait without offering a skip, and LoadMG opens it no more.</summary>
     static void AssertWonAndClosed<T>(int k, float wait) where T : Object
     {
         Assert.Equal(1, SaveManager.Instance.GetInt("PUZZLE_T_COUNT"));
         Assert.NotNull(Object.FindObjectOfType<T>());
-        Engine.RunSeconds(wait + 0.2f, 0.2f);
+        Assert.False(GameHost.RunUntil(() => SkipMG.Instance.skipButton.gameObject.activeSelf, wait + 0.2f));
         Assert.Null(Object.FindObjectOfType<T>());
         Assert.Contains("close_mg", SoundManager.Instance.effectsSource.played);
         Assert.Null(Open<T>(k));
@@ -48,6 +48,7 @@ public class L07MiniGameTests : GameTest
         empty.GetComponent<Button>().onClick.Invoke();   // the empty slot has nothing to move
         Assert.Equal(0, empty.childCount);
         Assert.False(States.mg01Done);
+        Engine.RunSeconds(59f, 0.5f);   // won a second before its skip would show
         pink.GetComponent<Button>().onClick.Invoke();
         Assert.Equal(1, empty.childCount);
         Assert.Equal("Empty", pink.GetComponent<Loc07MG01Button>().type);
@@ -82,6 +83,7 @@ public class L07MiniGameTests : GameTest
         game = Object.FindObjectOfType<Loc07MG02>();
         foreach (string press in new[] { "1 Next", "1 Next", "2 Next", "2 Next", "4 Next", "4 Prev" }) game.PressButton(press);
         Assert.False(States.mg02Done);   // 3, 3, 1, 1
+        Engine.RunSeconds(59f, 0.5f);   // won a second before its skip would show
         game.PressButton("4 Prev");   // from the first number round to the last
         Assert.Equal("4", game.colomn4.GetCurrentNumber());
         Assert.True(States.mg02Done);

@@ -95,8 +95,8 @@ namespace UnityEngine
         /// <summary>
         /// One frame: a scene load queued before it; pending Start calls; Update; coroutines and
         /// Invoke timers; FixedUpdate; trigger contacts; LateUpdate; end-of-frame destroys; a scene load queued
-        /// during the frame; then Time.time advances by deltaTime * timeScale and one-frame input
-        /// (key and button down/up) is cleared.
+        /// during the frame; then Time.time advances by deltaTime * timeScale, screen changes apply and
+        /// one-frame input (key and button down/up) is cleared.
         /// </summary>
         public static void Frame(float deltaTime = 1f / 60f)
         {
@@ -122,6 +122,7 @@ namespace UnityEngine
             finally
             {
                 time += dt;
+                Screen.EndFrame();
                 Input.EndFrame();
                 inFrame = false;
             }
