@@ -526,6 +526,8 @@ public class Loc02QuestImplementation : MonoBehaviour
 		if (item == "ci_button")
 		{
 			Journal.Instance.AddNewQuestByID("Q208");
+			Object.Destroy(Loc02Oven.Instance.oven.GetComponent<UnityEngine.UI.Button>());
+			Loc02Oven.Instance.oven.AddComponent<Slot>();
 			SoundManager.Instance.PlayAudioFile("loc02_add_button");
 			L2Control.Instance.Fix();
 			L2Control.Instance.MoveControlUp();

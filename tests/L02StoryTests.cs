@@ -56,17 +56,18 @@ public class L02StoryTests : GameTest
         Use("ci_button", "Q213_Control");
         Assert.True(L2Control.Instance.fixedControl.activeSelf && !L2Control.Instance.brokenControl.activeSelf);
         Assert.True(Taken("Q208") && L2Locomotive.Instance.locomotiveMoved.activeSelf);
+        Use("ci_clock", "Q208_Oven");   // the oven takes the clock at once
+        Assert.True(Done("Q208") && Taken("Q217"));
 
-        // To the menu and back: the oven turns into the clock's slot only when the scene starts.
+        // To the menu and back.
         LocationScene.LeaveAndComeBack("Loc02");
         Assert.True(Loc02AreaADoor.Instance.toB.activeSelf && Loc02Fly.Instance.flyFixed.activeSelf && Loc02Rails.Instance.fixedRails.activeSelf);
         Assert.True(Loc02Pump.Instance.pistonGO.activeSelf && Loc02Grass.Instance.key == null && L2DropHandler.Instance.drops[0].activeSelf);
         Assert.True(L2Locomotive.Instance.locomotiveMoved.activeSelf && Loc02SmoothCamera2D.Instance.target.name == "AreaB");
-        Assert.NotNull(Named("Q208_Oven").GetComponent<Slot>());
+        Assert.NotNull(Named("Q208_Oven_With_Clock").GetComponent<Slot>());
         Skip(Named("Q207_Buckets"), 2);   // the hose has emptied the buckets: they stay off the pump
         Assert.True(Loc02Buckets.Instance == null && !Loc02Pump.Instance.waterBucket.activeSelf);
 
-        Use("ci_clock", "Q208_Oven");
         Give("Q216_Poles");
         Use("ci_cloth", "Q216_Poles");
         Use("ci_pin", "Q216_2_Slot");
