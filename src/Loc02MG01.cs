@@ -55,7 +55,8 @@ public class Loc02MG01 : MonoBehaviour
     }
 
     /// <summary>
-    /// Called with false every frame the circle is idle, so the win check runs continuously.
+    /// Called with false every frame the circle is idle, until the lock opens; each call runs the win
+    /// check.
     /// </summary>
     public void BlockAll(bool value)
     {

@@ -61,7 +61,8 @@ public class Loc02MG01Circle : MonoBehaviour
     }
 
     /// <summary>
-    /// While idle it re-enables input every frame and so triggers the win check via BlockAll.
+    /// While idle it re-enables input every frame and so triggers the win check via BlockAll, until
+    /// the lock opens.
     /// </summary>
     void Update()
     {
@@ -111,6 +112,7 @@ public class Loc02MG01Circle : MonoBehaviour
     public void OpenLock()
     {
         anim.SetBool("Open Lock", true);
+        enabled = false;
     }
 
     /// <summary>

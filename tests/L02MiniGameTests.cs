@@ -44,8 +44,8 @@ public class L02MiniGameTests : GameTest
         Assert.True(States.mg01Done);
         Assert.True(Loc02HouseDoor.Instance.doorOpened.activeSelf);
         Assert.False(Loc02HouseDoor.Instance.doorClosed.activeSelf);
-        Assert.True(Done > 0);
         AssertClosed<Loc02MG01>();
+        Assert.Equal(1, Done);
     }
 
     [Fact]
