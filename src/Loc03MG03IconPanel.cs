@@ -115,7 +115,8 @@ public class Loc03MG03IconPanel : MonoBehaviour
 
     /// <summary>
     /// The separate emptySlot holder links only to grid cell 2; an icon moves between them when the
-    /// other side holds the "Empty" icon, and otherwise moves within the grid.
+    /// other side holds the "Empty" icon; otherwise the holder's icon stays and a grid icon moves
+    /// within the grid.
     /// </summary>
     public void ReplaceIcons(Loc03MG03Button icon1)
     {
@@ -130,6 +131,7 @@ public class Loc03MG03IconPanel : MonoBehaviour
             ReplaceTwoIcons(icon1, icon2, 0, index2);
             return;
         }
+        if(icon1.transform.parent == emptySlot.transform) return;
 
         int index1 = icon1.transform.GetSiblingIndex();
 

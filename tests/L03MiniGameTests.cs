@@ -89,6 +89,8 @@ public class L03MiniGameTests : GameTest
         Assert.Equal("Empty", grid.GetChild(6).name);
         grid.GetChild(1).GetComponent<Button>().onClick.Invoke();   // B slides down into the gap
         Assert.Equal("Empty", grid.GetChild(1).name);
+        mg.transform.Find("Holder").GetChild(0).GetComponent<Button>().onClick.Invoke();   // only cell 2 takes it
+        Assert.Equal("Empty", grid.GetChild(1).name);
         Press(mg.transform.Find("Right"), "1");   // row 1 turns right: the gap to cell 2
         Assert.Equal("Empty", grid.GetChild(2).name);
         Assert.False(S.mg03Done);
