@@ -24,8 +24,8 @@ public class Loc04QuestImplementation : MonoBehaviour
     }
 
     /// <summary>
-    /// Q419 and Q420 have no handler here, so requests for them do nothing, though SaveDoneID can
-    /// still store them.
+    /// Q420 has no handler here, so requests for it do nothing, though SaveDoneID can still store
+    /// it.
     /// </summary>
     public void ActionQuest(string questID, string item)
     {
@@ -74,6 +74,8 @@ public class Loc04QuestImplementation : MonoBehaviour
             ExecuteQ417(questID, item);
         if (questID == "Q418")
             ExecuteQ418(questID, item);
+        if (questID == "Q419")
+            ExecuteQ419(questID, item);
     }
 
     /// <summary>
@@ -89,8 +91,8 @@ public class Loc04QuestImplementation : MonoBehaviour
     }
 
     /// <summary>
-    /// Has branches for Q419 and Q420, which ActionQuest never dispatches. They only take effect if
-    /// DoneQuest receives those IDs.
+    /// Has a branch for Q420, which ActionQuest never dispatches. It only takes effect if DoneQuest
+    /// receives that ID.
     /// </summary>
     private void SaveDoneID(string ID)
     {
@@ -561,6 +563,15 @@ public class Loc04QuestImplementation : MonoBehaviour
             Journal.Instance.AddNewQuestByID("Q414");
             Journal.Instance.AddNewQuestByID("Q415");
             Loc04SignalPanel.Instance.ShowAreaChanger(true);
+            Inventory.Instance.RemoveItem(item);
+            DoneQuest(questID);
+        }
+    }
+
+    private void ExecuteQ419(string questID, string item)
+    {
+        if (item == "ci_bug_machine_part")
+        {
             Inventory.Instance.RemoveItem(item);
             DoneQuest(questID);
         }

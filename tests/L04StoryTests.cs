@@ -135,6 +135,7 @@ public class L04StoryTests : GameTest
         Assert.Contains("ACH_14", AchievementManager.Instance.achievements);
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Chapter", 4f));
         Assert.Equal("Loc05", ProfileManager.Instance.GetScene());
+        Assert.True(States.Q419Done && J.GetQuestDoneStatusByID("Q419") && !Inventory.Instance.isInventoryContainsItem("ci_bug_machine_part"));
         Assert.Empty(Debug.exceptions);
 
         // A new run of the game, back into Loc04: the station is as it was left.
