@@ -146,6 +146,7 @@ public class Loc05MG05 : MonoBehaviour
         SoundManager.Instance.PlayAudioFile("loc05_mg05_win");
 
         GameManager.Instance.UpdateMGDoneCount();
+        BlockButtons();
 
         Loc05TinyDancer.Instance.ShowMGPointer(false);
         Loc05TinyDancer.Instance.ShowCapsule(false);
@@ -162,6 +163,7 @@ public class Loc05MG05 : MonoBehaviour
         SoundManager.Instance.PlayAudioFile("loc05_mg05_win");
 
         GameManager.Instance.UpdateMGSkipCount();
+        BlockButtons();
 
         Loc05TinyDancer.Instance.ShowMGPointer(false);
         Loc05TinyDancer.Instance.ShowCapsule(false);

@@ -124,6 +124,7 @@ public class L05MiniGameTests : GameTest
         Assert.False(ProfileManager.Instance.loc05States.mg05Done);
         Turn("Up 3");
         Assert.True(ProfileManager.Instance.loc05States.mg05Done && !Loc05TinyDancer.Instance.capsule.activeSelf);
+        Turn("Down 4"); Turn("Up 4");   // blocked until it closes
         Closed<Loc05MG05>();
     }
 }
