@@ -61,6 +61,7 @@ public class Loc06Mouse : MonoBehaviour
 
 	public void TakeMachinePart()
 	{
+		Journal.Instance.AddNewQuestByID ("Q616");
 		Inventory.Instance.TakeCollectable ("ci_6_machine_part");
 	}
 }

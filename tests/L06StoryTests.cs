@@ -139,6 +139,7 @@ public class L06StoryTests : GameTest
         Engine.RunSeconds(4.1f, 0.1f);
         Assert.Equal("Chapter", SceneManager.GetActiveScene().name);
         Assert.Equal("Loc07", ProfileManager.Instance.GetScene());
+        Assert.True(Inventory.Instance.isInventoryContainsItemAndCollected("ci_6_machine_part") && !played.Contains("item_reject_sound"));
         int percents = ProfileManager.Instance.currentProfile.percents;
         Assert.Equal(15, percents);
 
