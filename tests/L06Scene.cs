@@ -67,6 +67,7 @@ public static class L06Scene
         LocationScene.Obj("Q613_Webs", GameHost.Add<Loc06Webs>(null, typeof(Animator)).transform, Target);
         GameHost.Add<Loc06Stuff>(null, typeof(Animator));
         GameHost.Add<Loc06Mouse>(null, typeof(Animator));
+        LocationScene.Obj("Q601_PumpkinDoor", GameHost.Add<Loc06PumpkinDoor>().transform, Giver);
     }
 
     static void As(GameObject go, string name, params Type[] with)

@@ -32,6 +32,11 @@ public class L06StoryTests : GameTest
         Loc06BDoor door = Loc06BDoor.Instance;
         Loc06Flower flower = Loc06Flower.Instance;
         Assert.True(GameHost.RunUntil(() => Taken("Q606"), 2f));
+        // The pumpkin door gives Q601 and takes its item back (by name, as the questmark window does not drag).
+        GameObject pumpkin = LocationScene.Named("Q601_PumpkinDoor");
+        Give(pumpkin);
+        pumpkin.GetComponent<Slot>().OnDrop("mg_door_locked");
+        Assert.True(Done("Q601") && States.Q601Done && !Inventory.Instance.isInventoryContainsItem("mg_door_locked"));
 
         // A: the vase takes the prop from the bag; B: the safe takes the roll from the chest.
         GameObject vase = In(Loc06Vase.Instance.gameObject, "Q604_Vase"), safeSlot = In(safe.safeClosed, "Q602_Safe");
@@ -141,7 +146,7 @@ public class L06StoryTests : GameTest
         Assert.Equal("Loc07", ProfileManager.Instance.GetScene());
         Assert.True(Inventory.Instance.isInventoryContainsItemAndCollected("ci_6_machine_part") && !played.Contains("item_reject_sound"));
         int percents = ProfileManager.Instance.currentProfile.percents;
-        Assert.Equal(15, percents);
+        Assert.Equal(16, percents);
 
         // Back into Loc06: what was done is shown again.
         LocationScene.Reenter("Loc06");
