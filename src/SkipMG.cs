@@ -69,7 +69,8 @@ public class SkipMG : MonoBehaviour
     /// <summary>
     /// Hides the button. With true (a won or skipped game, and L1MG2Manager until its mirror
     /// opens) the timer stays stopped until another mini-game opens; with false (the Loc01 mirror,
-    /// and the wins of Loc02MG01 and Loc07MG01/02) it starts again and the skip shows after the wait.
+    /// and the wins of Loc02MG01 and Loc07MG01/02, which close before that) it starts again from
+    /// zero and the skip shows after a whole wait.
     /// </summary>
     public void HideSkip(bool value)
     {
