@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Chapter title screen. It starts the chapter music, waits two seconds, then loads the Cutscene
-/// scene.
+/// Chapter title screen. It starts the chapter music, shows the chapter's picture, waits two
+/// seconds, then loads the Cutscene scene.
 /// </summary>
 public class ChapterSceneManager : MonoBehaviour
 {
@@ -16,6 +16,7 @@ public class ChapterSceneManager : MonoBehaviour
         SoundManager.Instance.ChangeBackgroundMusic("chapters_background");
         SoundManager.Instance.PlayGameplayMusic(false);
         Cursor.visible = true;
+        ShowChapterPicture();
         // The delay is in scaled time, so WaitForSeconds stalls while Time.timeScale is 0.
         StartCoroutine(Wait(2));
     }

@@ -31,6 +31,7 @@ public class C08ProgressionTests : GameTest
         Assert.True(GameHost.RunUntil(() => Scene == "Chapter"));
         Engine.Frame();
         Assert.Equal("chapters_background", SoundManager.Instance.musicSource.clip.name);
+        Assert.Equal(new[] { "Loc02" }, Object.FindObjectOfType<ChapterSceneManager>().chapterPics.FindAll(p => p.activeSelf).ConvertAll(p => p.name));
         Assert.Equal("Loc02", ProfileManager.Instance.profiles[0].GetScene());
         Assert.True(File.Exists(ProfileManager.Instance.profilesDataPath));
         Assert.True(GameHost.RunUntil(() => Scene == "Cutscene"));
