@@ -8,8 +8,7 @@ public class GameFolderParser
     private List<GameFolder> gameFolders = new List<GameFolder>();
 
     /// <summary>
-    /// Parses again on every call without clearing the list, so the second call returns every
-    /// folder twice.
+    /// Parses again on every call, into a cleared list, so each call returns every folder once.
     /// </summary>
     public List<GameFolder> GetGameFolders()
     {
@@ -22,6 +21,7 @@ public class GameFolderParser
         var textAsset = (TextAsset)Resources.Load("Data/GameFolders");
         _xml = new XmlDocument();
         _xml.LoadXml(textAsset.text);
+        gameFolders.Clear();
 
         foreach (XmlNode childNode in _xml.ChildNodes)
         {

@@ -55,6 +55,9 @@ public class C04OptionsTests : GameTest
         }
         finally { Environment.SetEnvironmentVariable("PATH", path); }
         Assert.Equal(new[] { Path.Combine(saveFolder, "Strategic Guide"), Path.Combine(saveFolder, "Bonus") }, File.ReadAllLines(opened));
+        GameFolderParser parser = new GameFolderParser();
+        parser.GetGameFolders();
+        Assert.Equal(new[] { "Bonus", "Strategic Guide" }, parser.GetGameFolders().ConvertAll(f => f.GetFolderName()));   // read again, each once
 
         options.musicSlider.value = 0.3f;
         options.effectsSlider.value = 1.5f;   // out of range: the slider keeps it at 1
