@@ -14,12 +14,13 @@ public class QuestGiver : MonoBehaviour
     {
         AddBoxCollider2D();
         button = gameObject.GetComponent<Button>();
-        // A saved "<name>Quest" key means this quest was already taken. The giver disables itself,
-        // although the listener below is still added afterwards.
+        // A saved "<name>Quest" key means this quest was already taken. The giver disables itself
+        // and adds no listener.
         if(ProfileManager.Instance.HasKey(gameObject.name + "Quest"))
         {
             button.onClick.RemoveAllListeners();
             Destroy(GetComponent<QuestGiver>());
+            return;
         }
         button.onClick.AddListener(() => {AddQuestToJournal();});
     }
