@@ -181,9 +181,10 @@ public class SaveManager : MonoBehaviour
     {
         BinaryFormatter bf = new BinaryFormatter();
         // File.Create truncates, so the previous save is replaced entirely.
-        FileStream file = File.Create(saveDataPath);
-        bf.Serialize(file, saveData);
-        file.Close();
+        using (FileStream file = File.Create(saveDataPath))
+        {
+            bf.Serialize(file, saveData);
+        }
         Debug.Log("<color=magenta>-----------------Data Saved-----------------</color>");
     }
 
@@ -192,9 +193,10 @@ public class SaveManager : MonoBehaviour
         BinaryFormatter bf = new BinaryFormatter();
         // The binder limits which types deserialization may create to the ones allowed below.
         bf.Binder = new SaveDataBinder();
-        FileStream file = File.Open(saveDataPath, FileMode.Open);
-        saveData = (SaveData)bf.Deserialize(file);
-        file.Close();
+        using (FileStream file = File.Open(saveDataPath, FileMode.Open))
+        {
+            saveData = (SaveData)bf.Deserialize(file);
+        }
 
         Debug.Log("<color=cyan>--------------Data Loaded-----------------</color>");
     }
