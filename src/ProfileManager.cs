@@ -52,9 +52,10 @@ public class ProfileManager : MonoBehaviour
         if (File.Exists(profilesDataPath))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(profilesDataPath, FileMode.Open);
-            profiles = (List<ProfileData>)bf.Deserialize(file);
-            file.Close();
+            using (FileStream file = File.Open(profilesDataPath, FileMode.Open))
+            {
+                profiles = (List<ProfileData>)bf.Deserialize(file);
+            }
             Debug.Log("<color=cyan>--------------Profiles Loaded: " + profiles.Count + "-----------------</color>");
         }
 
@@ -133,9 +134,10 @@ public class ProfileManager : MonoBehaviour
     void SaveProfiles()
     {
         BinaryFormatter bf = new BinaryFormatter();
-        FileStream file = File.Create(profilesDataPath);
-        bf.Serialize(file, profiles);
-        file.Close();
+        using (FileStream file = File.Create(profilesDataPath))
+        {
+            bf.Serialize(file, profiles);
+        }
         Debug.Log("<color=magenta>-----------------Profiles Saved-----------------</color>");
     }
 
