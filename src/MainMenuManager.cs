@@ -98,7 +98,7 @@ public class MainMenuManager : MonoBehaviour
             {
                 // Escape closes the topmost panel: About if open, else Options; with neither open,
                 // it opens Options.
-                if (OptionsPanel.Instance != null)
+                if (OptionsPanel.Instance != null || AboutPanelManager.Instance != null)
                 {
                     if (AboutPanelManager.Instance != null)
                     {
