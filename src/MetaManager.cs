@@ -64,7 +64,7 @@ public class MetaManager : MonoBehaviour {
 
     public void Add()
     {
-        metaCounter += 1;
+        metaCounter = SaveManager.Instance.GetInt("MetaCounter") + 1;
         SaveManager.Instance.SaveInt("MetaCounter", metaCounter);
     }
 
