@@ -47,7 +47,7 @@ public class FPSDisplay : MonoBehaviour
 
             //Performance script
             GUIStyle style = new GUIStyle();
-            Rect rect = new Rect(-15, 0, w, h * 2 / 100);
+            Rect rect = new Rect(-15, 0, w, h);
             style.alignment = TextAnchor.LowerRight;
             // Text height is 2% of screen height with integer division, e.g. 1080 px gives 21.
             style.fontSize = h * 2 / 100;

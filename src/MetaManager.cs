@@ -77,7 +77,7 @@ public class MetaManager : MonoBehaviour {
             GUIStyle style = new GUIStyle();
 
             // Same lower-right label as FPSDisplay, but starting at x 0.
-            Rect rect = new Rect(0, 0, w, h * 2 / 100);
+            Rect rect = new Rect(0, 0, w, h);
             style.alignment = TextAnchor.LowerRight;
             style.fontSize = h * 2 / 100;
             style.normal.textColor = new Color(255.0f, 255.0f, 255.0f, 1.0f);
