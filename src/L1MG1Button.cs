@@ -68,8 +68,10 @@ public class L1MG1Button : MonoBehaviour
                 image.overrideSprite = imageGreen;
                 gm01Manager.IncrementCount();
                 gameObject.GetComponent<Button>().interactable = false;
-                // Removing this component stops further polling, so the count is incremented at
-                // most once per tile.
+                // Disabling this component stops further polling at once (the removal waits for the
+                // frame's end, and FixedUpdate may run again before it), so the count is incremented
+                // at most once per tile.
+                enabled = false;
                 Destroy(gameObject.GetComponent<L1MG1Button>());
             }
         }
