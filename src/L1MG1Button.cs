@@ -78,8 +78,8 @@ public class L1MG1Button : MonoBehaviour
     }
 
     /// <summary>
-    /// Snaps near-90 and near-0 angles exactly, so that float drift does not break the equality
-    /// test against rightRotation.
+    /// Snaps near-90 and near-0 (or just under 360) angles exactly, so that float drift does not
+    /// break the equality test against rightRotation.
     /// </summary>
     void FixPosition()
     {
@@ -93,7 +93,7 @@ public class L1MG1Button : MonoBehaviour
 
         if (gameObject.transform.rotation.eulerAngles.z > -10)
         {
-            if (gameObject.transform.rotation.eulerAngles.z < 10)
+            if (gameObject.transform.rotation.eulerAngles.z < 10 || gameObject.transform.rotation.eulerAngles.z > 350)
             {
                 transform.eulerAngles = new Vector3(0, 0, 0);
             }

@@ -69,11 +69,11 @@ public class L1MG2ButtonController : MonoBehaviour
             num.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
         }
 
-        // Snaps near-zero angles to exactly zero so that the equality test in CheckWin can succeed
-        // after a full turn.
+        // Snaps near-zero angles (or just under 360) to exactly zero so that the equality test in
+        // CheckWin can succeed after a full turn.
         if (disk.transform.rotation.eulerAngles.z > -10)
         {
-            if (disk.transform.rotation.eulerAngles.z < 10)
+            if (disk.transform.rotation.eulerAngles.z < 10 || disk.transform.rotation.eulerAngles.z > 350)
             {
                 disk.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
             }

@@ -36,7 +36,7 @@ public class L1MG3Button : MonoBehaviour
 
         if (gameObject.transform.rotation.eulerAngles.z > -10)
         {
-            if (gameObject.transform.rotation.eulerAngles.z < 10)
+            if (gameObject.transform.rotation.eulerAngles.z < 10 || gameObject.transform.rotation.eulerAngles.z > 350)
             {
                 transform.eulerAngles = new Vector3(0, 0, 0);
             }
@@ -44,8 +44,8 @@ public class L1MG3Button : MonoBehaviour
 
 
         // The check flag keeps the manager's count to one entry per piece, taken off again when
-        // the piece leaves alignment.
-        if (rightRotation == gameObject.transform.rotation.eulerAngles.z)
+        // the piece leaves alignment. A degree of slack absorbs float drift in the angle read back.
+        if (System.Math.Abs(rightRotation - gameObject.transform.rotation.eulerAngles.z) < 1)
         {
             check = true;
             mg03Manager.IncrementCount();

@@ -37,9 +37,9 @@ public class Loc02MG01 : MonoBehaviour
 
     public void CheckMove()
     {
-        // Euler z is truncated to int, so the circle must land exactly on rightRotation; any other
-        // angle hides all lit parts.
-        if (Loc02MG01Circle.Instance.rightRotation == (int)Loc02MG01Circle.Instance.transform.rotation.eulerAngles.z)
+        // Euler z is rounded to a whole degree in 0..359, so the circle must land on rightRotation; any
+        // other angle hides all lit parts.
+        if (Loc02MG01Circle.Instance.rightRotation == (int)(Loc02MG01Circle.Instance.transform.rotation.eulerAngles.z + 0.5f) % 360)
         {
             // Counting also lights each correctly turned part, so parts appear even before all
             // four match.

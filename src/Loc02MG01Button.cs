@@ -61,8 +61,8 @@ public class Loc02MG01Button : MonoBehaviour
         }
 
         currentRotation = (int)gameObject.transform.rotation.eulerAngles.z;
-        // A ±10° window absorbs float error in the euler angle read back.
-        if (currentRotation > rightRotation - 10 && currentRotation < rightRotation + 10)
+        // A ±10° window, taken round the full turn, absorbs float error in the euler angle read back.
+        if ((currentRotation - rightRotation + 360) % 360 < 10 || (rightRotation - currentRotation + 360) % 360 < 10)
         {
             status = true;
         }
