@@ -13,6 +13,7 @@ public class Loc01DDrawer : MonoBehaviour
     public void Open()
     {
         SoundManager.Instance.PlayAudioFile("loc01_drawer_open");
+        closed.SetActive(false);
         if (ProfileManager.Instance.HasKey("ci_wire 9"))
         {
             open.SetActive(false);

@@ -238,12 +238,11 @@ public class Loc01SmoothCamera2D : MonoBehaviour
                 else ChangeLocation(3);
                 break;
             case "AreaD":
-                // From C the overlay is shown now while the camera is still travelling B then A.
+                // From C the overlay is shown once the camera has travelled B then A.
                 if (currentArea == target_AreaC.name)
                 {
                     ChangeLocation(2);
-                    StartCoroutine(ToAreaByTime(1));
-                    switchAD();
+                    StartCoroutine(ToAreaByTime(1, true));
                 }
                 else
                 {
@@ -257,10 +256,14 @@ public class Loc01SmoothCamera2D : MonoBehaviour
     /// <summary>
     /// The 1 s delay lets the first glide to B get under way before the next hop.
     /// </summary>
-    private System.Collections.IEnumerator ToAreaByTime(int number)
+    private System.Collections.IEnumerator ToAreaByTime(int number, bool thenAreaD = false)
     {
         yield return new WaitForSeconds(1);
         ChangeLocation(number);
+        if (thenAreaD)
+        {
+            switchAD();
+        }
     }
 
     /// <summary>

@@ -75,6 +75,8 @@ public class L01StoryTests : GameTest
         Add<Loc01LeverManagerAreaA>("LeverA", l => l.lever = Obj("lever", typeof(Animation)));
         Add<Loc01Safe>("Loc01Safe", s => s.machinePart = Obj("machinePart", typeof(Button)).GetComponent<Button>());
         Obj("Q110_Safe", slot);
+        Camera.main.GetComponent<Loc01SmoothCamera2D>().AreaDGO.SetActive(false);   // area D's overlay starts hidden
+        Add<Loc01DDrawer>("Loc01DDrawer");
     }
 
     void Click(string name)
@@ -144,6 +146,19 @@ public class L01StoryTests : GameTest
         Take("ci_rope");
         Use("ci_rope", "Q108_Stairs");
         Assert.True(States.Q108Done);
+        Assert.Equal(3, States.CameraArea);
+
+        // The drawer's panel from C, as a hint opens it: the camera goes by B to A and D's overlay, then the drawer opens.
+        Loc01HiddenPanelsManager.Instance.ShowSublocByName("dDrawer");
+        Engine.RunSeconds(1.2f);
+        Assert.True(Loc01SmoothCamera2D.Instance.AreaDGO.activeSelf);
+        Assert.Equal("AreaD", HintManager.Instance.currentArea);
+        Loc01DDrawer drawer = o["Loc01DDrawer"].GetComponent<Loc01DDrawer>();
+        drawer.Open();   // its button
+        Assert.True(drawer.open.activeSelf && !drawer.closed.activeSelf);
+        Loc01HiddenPanelsManager.Instance.HideTargetPanel();
+        Loc01SmoothCamera2D.Instance.GoToArea("AreaC");
+        Engine.RunSeconds(1.2f);
         Assert.Equal(3, States.CameraArea);
 
         // Telescope (Q111) and its pipes game (MG3); honey on the flower (Q104); the key on the five nuts (Q103).
