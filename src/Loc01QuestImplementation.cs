@@ -200,14 +200,14 @@ public class Loc01QuestImplementation : MonoBehaviour
 
 	public void UpdateQuestsStatus(string ID)
 	{
-		// Q115Check is not saved, so after a reload it starts at 0 even if one of Q102 or Q116 was
-		// already done before.
+		// Q115Check is not saved, so after a reload it starts at 0; the saved done flag of the other
+		// quest (this one's is saved after this call) counts as well.
 		if (ID == "Q102" || ID == "Q116")
 		{
 			// Q115 becomes available only after both Q102 and Q116 are done; each completion adds
 			// one, so the second one (count 2) unlocks it.
 			Q115Check++;
-			if (Q115Check > 1)
+			if (Q115Check > 1 || ProfileManager.Instance.loc01States.Q102Done || ProfileManager.Instance.loc01States.Q116Done)
 			{
 				Journal.Instance.SetQuestInvStatus("Q115");
 			}

@@ -190,6 +190,7 @@ public class L01StoryTests : GameTest
         Use("ci_wire", "Q102_Cabin");
         Use("ci_battery", "Q102_Cabin");
         Assert.True(States.Q102Done && States.Q117Done);
+        LocationScene.LeaveAndComeBack("Loc01");   // Q102 done before the reload, Q116 after it
 
         // Lever panel: the yellow lever (Q112), then red, yellow, green (Q113) after one wrong order.
         Click("Q112_LeverSlot");
