@@ -66,7 +66,8 @@ public class L1MG2Manager : MonoBehaviour
 
     public void OpenMirror()
     {
-        SkipMG.Instance.HideSkip(false);
+        // Solved disks keep the skip stopped.
+        SkipMG.Instance.HideSkip(win);
 
         Destroy(slot);
         mirrorClosed.SetActive(false);

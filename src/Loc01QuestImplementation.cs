@@ -477,8 +477,12 @@ public class Loc01QuestImplementation : MonoBehaviour
 			Debug.Log("Remove : " + item);
 			Inventory.Instance.RemoveItem(item);
 			SoundManager.Instance.PlayAudioFile("loc01_mg02_insert_cartridge");
-			// Saved as the string "open", so the minigame state is restored from the profile.
-			ProfileManager.Instance.loc01States.mg02Status = "open";
+			// Saved as the string "open", so the minigame state is restored from the profile; disks
+			// already solved keep "wait", so they are not played and counted again.
+			if (ProfileManager.Instance.loc01States.mg02Status != "wait")
+			{
+				ProfileManager.Instance.loc01States.mg02Status = "open";
+			}
 			L1MG2Manager.Instance.OpenMirror();
 			DoneQuest(questID);
 		}

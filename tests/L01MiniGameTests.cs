@@ -76,6 +76,37 @@ public class L01MiniGameTests : GameTest
     }
 
     [Fact]
+    public void L01_MG2_DisksSolvedBeforeTheKeyCardStaySolvedOnceItIsIn()
+    {
+        L01Scene.RegisterMG2();
+        GameObject card = null;
+        L01Scene.Enter(() => card = LocationScene.Obj("ci_key_card", null, typeof(Image), typeof(CollectableItem)));
+        Journal.Instance.SetQuestDoneByID("Q106");   // as the switchboard game (MG1) does
+        Loc01MGManager.Instance.LoadMG(2);
+        Engine.Frame();
+        L1MG2Manager mg = L1MG2Manager.Instance;
+        L1MG2ButtonController disks = mg.GetComponent<L1MG2ButtonController>();
+        disks.RotateObject("Yellow");
+        disks.RotateObject("Green");
+        disks.RotateObject("Green");
+        Assert.Equal("wait", States.mg02Status);
+        mg.slot.GetComponent<Button>().onClick.Invoke();   // its QuestGiver
+        Engine.Click(card);
+        Engine.RunSeconds(1.2f);
+        LocationScene.Drop("ci_key_card", mg.slot);
+        Assert.True(States.Q116Done && mg.mirrorOpen.activeSelf);
+        Assert.Equal("wait", States.mg02Status);
+        Engine.RunSeconds(61f, 0.5f);
+        Assert.False(SkipMG.Instance.skipButton.gameObject.activeSelf);   // no skip for solved disks
+
+        mg.DestroyMG();
+        Engine.Frame();
+        Loc01MGManager.Instance.LoadMG(2);
+        Engine.Frame();
+        Assert.True(L1MG2Manager.Instance.codeGO.activeSelf && !L1MG2Manager.Instance.greenButton.interactable);
+    }
+
+    [Fact]
     public void L01_MG3_AlignedPipesRepairTheTelescopeShowTheHoneyAndFreeTheNuts()
     {
         L01Scene.RegisterMG3();
