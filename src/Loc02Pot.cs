@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pot takes a seed and a bottle; the flower is shown after Q206c.
+/// Pot takes a seed and a bottle; the flower is shown after Q206, Q206b or Q206c.
 /// </summary>
 public class Loc02Pot : MonoBehaviour
 {
@@ -48,7 +48,7 @@ public class Loc02Pot : MonoBehaviour
             bottle = true;
         }
 
-        if (ProfileManager.Instance.loc02States.Q206cDone == true)
+        if (ProfileManager.Instance.loc02States.Q206Done || ProfileManager.Instance.loc02States.Q206bDone || ProfileManager.Instance.loc02States.Q206cDone)
         {
             ShowFlower();
         }
