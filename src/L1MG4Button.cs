@@ -21,12 +21,10 @@ public class L1MG4Button : MonoBehaviour
         if (!mg04Manager.win)
         {
             SoundManager.Instance.PlayAudioFile("loc01_mg04_click");
-            // This passes a quaternion component plus 45. That quaternion value is not an angle in
-            // degrees.
-            transform.Rotate(0, 0, transform.rotation.z + 45);
+            transform.Rotate(0, 0, 45);
             if (gameObject.transform.rotation.eulerAngles.z > 0)
             {
-                if (gameObject.transform.rotation.eulerAngles.z < 10)
+                if (gameObject.transform.rotation.eulerAngles.z < 10 || gameObject.transform.rotation.eulerAngles.z > 350)
                 {
                     transform.eulerAngles = new Vector3(0, 0, 0);
                 }
