@@ -56,6 +56,7 @@ public class LeversManager : MonoBehaviour
             // When solved, every lever is shown in its lowered pose and made non-clickable.
             leverYellow.SetActive(true);
             Destroy(lampYellow.GetComponent<Animator>());
+            Destroy(leverSlot);
             leverRed.GetComponent<Button>().interactable = false;
             leverYellow.GetComponent<Button>().interactable = false;
             leverGreen.GetComponent<Button>().interactable = false;
