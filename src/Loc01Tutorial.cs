@@ -45,9 +45,10 @@ public class Loc01Tutorial : MonoBehaviour
     {
         if (ProfileManager.Instance.loc01States.tutorial == false)
         {
-            // The stick click is only wired while the tutorial is unfinished, so it advances the
-            // tutorial to the pointer step just once per scene load.
-            stick.GetComponent<Button>().onClick.AddListener(delegate { TargetPointerArrow(); });
+            // The stick click is only wired while the tutorial is unfinished, and pointerToStick is
+            // gone after the first, so it advances the tutorial to the pointer step just once per
+            // scene load.
+            stick.GetComponent<Button>().onClick.AddListener(delegate { if (pointerToStick != null) TargetPointerArrow(); });
 
             pointerToStick.SetActive(true);
         }
