@@ -22,10 +22,11 @@ public class Loc02MG04 : MonoBehaviour
         SoundManager.Instance.PlayAudioFile("loc02_mg04_click_on");
         closeButton.onClick.AddListener(delegate () { Loc02MGManager.Instance.DestroyActiveMG(); });
         // A saved "Wait" means the puzzle was already solved but the reward not collected, so
-        // reopening jumps straight to the reward.
+        // reopening jumps straight to the reward, without counting the win again.
         if (ProfileManager.Instance.GetString("L2MG4") == "Wait")
         {
-            Win();
+            SkipMG.Instance.HideSkip(true);
+            reward.SetActive(true);
         }
         
     }
