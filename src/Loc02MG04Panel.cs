@@ -38,7 +38,7 @@ public class Loc02MG04Panel : MonoBehaviour
     /// </summary>
     void CheckSequence()
     {
-        if (sequence == combinations[currentCombinationIndex])
+        if (currentCombinationIndex < combinations.Length && sequence == combinations[currentCombinationIndex])
         {
             ResetButtons();
             currentCombinationIndex++;
