@@ -68,16 +68,18 @@ public class L1MG1Button : MonoBehaviour
                 image.overrideSprite = imageGreen;
                 gm01Manager.IncrementCount();
                 gameObject.GetComponent<Button>().interactable = false;
-                // Removing this component stops further polling, so the count is incremented at
-                // most once per tile.
+                // Disabling this component stops further polling at once (the removal waits for the
+                // frame's end, and FixedUpdate may run again before it), so the count is incremented
+                // at most once per tile.
+                enabled = false;
                 Destroy(gameObject.GetComponent<L1MG1Button>());
             }
         }
     }
 
     /// <summary>
-    /// Snaps near-90 and near-0 angles exactly, so that float drift does not break the equality
-    /// test against rightRotation.
+    /// Snaps near-90 and near-0 (or just under 360) angles exactly, so that float drift does not
+    /// break the equality test against rightRotation.
     /// </summary>
     void FixPosition()
     {
@@ -91,7 +93,7 @@ public class L1MG1Button : MonoBehaviour
 
         if (gameObject.transform.rotation.eulerAngles.z > -10)
         {
-            if (gameObject.transform.rotation.eulerAngles.z < 10)
+            if (gameObject.transform.rotation.eulerAngles.z < 10 || gameObject.transform.rotation.eulerAngles.z > 350)
             {
                 transform.eulerAngles = new Vector3(0, 0, 0);
             }

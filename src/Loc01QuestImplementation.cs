@@ -200,14 +200,14 @@ public class Loc01QuestImplementation : MonoBehaviour
 
 	public void UpdateQuestsStatus(string ID)
 	{
-		// Q115Check is not saved, so after a reload it starts at 0 even if one of Q102 or Q116 was
-		// already done before.
+		// Q115Check is not saved, so after a reload it starts at 0; the saved done flag of the other
+		// quest (this one's is saved after this call) counts as well.
 		if (ID == "Q102" || ID == "Q116")
 		{
 			// Q115 becomes available only after both Q102 and Q116 are done; each completion adds
 			// one, so the second one (count 2) unlocks it.
 			Q115Check++;
-			if (Q115Check > 1)
+			if (Q115Check > 1 || ProfileManager.Instance.loc01States.Q102Done || ProfileManager.Instance.loc01States.Q116Done)
 			{
 				Journal.Instance.SetQuestInvStatus("Q115");
 			}
@@ -477,8 +477,12 @@ public class Loc01QuestImplementation : MonoBehaviour
 			Debug.Log("Remove : " + item);
 			Inventory.Instance.RemoveItem(item);
 			SoundManager.Instance.PlayAudioFile("loc01_mg02_insert_cartridge");
-			// Saved as the string "open", so the minigame state is restored from the profile.
-			ProfileManager.Instance.loc01States.mg02Status = "open";
+			// Saved as the string "open", so the minigame state is restored from the profile; disks
+			// already solved keep "wait", so they are not played and counted again.
+			if (ProfileManager.Instance.loc01States.mg02Status != "wait")
+			{
+				ProfileManager.Instance.loc01States.mg02Status = "open";
+			}
 			L1MG2Manager.Instance.OpenMirror();
 			DoneQuest(questID);
 		}
