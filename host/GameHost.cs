@@ -67,7 +67,7 @@ namespace Host
             Add<CursorManager>();
             Add<LocalizationManager>();
             Add<XboxLiveManager>();
-            Add<GamepadCursor>(Add<GamepadManager>().transform);
+            Add<GamepadCursor>(Add<GamepadManager>().transform, typeof(SpriteRenderer));
             Add<CheatManager>();
             Add<BerrieManager>();
             Add<AppleHelpManager>();

@@ -102,6 +102,9 @@ public class GamepadCursor : MonoBehaviour
 	}
     void Update()
     {
+        MoveCursor();
+        DetectRaycastHit();
+        CheckMoveButtons();
     }
 
     public void SetCursorTarget(Transform target)

@@ -40,9 +40,17 @@ public class GamepadManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame with false, so the OS mouse stays unlocked and visible, gamepadExist
-        // stays false and the gamepad cursor object stays inactive.
-        EnableCursor(false);
+        // A connected controller locks and hides the OS mouse and shows the gamepad cursor, and
+        // only then are its buttons read; shift and the triggers are read either way.
+        EnableCursor(IsJoystickExist());
+        if (gamepadExist)
+        {
+            DetectingBackButton();
+            DetectingPauseButton();
+            DetectingShowHintMGButton();
+            DetectingLoc04MG04BugMovement();
+        }
+        DetectingShowInventoryHintButton();
     }
 
     private void DetectingLoc04MG04BugMovement()

@@ -58,6 +58,21 @@ public class C11HintsTests : GameTest
         Assert.False(HintMG.Instance != null && HintMG.Instance.gameObject.activeSelf);
     }
 
+    [Fact]
+    public void C11_Hints_AControllerYOpensTheMiniGameAndBClosesIt()
+    {
+        LocationScene.Enter("Loc02");
+        Input.SetJoystickNames("Controller (Xbox One For Windows)");
+        Engine.Frame();
+        Assert.True(GamepadManager.Instance.gamepadExist && GamepadCursor.Instance.gameObject.activeSelf && !Cursor.visible);
+        Input.PressKey(KeyCode.JoystickButton3);
+        Engine.Frame();
+        Assert.True(HintMG.Instance.gameObject.activeSelf);
+        Input.PressKey(KeyCode.JoystickButton1);
+        Engine.Frame();
+        Assert.False(HintMG.Instance.gameObject.activeSelf);
+    }
+
     /// <summary>Presses the arrows along a shortest way that brings the five marked fields under the berries.</summary>
     static void SolveHintMG()
     {

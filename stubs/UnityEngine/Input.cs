@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (headless): input, set by the host for the next frame. Keys and
 // mouse buttons have Down/Up edges computed at the start of each Engine.Frame and cleared at its
 // end; PressKey holds a key for exactly one frame (down then), and it is up in the frame after.
-// Axes read 0, no joystick is connected, and there are no touches unless the host sets some.
+// Axes read 0, and there are no joysticks or touches unless the host sets some.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -35,6 +35,7 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         static Touch[] touchesNow = new Touch[0];
+        static string[] joystickNames = new string[0];
 
         // What the host asked for the next frame.
         static readonly HashSet<KeyCode> hostHeld = new HashSet<KeyCode>();
@@ -56,7 +57,7 @@ namespace UnityEngine
 
         public static float GetAxis(string axisName) => 0f;
 
-        public static string[] GetJoystickNames() => new string[0];
+        public static string[] GetJoystickNames() => (string[])joystickNames.Clone();
 
         public static Touch[] touches => (Touch[])touchesNow.Clone();
 
@@ -83,6 +84,9 @@ namespace UnityEngine
 
         /// <summary>Holds or releases a mouse button (0 left, 1 right, 2 middle) from the next frame on.</summary>
         public static void SetMouseButton(int button, bool isDown) => HoldKey(KeyCode.Mouse0 + button, isDown);
+
+        /// <summary>The controllers GetJoystickNames reports from now on (none at first).</summary>
+        public static void SetJoystickNames(params string[] names) => joystickNames = names ?? new string[0];
 
         /// <summary>The touches Input.touches returns during the next frame only.</summary>
         public static void SetTouches(params Touch[] next) => pendingTouches = next ?? new Touch[0];
@@ -115,6 +119,7 @@ namespace UnityEngine
             hostHeld.Clear(); pressed.Clear();
             touchesNow = new Touch[0];
             pendingTouches = new Touch[0];
+            joystickNames = new string[0];
             mousePosition = Vector3.zero;
             simulateMouseWithTouches = true;
         }
