@@ -147,6 +147,10 @@ public class GamepadCursor : MonoBehaviour
                 {
                     cursorImage.sprite = searchCursor;
                 }
+                else
+                {
+                    cursorImage.sprite = mainCursor;
+                }
             }
             // Joystick button 0 acts as the click; the submit event goes first, then the custom
             // handlers.
@@ -157,6 +161,10 @@ public class GamepadCursor : MonoBehaviour
 
                 CheckCustomEvents(hit.collider.gameObject);
             }
+        }
+        else if (!itemTaken)
+        {
+            cursorImage.sprite = mainCursor;
         }
     }
 

@@ -36,4 +36,24 @@ public class C15CursorsTests : GameTest
         CursorManager.Instance.HideCursor(false);
         Assert.True(Cursor.visible);
     }
+
+    [Fact]
+    public void C15_Cursors_TheGamepadCursorShowsGearsOverASlotAndTheMainCursorElsewhere()
+    {
+        LocationScene.Enter("Loc02");
+        GameObject gear = LocationScene.Obj("Q201_Door", null, typeof(BoxCollider2D), typeof(CursorGearChanger));
+        GameObject plain = LocationScene.Obj("wall", null, typeof(BoxCollider2D));
+        gear.transform.position = new Vector3(5000, 5000, 0);
+        plain.transform.position = new Vector3(6000, 6000, 0);
+        Input.SetJoystickNames("Controller (Xbox One For Windows)");
+        GamepadCursor cursor = GamepadCursor.Instance;
+        SpriteRenderer image = cursor.GetComponent<SpriteRenderer>();
+        foreach ((Vector3 at, Sprite sprite) in new[] { (gear.transform.position, cursor.gearCursor), (plain.transform.position, cursor.mainCursor),
+            (gear.transform.position, cursor.gearCursor), (new Vector3(7000, 7000, 0), cursor.mainCursor) })
+        {
+            cursor.transform.position = at;
+            Engine.Frame();
+            Assert.Same(sprite, image.sprite);
+        }
+    }
 }
