@@ -4,8 +4,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// Item that can be dragged, or picked up by a click and then follows the cursor each physics step
-/// until released or reset.
+/// Item that can be dragged, or picked up by a click and then follows the cursor each frame until
+/// released or reset.
 /// </summary>
 public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerClickHandler
 {
@@ -52,9 +52,10 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
         draggable = status;
     }
 
-    void FixedUpdate()
+    void Update()
     {
-        // Runs every physics step, so the one-second grace counts down even while nothing is held.
+        // Runs every frame, so the mouse-up is seen exactly once; the one-second grace counts down
+        // even while nothing is held.
         BlockAfterGrab();
         if (holded)
         {
