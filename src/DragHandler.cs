@@ -13,7 +13,7 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     public bool returnAfterDrop = true;
     public bool draggable = true;
     private bool returnAllowed = true;
-    private float seconds = 1f;
+    private float seconds = 0f;
     /// <summary>
     /// Only one item can be dragged at a time; a non-null value blocks every other item from
     /// starting a drag or click-hold.
@@ -81,8 +81,8 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     }
 
     /// <summary>
-    /// Counts the grace time after a click-hold; seconds starts at 1 so the first tick ends it if
-    /// no hold began.
+    /// Counts the grace time after a click-hold; seconds starts at 0 and goes back to 0 when the
+    /// grace ends, so each grace lasts a full second.
     /// </summary>
     void BlockAfterGrab()
     {
