@@ -21,8 +21,11 @@ public class HintMG : MonoBehaviour {
 		}
 	}
 
-	private void Start () {
+	private void OnEnable () {
 		GameManager.Instance.SetMGStatus(true);
+	}
+
+	private void Start () {
 		// A child named "CloseTexture" with a Button is required; without it, Find returns null
 		// and this line throws.
 		closeButton = transform.Find ("CloseTexture").GetComponent<Button> ();
