@@ -41,23 +41,24 @@ public class HintMG : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The one-second delay lets the win sound play before the hint is created and the window
-	/// closes.
+	/// The one-second delay lets the win sound play before the window closes and the hint is
+	/// created.
 	/// </summary>
 	IEnumerator Wait () {
 		yield return new WaitForSeconds (1);
 		SoundManager.Instance.PlayAudioFile ("close_mg");
-		HintManager.Instance.CreateHint ();
 		DestroyMG ();
 	}
 
 	public void DestroyMG () {
 		HintManager.Instance.ActivateHintButton(true);
 		GameManager.Instance.SetMGStatus (false);
-		// The board is rebuilt only after a win, and status is cleared first so that a second
-		// close does not rebuild it again.
+		// The hint is created and the board rebuilt only after a win, also when the window is
+		// closed during the win's wait; status is cleared first so that a second close does not
+		// do it again.
 		if (status) {
 			status = false;
+			HintManager.Instance.CreateHint ();
 			HintMGFields.Instance.Create ();
 		}
 		HUD.Instance.ShowHintMg (false);

@@ -36,8 +36,9 @@ public class C11HintsTests : GameTest
         Assert.Empty(HintManager.Instance.createdHints);
         HintManager.Instance.hintButton.onClick.Invoke();
         SolveHintMG();
+        HintMG.Instance.transform.Find("CloseTexture").GetComponent<Button>().onClick.Invoke();   // closed within the win's second
         Engine.RunSeconds(1.1f);
-        Assert.Contains("hint_fail", SoundManager.Instance.effectsSource.played);
+        Assert.Single(SoundManager.Instance.effectsSource.played, "hint_fail");
     }
 
     [Fact]
