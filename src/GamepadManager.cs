@@ -402,8 +402,8 @@ public class GamepadManager : MonoBehaviour
 
     public void ShowAllGamepadElements(bool value)
     {
-        // Only finds active objects, so hidden elements are not shown again by this.
-        foreach(var element in FindObjectsOfType<GamepadElement>())
+        // Inactive objects are searched too, so elements that hid themselves are shown again.
+        foreach(var element in FindObjectsOfType<GamepadElement>(true))
         {
             element.gameObject.SetActive(value);
         }

@@ -47,4 +47,15 @@ public class C17HudTests : GameTest
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Chapter"));
         Assert.Equal("Loc02", ProfileManager.Instance.GetScene());
     }
+
+    [Fact]
+    public void C17_Hud_GamepadElementsThatHidAtStartShowAgain()
+    {
+        Engine.Frame();
+        GameObject icon = GameHost.Add<GamepadElement>().gameObject;
+        Engine.Frame();
+        Assert.False(icon.activeSelf);
+        GamepadManager.Instance.ShowAllGamepadElements(true);
+        Assert.True(icon.activeSelf);
+    }
 }

@@ -210,12 +210,12 @@ namespace UnityEngine
         internal static Object FindRegistered(string path) =>
             registered.TryGetValue(path, out Object o) && o ? o : null;
 
-        internal static List<T> FindObjects<T>() where T : Object
+        internal static List<T> FindObjects<T>(bool includeInactive = false) where T : Object
         {
             var list = new List<T>();
             foreach (GameObject go in live.ToArray())
             {
-                if (go.destroyed || !go.activeInHierarchy) continue;
+                if (go.destroyed || (!includeInactive && !go.activeInHierarchy)) continue;
                 if (go is T tg) list.Add(tg);
                 foreach (Component c in go.components)
                     if (!c.destroyed && c is T t) list.Add(t);

@@ -68,5 +68,8 @@ namespace UnityEngine
 
         /// <summary>Every object of type T on active objects in the scene, in creation order.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindObjects<T>().ToArray();
+
+        /// <summary>Every object of type T in the scene, on inactive objects too when includeInactive.</summary>
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => Engine.FindObjects<T>(includeInactive).ToArray();
     }
 }
