@@ -29,8 +29,7 @@ public class HUDButton : MonoBehaviour
     // Destroy GO of inventory button
     public void DestroyGO()
     {
-        // Destroys the Button component, not its GameObject.
-        Destroy(HUDbutton);
+        Destroy(HUDbutton.gameObject);
     }
 
     // Returns Game Object of inventory button

@@ -58,4 +58,15 @@ public class C17HudTests : GameTest
         GamepadManager.Instance.ShowAllGamepadElements(true);
         Assert.True(icon.activeSelf);
     }
+
+    [Fact]
+    public void C17_Hud_AnInventoryButtonGoesWithItsObject()
+    {
+        Engine.Frame();
+        HUDButton hudButton = GameHost.Add<HUDButton>();
+        GameObject button = hudButton.ReturnButton();
+        hudButton.DestroyGO();
+        Engine.Frame();
+        Assert.True(button == null);
+    }
 }
