@@ -294,8 +294,8 @@ public class GamepadCursor : MonoBehaviour
     {
         if (GamepadManager.Instance.gamepadExist)
         {
-            // If both sticks move in the same frame, the right stick's vector wins, yet both
-            // translations below use it.
+            // If both sticks move in the same frame, movement_vector keeps the right stick's vector
+            // for its slow step, and the left stick's step reads its own axes.
             if (Input.GetAxis(xboxLX) != 0 || Input.GetAxis(xboxLY) != 0)
             {
                 movement_vector = new Vector2(Input.GetAxis(xboxLX), Input.GetAxis(xboxLY));
@@ -309,7 +309,7 @@ public class GamepadCursor : MonoBehaviour
             if (Input.GetAxis(xboxLX) != 0 || Input.GetAxis(xboxLY) != 0)
             {
                 // No frame-time scaling, so cursor speed depends on frame rate.
-                transform.Translate(movement_vector * speed, Space.Self);
+                transform.Translate(new Vector3(Input.GetAxis(xboxLX), Input.GetAxis(xboxLY), 0) * speed, Space.Self);
             }
 
             if (Input.GetAxis(xboxRX) != 0 || Input.GetAxis(xboxRY) != 0)
