@@ -110,9 +110,9 @@ public class HintMGFields : MonoBehaviour
             bool check = false;
             while (!check)
             {
-                // The int overload of Random.Range excludes its upper bound, so the last berry
-                // child can never be picked here.
-                int randAnsw = Random.Range(0, berries.Count - 1);
+                // The int overload of Random.Range excludes its upper bound, so any berry child,
+                // the last one included, can be picked here.
+                int randAnsw = Random.Range(0, berries.Count);
                 if (berriesHolder.transform.GetChild(randAnsw).GetComponent<HintMGBerrie>().GetFieldType() != "active")
                 {
                     berriesHolder.transform.GetChild(randAnsw).GetComponent<HintMGBerrie>().SetActiveType();
