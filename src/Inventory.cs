@@ -51,8 +51,8 @@ public class Inventory : MonoBehaviour
         }
         // Cached so an achievement is unlocked only once per session even when the item is taken
         // again.
-        achievement12 = SaveManager.Instance.HasKey("aTutorial_12");
-        achievement20 = SaveManager.Instance.HasKey("aTutorial_20");
+        achievement12 = ProfileManager.Instance.HasKey("aTutorial_12");
+        achievement20 = ProfileManager.Instance.HasKey("aTutorial_20");
     }
 
     public List<InventoryItem> GetItemList()
