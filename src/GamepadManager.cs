@@ -326,17 +326,15 @@ public class GamepadManager : MonoBehaviour
             backTriggersPressed = false;
         }
 
-        if(Input.GetKeyDown(KeyCode.LeftShift) || Input.GetKeyDown(KeyCode.RightShift) || backTriggersPressed)
+        if(Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) || backTriggersPressed)
         {
             shiftPressed = true;
         }
 
         if (shiftPressed)
         {
-            // Shift key toggles hints off; with triggers, releasing them turns hints off. Since
-            // backTriggersPressed false also clears it, a keyboard shift press alone lasts one
-            // frame.
-            if (Input.GetKeyDown(KeyCode.LeftShift) || Input.GetKeyDown(KeyCode.RightShift) || !backTriggersPressed)
+            // Hints stay on while shift or a trigger is held; releasing them all turns hints off.
+            if (!Input.GetKey(KeyCode.LeftShift) && !Input.GetKey(KeyCode.RightShift) && !backTriggersPressed)
             {
                 shiftPressed = false;
                 // Errors while hiding hints are swallowed, e.g. when no inventory list exists.
