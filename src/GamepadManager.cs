@@ -40,9 +40,17 @@ public class GamepadManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame with false, so the OS mouse stays unlocked and visible, gamepadExist
-        // stays false and the gamepad cursor object stays inactive.
-        EnableCursor(false);
+        // A connected controller locks and hides the OS mouse and shows the gamepad cursor, and
+        // only then are its buttons read; shift and the triggers are read either way.
+        EnableCursor(IsJoystickExist());
+        if (gamepadExist)
+        {
+            DetectingBackButton();
+            DetectingPauseButton();
+            DetectingShowHintMGButton();
+            DetectingLoc04MG04BugMovement();
+        }
+        DetectingShowInventoryHintButton();
     }
 
     private void DetectingLoc04MG04BugMovement()
@@ -318,17 +326,15 @@ public class GamepadManager : MonoBehaviour
             backTriggersPressed = false;
         }
 
-        if(Input.GetKeyDown(KeyCode.LeftShift) || Input.GetKeyDown(KeyCode.RightShift) || backTriggersPressed)
+        if(Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) || backTriggersPressed)
         {
             shiftPressed = true;
         }
 
         if (shiftPressed)
         {
-            // Shift key toggles hints off; with triggers, releasing them turns hints off. Since
-            // backTriggersPressed false also clears it, a keyboard shift press alone lasts one
-            // frame.
-            if (Input.GetKeyDown(KeyCode.LeftShift) || Input.GetKeyDown(KeyCode.RightShift) || !backTriggersPressed)
+            // Hints stay on while shift or a trigger is held; releasing them all turns hints off.
+            if (!Input.GetKey(KeyCode.LeftShift) && !Input.GetKey(KeyCode.RightShift) && !backTriggersPressed)
             {
                 shiftPressed = false;
                 // Errors while hiding hints are swallowed, e.g. when no inventory list exists.
@@ -394,8 +400,8 @@ public class GamepadManager : MonoBehaviour
 
     public void ShowAllGamepadElements(bool value)
     {
-        // Only finds active objects, so hidden elements are not shown again by this.
-        foreach(var element in FindObjectsOfType<GamepadElement>())
+        // Inactive objects are searched too, so elements that hid themselves are shown again.
+        foreach(var element in FindObjectsOfType<GamepadElement>(true))
         {
             element.gameObject.SetActive(value);
         }

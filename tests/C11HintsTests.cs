@@ -36,8 +36,9 @@ public class C11HintsTests : GameTest
         Assert.Empty(HintManager.Instance.createdHints);
         HintManager.Instance.hintButton.onClick.Invoke();
         SolveHintMG();
+        HintMG.Instance.transform.Find("CloseTexture").GetComponent<Button>().onClick.Invoke();   // closed within the win's second
         Engine.RunSeconds(1.1f);
-        Assert.Contains("hint_fail", SoundManager.Instance.effectsSource.played);
+        Assert.Single(SoundManager.Instance.effectsSource.played, "hint_fail");
     }
 
     [Fact]
@@ -56,6 +57,21 @@ public class C11HintsTests : GameTest
         Assert.True(tutorial.wheelToNail.activeSelf && tutorial.nail.GetComponent<CollectableItem>().enabled);
         Assert.Contains("hint_explode", SoundManager.Instance.effectsSource.played);
         Assert.False(HintMG.Instance != null && HintMG.Instance.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void C11_Hints_AControllerYOpensTheMiniGameAndBClosesIt()
+    {
+        LocationScene.Enter("Loc02");
+        Input.SetJoystickNames("Controller (Xbox One For Windows)");
+        Engine.Frame();
+        Assert.True(GamepadManager.Instance.gamepadExist && GamepadCursor.Instance.gameObject.activeSelf && !Cursor.visible);
+        Input.PressKey(KeyCode.JoystickButton3);
+        Engine.Frame();
+        Assert.True(HintMG.Instance.gameObject.activeSelf);
+        Input.PressKey(KeyCode.JoystickButton1);
+        Engine.Frame();
+        Assert.False(HintMG.Instance.gameObject.activeSelf);
     }
 
     /// <summary>Presses the arrows along a shortest way that brings the five marked fields under the berries.</summary>

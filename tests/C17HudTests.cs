@@ -47,4 +47,26 @@ public class C17HudTests : GameTest
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "Chapter"));
         Assert.Equal("Loc02", ProfileManager.Instance.GetScene());
     }
+
+    [Fact]
+    public void C17_Hud_GamepadElementsThatHidAtStartShowAgain()
+    {
+        Engine.Frame();
+        GameObject icon = GameHost.Add<GamepadElement>().gameObject;
+        Engine.Frame();
+        Assert.False(icon.activeSelf);
+        GamepadManager.Instance.ShowAllGamepadElements(true);
+        Assert.True(icon.activeSelf);
+    }
+
+    [Fact]
+    public void C17_Hud_AnInventoryButtonGoesWithItsObject()
+    {
+        Engine.Frame();
+        HUDButton hudButton = GameHost.Add<HUDButton>();
+        GameObject button = hudButton.ReturnButton();
+        hudButton.DestroyGO();
+        Engine.Frame();
+        Assert.True(button == null);
+    }
 }
