@@ -147,6 +147,7 @@ public class Loc06MG01 : MonoBehaviour
         SoundManager.Instance.PlayAudioFile("loc06_mg01_win");
 
         GameManager.Instance.UpdateMGDoneCount();
+        BlockButtons();
 
         WinChanges();
 
@@ -163,6 +164,7 @@ public class Loc06MG01 : MonoBehaviour
         SoundManager.Instance.PlayAudioFile("loc06_mg01_win");
 
         GameManager.Instance.UpdateMGSkipCount();
+        BlockButtons();
 
         WinChanges();
 
@@ -182,6 +184,15 @@ public class Loc06MG01 : MonoBehaviour
         Loc06River.Instance.RenameSlot();
         Loc06River.Instance.ShowMGPointer(false);
         Loc06River.Instance.ShowPumpWater(true);
+    }
+
+    /// <summary>
+    /// Blocks the six pouring buttons, so moves in the two-second wait cannot win again.
+    /// </summary>
+    private void BlockButtons()
+    {
+        foreach (Button button in new[] { button1to2, button1to3, button2to1, button2to3, button3to1, button3to2 })
+            button.interactable = false;
     }
 
     IEnumerator Wait()

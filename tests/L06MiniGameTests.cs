@@ -42,6 +42,8 @@ public class L06MiniGameTests : GameTest
         Assert.True(States.mg01Done && Journal.Instance.GetQuestTakenStatusByID("Q611"));
         Assert.Equal("Q611_Pump", Loc06River.Instance.pump.name);
         Assert.True(Loc06River.Instance.pumpWater.activeSelf && !Loc06River.Instance.mgPointer.activeSelf);
+        LocationScene.Click(mg.button1to3.gameObject);   // blocked: 7 stay in the big jug, no second win
+        Assert.Equal(1, mg.slot1.childCount);
         ClosesCounted<Loc06MG01>(1);
     }
 
