@@ -40,6 +40,7 @@ public class Loc06MG04 : MonoBehaviour
         SkipMG.Instance.HideSkip(true);
 
         GameManager.Instance.UpdateMGDoneCount();
+        BlockButtons();
 
         SoundManager.Instance.PlayAudioFile("loc06_mg04_win");
 
@@ -52,12 +53,25 @@ public class Loc06MG04 : MonoBehaviour
     {
         SkipMG.Instance.HideSkip(true);
         GameManager.Instance.UpdateMGSkipCount();
+        BlockButtons();
 
         SoundManager.Instance.PlayAudioFile("loc06_mg04_win");
 
         Loc06MGManager.Instance.SetMGDoneStatus(4);
 
         StartCoroutine(Wait());
+    }
+
+    /// <summary>
+    /// Blocks the grid's buttons, so a click in the two-second wait cannot move the spider or win
+    /// again.
+    /// </summary>
+    private void BlockButtons()
+    {
+        for (int i = 0; i < Loc06MG04Grid.Instance.slots.Count; i++)
+        {
+            Loc06MG04Grid.Instance.slots[i].GetComponent<Button>().interactable = false;
+        }
     }
 
     IEnumerator Wait()

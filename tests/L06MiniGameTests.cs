@@ -93,6 +93,8 @@ public class L06MiniGameTests : GameTest
         Press(Slot(13));
         Assert.Equal("15", grid.spider.transform.parent.name);
         Assert.True(States.mg04Done);
+        LocationScene.Click(grid.slots[0]);   // blocked: the spider's slot stays free, no second win
+        Assert.False(grid.slots[0].GetComponent<Loc06MG04Button>().shown);
         ClosesCounted<Loc06MG04>(4);
     }
 
