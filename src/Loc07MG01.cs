@@ -102,6 +102,7 @@ public class Loc07MG01 : MonoBehaviour
         SkipMG.Instance.HideSkip(false);
         SoundManager.Instance.PlayAudioFile("loc07_mg01_win");
         GameManager.Instance.UpdateMGDoneCount();
+        BlockButtons();
         Loc07MGManager.Instance.SetMGDoneStatus(1);
         Loc07CandyVase.Instance.DestroyMGLoader();
         Loc07CandyVase.Instance.ShowMGPointer(false);
@@ -113,6 +114,7 @@ public class Loc07MG01 : MonoBehaviour
     {
         SkipMG.Instance.HideSkip(false);
         GameManager.Instance.UpdateMGSkipCount();
+        BlockButtons();
         SoundManager.Instance.PlayAudioFile("loc07_mg01_win");
         Loc07MGManager.Instance.SetMGDoneStatus(1);
         Loc07CandyVase.Instance.DestroyMGLoader();
@@ -120,6 +122,17 @@ public class Loc07MG01 : MonoBehaviour
         Loc07CandyVase.Instance.TakeCandy();
         StartCoroutine(Wait());
 
+    }
+
+    /// <summary>
+    /// Blocks the candy slots, so a click in the two-second wait cannot win again.
+    /// </summary>
+    private void BlockButtons()
+    {
+        for (int i = 0; i < candies.Count; i++)
+        {
+            candies[i].GetComponent<Button>().interactable = false;
+        }
     }
 
     IEnumerator Wait()

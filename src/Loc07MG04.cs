@@ -127,6 +127,7 @@ public class Loc07MG04 : MonoBehaviour
         SkipMG.Instance.HideSkip(true);
         SoundManager.Instance.PlayAudioFile("loc07_mg04_win");
         GameManager.Instance.UpdateMGDoneCount();
+        BlockButtons();
         // The achievement unlocks on skip as well as on a win.
         AchievementManager.Instance.UnlockAchievement("ACH_23");
         Loc07MGManager.Instance.SetMGDoneStatus(4);
@@ -140,6 +141,7 @@ public class Loc07MG04 : MonoBehaviour
     {
         SkipMG.Instance.HideSkip(true);
         GameManager.Instance.UpdateMGSkipCount();
+        BlockButtons();
         SoundManager.Instance.PlayAudioFile("loc07_mg04_win");
         AchievementManager.Instance.UnlockAchievement("ACH_23");
         Loc07MGManager.Instance.SetMGDoneStatus(4);
@@ -147,6 +149,17 @@ public class Loc07MG04 : MonoBehaviour
         Loc07IceCreamMachine.Instance.OpenCover(true);
         Journal.Instance.SetQuestInvStatus("Q720");
         StartCoroutine(Wait());
+    }
+
+    /// <summary>
+    /// Blocks the breaks, so clicks in the two-second wait cannot win again.
+    /// </summary>
+    private void BlockButtons()
+    {
+        for (int i = 0; i < breaks.Count; i++)
+        {
+            breaks[i].GetComponent<Button>().interactable = false;
+        }
     }
 
     IEnumerator Wait()

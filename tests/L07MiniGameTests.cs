@@ -53,6 +53,7 @@ public class L07MiniGameTests : GameTest
         Assert.Equal(1, empty.childCount);
         Assert.Equal("Empty", pink.GetComponent<Loc07MG01Button>().type);
         Assert.True(States.mg01Done && Inventory.Instance.GetInventoryItemByName("ci_7_candy").GetCollectedStatus());
+        LocationScene.Click(pink.gameObject);   // the emptied slot again: blocked, no second win
         AssertWonAndClosed<Loc07MG01>(1, 2f);
         Assert.True(L07Scene.objs["vaseLoader"] == null);
     }
@@ -144,6 +145,8 @@ public class L07MiniGameTests : GameTest
         Break(1).onClick.Invoke();
         foreach (int i in new[] { 0, 2, 3, 6 }) Break(i).onClick.Invoke();
         Assert.True(States.mg04Done);
+        LocationScene.Click(Break(0).gameObject);   // twice would bring the target back: blocked
+        LocationScene.Click(Break(0).gameObject);
         Assert.Contains("ACH_23", AchievementManager.Instance.achievements);
         Assert.True(Loc07IceCreamMachine.Instance.coverOpened.activeSelf && !L07Scene.objs["iceLoader"].activeSelf);
         Assert.Equal("active", Journal.Instance.GetQuestFromJournalByID("Q720").GetQuestInvStatus());
