@@ -67,13 +67,14 @@ public class Loc05Camera : MonoBehaviour
 			case 3:
 				SoundManager.Instance.ChangeBackgroundMusic("loc05_area_C_ambient");
 				target = target_AreaC;
-				// Restoring into C also raises the lift, so the scene matches the saved area.
+				// Restoring into C or D also raises the lift, so the scene matches the saved area.
 				Loc05Lift.Instance.MoveLift(true);
 				break;
 
 			case 4:
 				SoundManager.Instance.ChangeBackgroundMusic("loc05_area_D_ambient");
 				target = target_AreaD;
+				Loc05Lift.Instance.MoveLift(true);
 				break;
 			}
 

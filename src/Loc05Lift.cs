@@ -23,6 +23,8 @@ public class Loc05Lift : MonoBehaviour
 		{
 			Destroy(gameObject);
 		}
+		// Set before any Start: Loc05Camera's Start may already move the lift to the saved level.
+		anim = GetComponent<Animator> ();
 	}
 
 	// Use this for initialization

@@ -125,6 +125,9 @@ public class L05StoryTests : GameTest
         Assert.True(Loc05Jukebox.Instance.opened.activeSelf && Loc05Notes.Instance.notes.activeSelf && !Loc05TinyDancer.Instance.capsule.activeSelf);
         Assert.Equal(1f, Loc05EnergyContainers.Instance.blueFill.fillAmount);
         Assert.True(N("ci_worm") == null && N("Q505_Bandit") == null);
+        Loc05Camera.Instance.Swipe("left");
+        Loc05Lift.Instance.lift.GetComponent<Button>().onClick.Invoke();   // the restored lift is up: it goes down to B
+        Assert.Equal(2, ProfileManager.Instance.loc05States.CameraArea);
         Loc05AreaADoor.Instance.door.onClick.Invoke();
         Assert.Equal(2, ProfileManager.Instance.loc05States.CameraArea);
         Use("ci_heart", N("Q511_RobotGirl"));
