@@ -45,7 +45,7 @@ public class Loc05MG02 : MonoBehaviour
         // Sticks are tested in order, so if zones overlap the first match takes the ring.
         if (circle.transform.position.x < stick1.transform.position.x + checkStick && circle.transform.position.x > stick1.transform.position.x - checkStick && circle.transform.position.y < stick1.transform.position.y + checkStick && circle.transform.position.y > stick1.transform.position.y - checkStick)
         {
-            // Gamepad drops skip the size rule that OnDrop enforces for the mouse.
+            // PlaceWithGameObject keeps the size rule that OnDrop enforces for the mouse.
             stick1.PlaceWithGameObject(circle);
         }
         else if (circle.transform.position.x < stick2.transform.position.x + checkStick && circle.transform.position.x > stick2.transform.position.x - checkStick && circle.transform.position.y < stick2.transform.position.y + checkStick && circle.transform.position.y > stick2.transform.position.y - checkStick)

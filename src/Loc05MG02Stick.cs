@@ -41,6 +41,9 @@ public class Loc05MG02Stick : MonoBehaviour, IDropHandler
 
     public void PlaceWithGameObject(GameObject circle)
     {
+        // The same size rule as OnDrop: a smaller or equal top ring rejects the gamepad's ring.
+        if (this.transform.childCount > 0 && this.transform.GetChild(0).GetComponent<Loc05MG02Circle>().number <= circle.GetComponent<Loc05MG02Circle>().number)
+            return;
         string nameOfDragedPart = circle.name;
         Debug.Log("OnDrop: " + nameOfDragedPart);
         circle.transform.SetParent(this.transform);

@@ -52,6 +52,10 @@ public class L05MiniGameTests : GameTest
         }
         Move(0, 1);
         Move(0, 1);   // ring 2 may not go on ring 1
+        GameObject ring2 = sticks[0].transform.GetChild(0).gameObject;
+        ring2.GetComponent<Loc05MG02Circle>().Grab();
+        ring2.transform.position = sticks[1].transform.position;
+        Loc05MG02Circle.Release();   // nor by the gamepad
         Assert.Equal(1, sticks[1].transform.childCount);
         Move(1, 0);
         Hanoi(5, 0, 2, 1);

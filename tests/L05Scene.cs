@@ -80,6 +80,7 @@ public static class L05Scene
         var mg2 = Prefab<Loc05MG02>(2).GetComponent<Loc05MG02>();
         Loc05MG02Stick[] sticks = new Loc05MG02Stick[3];
         for (int i = 0; i < 3; i++) sticks[i] = LocationScene.Obj("Stick" + (i + 1), mg2.transform, typeof(Loc05MG02Stick)).GetComponent<Loc05MG02Stick>();
+        for (int i = 0; i < 3; i++) sticks[i].transform.localPosition = new Vector3(500 * i, 0, 0);   // apart, beyond the gamepad's drop zones
         (mg2.stick1, mg2.stick2, mg2.stick3) = (sticks[0], sticks[1], sticks[2]);
         for (int n = 1; n <= 5; n++)
             LocationScene.Obj("Ring" + n, sticks[0].transform, typeof(CanvasGroup), typeof(Loc05MG02Circle)).GetComponent<Loc05MG02Circle>().number = n;
