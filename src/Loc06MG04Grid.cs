@@ -41,8 +41,8 @@ public class Loc06MG04Grid : MonoBehaviour
         // Clears every flower first, so only the latest click's 3x3 block is shown.
         HideAll();
 
-        // The offsets assume rows of 8. Index 10 shows 1, 2, 3, 9, 10, 11, 17, 18 and 19. Only the
-        // list bounds are checked here.
+        // The offsets assume rows of 8. Index 10 shows 1, 2, 3, 9, 10, 11, 17, 18 and 19. Cells
+        // past the list's bounds or the row's edge are left out.
         List<int> index2 = new List<int>();
 
         index2.Add(index - 9);
@@ -57,7 +57,7 @@ public class Loc06MG04Grid : MonoBehaviour
 
         for (int i = 0; i < index2.Count; i++)
         {
-            if (index2[i] < slots.Count && index2[i] >= 0)
+            if (index2[i] < slots.Count && index2[i] >= 0 && Mathf.Abs(index2[i] % 8 - index % 8) <= 1)
             {
                 slots[index2[i]].GetComponent<Loc06MG04Button>().Show(true);
             }

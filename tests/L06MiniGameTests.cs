@@ -83,12 +83,12 @@ public class L06MiniGameTests : GameTest
         L06Scene.Enter();
         Loc06MG04Grid grid = Open<Loc06MG04>(4).GetComponentInChildren<Loc06MG04Grid>();
         Button Slot(int i) => grid.slots[i].GetComponent<Button>();
-        Press(Slot(15));   // lights 6-8 and 14-15: the spider's own slot stays free, it stays
+        Press(Slot(15));   // lights 6-7 and 14-15: the spider's own slot stays free, it stays
         Assert.Equal("0", grid.spider.transform.parent.name);
         Press(Slot(1));
         Assert.Equal("3", grid.spider.transform.parent.name);
         Assert.True(grid.slots[9].GetComponent<Loc06MG04Button>().shown && !grid.slots[14].GetComponent<Loc06MG04Button>().shown);
-        Press(Slot(4), Slot(7), Slot(10));
+        Press(Slot(4), Slot(7), Slot(9), Slot(12));
         Assert.False(States.mg04Done);
         Press(Slot(13));
         Assert.Equal("15", grid.spider.transform.parent.name);

@@ -266,5 +266,6 @@ namespace UnityEngine
     {
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
+        public static int Abs(int value) => Math.Abs(value);
     }
 }
