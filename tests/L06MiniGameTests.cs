@@ -42,6 +42,8 @@ public class L06MiniGameTests : GameTest
         Assert.True(States.mg01Done && Journal.Instance.GetQuestTakenStatusByID("Q611"));
         Assert.Equal("Q611_Pump", Loc06River.Instance.pump.name);
         Assert.True(Loc06River.Instance.pumpWater.activeSelf && !Loc06River.Instance.mgPointer.activeSelf);
+        LocationScene.Click(mg.button1to3.gameObject);   // blocked: 7 stay in the big jug, no second win
+        Assert.Equal(1, mg.slot1.childCount);
         ClosesCounted<Loc06MG01>(1);
     }
 
@@ -81,16 +83,18 @@ public class L06MiniGameTests : GameTest
         L06Scene.Enter();
         Loc06MG04Grid grid = Open<Loc06MG04>(4).GetComponentInChildren<Loc06MG04Grid>();
         Button Slot(int i) => grid.slots[i].GetComponent<Button>();
-        Press(Slot(15));   // lights 6-8 and 14-15: the spider's own slot stays free, it stays
+        Press(Slot(15));   // lights 6-7 and 14-15: the spider's own slot stays free, it stays
         Assert.Equal("0", grid.spider.transform.parent.name);
         Press(Slot(1));
         Assert.Equal("3", grid.spider.transform.parent.name);
         Assert.True(grid.slots[9].GetComponent<Loc06MG04Button>().shown && !grid.slots[14].GetComponent<Loc06MG04Button>().shown);
-        Press(Slot(4), Slot(7), Slot(10));
+        Press(Slot(4), Slot(7), Slot(9), Slot(12));
         Assert.False(States.mg04Done);
         Press(Slot(13));
         Assert.Equal("15", grid.spider.transform.parent.name);
         Assert.True(States.mg04Done);
+        LocationScene.Click(grid.slots[0]);   // blocked: the spider's slot stays free, no second win
+        Assert.False(grid.slots[0].GetComponent<Loc06MG04Button>().shown);
         ClosesCounted<Loc06MG04>(4);
     }
 
