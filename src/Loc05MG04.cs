@@ -114,9 +114,8 @@ public class Loc05MG04 : MonoBehaviour
 
             currentCombinationIndex++;
 
-            // Win fires when the index reaches Length - 1, so with seven entries the last one,
-            // "457816", is never played; six rounds win the game.
-            if (currentCombinationIndex == (combinations.Length - 1))
+            // Win fires once the index passes the last entry, so all seven rounds are played.
+            if (currentCombinationIndex == combinations.Length)
             {
                 // win
                 WinGame();

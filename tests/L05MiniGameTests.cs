@@ -88,7 +88,7 @@ public class L05MiniGameTests : GameTest
     }
 
     [Fact]
-    public void L05_MG4_LightSetsSixRoundsFillTheBlueContainer()
+    public void L05_MG4_LightSetsSevenRoundsFillTheBlueContainer()
     {
         var mg = Open<Loc05MG04>(4);
         L05Scene.Wire(mg.buttons.Select(b => b.GetComponent<Button>()).ToList(), mg.WriteCombination);
@@ -105,6 +105,7 @@ public class L05MiniGameTests : GameTest
         Press(6, 5, 4, 3);
         Press(7, 6, 5, 3, 2);
         Press(8, 7, 5, 4, 3);
+        Press(4, 5, 7, 8, 1, 6);
         var energy = Loc05EnergyContainers.Instance;
         Assert.True(ProfileManager.Instance.loc05States.mg04Done && energy.blueFill.fillAmount == 1f);
         Assert.True(Journal.Instance.GetQuestTakenStatusByID("Q512") && Journal.Instance.GetQuestTakenStatusByID("Q516"));

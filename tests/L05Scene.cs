@@ -100,7 +100,7 @@ public static class L05Scene
         {
             mg4.buttons.Add(LocationScene.Obj("Button" + i, mg4.transform, typeof(Button)));
             mg4.examples.Add(LocationScene.Obj("Example" + i, mg4.transform, typeof(Animator)));
-            if (i < 6) mg4.lights.Add(LocationScene.Obj("Light" + i, mg4.transform, typeof(Animator)));
+            if (i < 7) mg4.lights.Add(LocationScene.Obj("Light" + i, mg4.transform, typeof(Animator)));
         }
 
         var mg5 = Prefab<Loc05MG05>(5).GetComponent<Loc05MG05>();
