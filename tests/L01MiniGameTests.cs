@@ -35,16 +35,23 @@ public class L01MiniGameTests : GameTest
         Assert.Null(Object.FindObjectOfType<L1MG1Manager>());
     }
 
-    [Fact]
-    public void L01_MG2_KeyCardOpensTheMirrorThenEqualDisksShowTheCodeAndStaySolved()
+    /// <summary>The mirror's game opened with the switchboard done (MG1) and the key card in the scene.</summary>
+    static L1MG2Manager OpenMG2(out GameObject card)
     {
         L01Scene.RegisterMG2();
-        GameObject card = null;
-        L01Scene.Enter(() => card = LocationScene.Obj("ci_key_card", null, typeof(Image), typeof(CollectableItem)));
+        GameObject keyCard = null;
+        L01Scene.Enter(() => keyCard = LocationScene.Obj("ci_key_card", null, typeof(Image), typeof(CollectableItem)));
+        card = keyCard;
         Journal.Instance.SetQuestDoneByID("Q106");   // as the switchboard game (MG1) does
         Loc01MGManager.Instance.LoadMG(2);
         Engine.Frame();
-        L1MG2Manager mg = L1MG2Manager.Instance;
+        return L1MG2Manager.Instance;
+    }
+
+    [Fact]
+    public void L01_MG2_KeyCardOpensTheMirrorThenEqualDisksShowTheCodeAndStaySolved()
+    {
+        L1MG2Manager mg = OpenMG2(out GameObject card);
         GameObject skip = SkipMG.Instance.skipButton.gameObject;
         Engine.RunSeconds(61f, 0.5f);
         Assert.False(skip.activeSelf);   // no skip before the mirror opens
@@ -78,13 +85,7 @@ public class L01MiniGameTests : GameTest
     [Fact]
     public void L01_MG2_DisksSolvedBeforeTheKeyCardStaySolvedOnceItIsIn()
     {
-        L01Scene.RegisterMG2();
-        GameObject card = null;
-        L01Scene.Enter(() => card = LocationScene.Obj("ci_key_card", null, typeof(Image), typeof(CollectableItem)));
-        Journal.Instance.SetQuestDoneByID("Q106");   // as the switchboard game (MG1) does
-        Loc01MGManager.Instance.LoadMG(2);
-        Engine.Frame();
-        L1MG2Manager mg = L1MG2Manager.Instance;
+        L1MG2Manager mg = OpenMG2(out GameObject card);
         L1MG2ButtonController disks = mg.GetComponent<L1MG2ButtonController>();
         disks.RotateObject("Yellow");
         disks.RotateObject("Green");
