@@ -15,8 +15,7 @@ public static class StoryScenes
             ChapterSceneManager chapter = GameHost.Add<ChapterSceneManager>();
             foreach (string loc in new[] { "Loc02", "Loc03", "Loc04", "Loc05", "Loc06", "Loc07", "Final" })
             {
-                GameObject picture = new GameObject(loc);
-                picture.transform.SetParent(chapter.transform);
+                GameObject picture = LocationScene.Obj(loc, chapter.transform);
                 picture.SetActive(false);
                 chapter.chapterPics.Add(picture);
             }
