@@ -32,7 +32,7 @@ public class CursorManager : MonoBehaviour
         DontDestroyOnLoad(gameObject);
 
         CursorParser parser = new CursorParser();
-        cursors = parser.ParseCutscene();
+        cursors = parser.ParseCursors();
     }
 
     void Start()

@@ -3,13 +3,13 @@ using System.Xml;
 using UnityEngine;
 
 /// <summary>
-/// Reads Resources/Data/Cursors despite the method name. Repeated calls append to the same list.
+/// Reads Resources/Data/Cursors. Repeated calls append to the same list.
 /// </summary>
 public class CursorParser
 {
     private XmlDocument _xml;
     private List<CursorInfo> cursorInfo = new List<CursorInfo>();
-    public List<CursorInfo> ParseCutscene()
+    public List<CursorInfo> ParseCursors()
     {
         var textAsset = (TextAsset)Resources.Load("Data/Cursors");
         _xml = new XmlDocument();
