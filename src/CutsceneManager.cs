@@ -22,7 +22,7 @@ public class CutsceneManager : MonoBehaviour
     string loc = "Loc01";
     public List<Cutscene> cutscenes = new List<Cutscene>();
 
-    float minimumBackgroundMusicVolume = 0.04f;
+    float maximumBackgroundMusicVolume = 0.04f;
 
     /// <summary>
     /// Starts at 0 and is incremented before each lookup, so the first step shown is step 1.
@@ -118,10 +118,10 @@ public class CutsceneManager : MonoBehaviour
 	{
         // Background music is capped at 0.04: a user volume of 0.5 gives 0.04, a volume of 0.02
         // stays 0.02.
-        if(SoundManager.Instance.musicVolume < minimumBackgroundMusicVolume)
+        if(SoundManager.Instance.musicVolume < maximumBackgroundMusicVolume)
             audioSourceBackground.volume = SoundManager.Instance.musicVolume;
         else
-            audioSourceBackground.volume = minimumBackgroundMusicVolume;
+            audioSourceBackground.volume = maximumBackgroundMusicVolume;
         audioSourceSingle.volume = SoundManager.Instance.effectsSource.volume;
         SoundManager.Instance.musicSource.Stop();
         SoundManager.Instance.gameplaySource.Stop();
