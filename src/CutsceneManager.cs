@@ -236,8 +236,7 @@ public class CutsceneManager : MonoBehaviour
     {
         if (line != "")
         {
-            string lineAux = LocalizationManager.Instance.GetString(line);
-            text.text = lineAux;
+            text.text = LocalizationManager.Instance.GetString(line);
             if (playerLine)
                 text.color = Color.yellow;
             else
