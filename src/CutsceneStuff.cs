@@ -47,9 +47,9 @@ public class CutsceneStuff : MonoBehaviour
 
     public void ShowEyeFx()
     {
-        GameObject anim = Instantiate(Resources.Load("FX/EyeFX")) as GameObject;
+        GameObject eyeFx = Instantiate(Resources.Load("FX/EyeFX")) as GameObject;
         // With worldPositionStays false, the effect keeps its prefab-local transform under the
         // HUD.
-        anim.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
+        eyeFx.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
     }
 }
