@@ -59,10 +59,10 @@ public class Caterpillar : MonoBehaviour
 
     public void CheckWin()
     {
-        bool iq114 = ProfileManager.Instance.loc01States.Q114Done;
-        bool hk = ProfileManager.Instance.HasKey("ci_safe_key");
-        bool q110 = Journal.Instance.GetQuestTakenStatusByID("Q110");
-        if (done == false && iq114 && !hk && q110)
+        bool q114Done = ProfileManager.Instance.loc01States.Q114Done;
+        bool hasSafeKey = ProfileManager.Instance.HasKey("ci_safe_key");
+        bool q110Taken = Journal.Instance.GetQuestTakenStatusByID("Q110");
+        if (done == false && q114Done && !hasSafeKey && q110Taken)
         {
             ShowWinBubble();
         }
