@@ -32,11 +32,11 @@ public class CollectableItem : MonoBehaviour
     // Start is called before the first frame update
     void Start()
 	{
-        string[] cName = gameObject.name.Split(' ');
+        string[] nameParts = gameObject.name.Split(' ');
 
         // Item name is the object name up to the first space, so "key (1)" and "key (2)" share
         // "key".
-        itemName = cName[0];
+        itemName = nameParts[0];
 
 		image = gameObject.GetComponent<Image>();
         AddBoxCollider2D();
