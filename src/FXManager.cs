@@ -27,26 +27,26 @@ public class FXManager : MonoBehaviour
 
     public void CreateBlurIn()
     {
-        GameObject bip = Instantiate(Resources.Load("FX/BlurInPanel")) as GameObject;
+        GameObject blurInPanel = Instantiate(Resources.Load("FX/BlurInPanel")) as GameObject;
         // False keeps the prefab's UI layout relative to the HUD. If no object is tagged "HUD",
         // the .transform access throws.
-        bip.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
+        blurInPanel.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
 
         SoundManager.Instance.AudioIn(false);
     }
 
     public void CreateBlurOut()
     {
-        GameObject bop = Instantiate(Resources.Load("FX/BlurOutPanel")) as GameObject;
-        bop.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
+        GameObject blurOutPanel = Instantiate(Resources.Load("FX/BlurOutPanel")) as GameObject;
+        blurOutPanel.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
 
         SoundManager.Instance.AudioIn(true);
     }
 
     public void CreateFadeIn()
     {
-        GameObject bip = Instantiate(Resources.Load("FX/FadeFX")) as GameObject;
-        bip.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
+        GameObject fadePanel = Instantiate(Resources.Load("FX/FadeFX")) as GameObject;
+        fadePanel.transform.SetParent(GameObject.FindGameObjectWithTag("HUD").transform, false);
     }
 
     public void CreateBlurInWithDelay(int seconds)
