@@ -112,13 +112,13 @@ public class HintMGFields : MonoBehaviour
             {
                 // The int overload of Random.Range excludes its upper bound, so any berry child,
                 // the last one included, can be picked here.
-                int randAnsw = Random.Range(0, berries.Count);
-                if (berriesHolder.transform.GetChild(randAnsw).GetComponent<HintMGBerrie>().GetFieldType() != "active")
+                int randBerry = Random.Range(0, berries.Count);
+                if (berriesHolder.transform.GetChild(randBerry).GetComponent<HintMGBerrie>().GetFieldType() != "active")
                 {
-                    berriesHolder.transform.GetChild(randAnsw).GetComponent<HintMGBerrie>().SetActiveType();
+                    berriesHolder.transform.GetChild(randBerry).GetComponent<HintMGBerrie>().SetActiveType();
                     // Keeps the chosen berry child indices. CheckFields compares them against
                     // field sibling positions.
-                    numbersOfBerries.Add(randAnsw);
+                    numbersOfBerries.Add(randBerry);
 
                     check = true;
                 }
@@ -128,8 +128,8 @@ public class HintMGFields : MonoBehaviour
 
     public void CheckFields()
     {
-        int check = 0;
-        List<int> lst = new List<int>();
+        int matchCount = 0;
+        List<int> matchedBerries = new List<int>();
 
         // Counts each berry index whose field at that same sibling position is currently active.
         // The list is filled but never read.
@@ -139,15 +139,15 @@ public class HintMGFields : MonoBehaviour
             {
                 if (fieldsHolder.transform.GetChild(j).GetComponent<HintMGField>().GetFieldType() == "active" && numbersOfBerries[i] == j)
                 {
-                    lst.Add(numbersOfBerries[i]);
-                    check++;
+                    matchedBerries.Add(numbersOfBerries[i]);
+                    matchCount++;
                 }
             }
         }
 
         // Wins only when all five match. Because the berry indices are distinct, the count cannot
         // exceed searchBerries.
-        if (check == searchBerries)
+        if (matchCount == searchBerries)
         {
             hintMG.WinGame();
         }
@@ -160,18 +160,18 @@ public class HintMGFields : MonoBehaviour
     void MoveFieldsUpDown(int startField, string orientation)
     {
 
-        int[] nums = new int[3];
+        int[] columnIndices = new int[3];
         for (int i = 0; i < 3; i++)
         {
-            nums[i] = startField + 5 * i;
+            columnIndices[i] = startField + 5 * i;
         }
 
-        List<GameObject> fieldsStr = new List<GameObject>();
+        List<GameObject> columnFields = new List<GameObject>();
         for (int i = 0; i < 3; i++)
         {
-            GameObject field = fieldsHolder.transform.GetChild(nums[i]).gameObject;
+            GameObject field = fieldsHolder.transform.GetChild(columnIndices[i]).gameObject;
 
-            fieldsStr.Add(field);
+            columnFields.Add(field);
             field.GetComponent<Animator>().SetTrigger("Scale");
         }
 
@@ -179,19 +179,19 @@ public class HintMGFields : MonoBehaviour
         {
             // "Up" moves the top cell to the bottom slot and shifts the other two up by one row.
             // Any other orientation does the reverse.
-            fieldsStr[0].transform.SetSiblingIndex(nums[2]);
+            columnFields[0].transform.SetSiblingIndex(columnIndices[2]);
             for (int i = 1; i < 3; i++)
             {
-                fieldsStr[i].transform.SetSiblingIndex(nums[i - 1]);
+                columnFields[i].transform.SetSiblingIndex(columnIndices[i - 1]);
             }
         }
         else
         {
             for (int i = 0; i < 2; i++)
             {
-                fieldsStr[i].transform.SetSiblingIndex(nums[i + 1]);
+                columnFields[i].transform.SetSiblingIndex(columnIndices[i + 1]);
             }
-            fieldsStr[2].transform.SetSiblingIndex(nums[0]);
+            columnFields[2].transform.SetSiblingIndex(columnIndices[0]);
         }
     }
     public void ScaleRowFields(int start, int end)
