@@ -342,16 +342,16 @@ public class HintManager : MonoBehaviour
     /// </summary>
     void CreatePointerObject(Vector3 pos, Transform parent)
     {
-        GameObject pointerPrefab = Instantiate(Resources.Load("Prefabs/HintPointer")) as GameObject; //вылазит увелич
-        pointerPrefab.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, true);
+        GameObject pointer = Instantiate(Resources.Load("Prefabs/HintPointer")) as GameObject; //вылазит увелич
+        pointer.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, true);
 
         GameObject explosionFX = Instantiate(Resources.Load("FX/SmokeExplode")) as GameObject; //ФХ взрыв смокой
         explosionFX.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, true);
 
-        createdHints.Add(pointerPrefab);
+        createdHints.Add(pointer);
 
-        pointerPrefab.transform.position = pos;
-        pointerPrefab.transform.SetParent(parent);
+        pointer.transform.position = pos;
+        pointer.transform.SetParent(parent);
 
         explosionFX.transform.position = pos;
         explosionFX.transform.SetParent(parent);
