@@ -29,7 +29,7 @@ public class InventoryItemsParser
 						// NullReferenceException. totalAmount must parse as an int.
 						string id = node.Attributes["id"].Value;
 						string name = node.Attributes["name"].Value;
-						string prefabName = node.Attributes["translate"].Value;
+						string translate = node.Attributes["translate"].Value;
                         string hint = node.Attributes["hint"].Value;
 						int totalAmount = int.Parse(node.Attributes["totalAmount"].Value);
 						bool returnAfterDrop = false;
@@ -55,7 +55,7 @@ public class InventoryItemsParser
 
 						var item = new InventoryItem();
 						// The 0 passed here is a fixed starting value, not read from the XML.
-						item.CreateItem(id, name, prefabName, hint, totalAmount, returnAfterDrop, 0, collected, takenStatus, status, location, questId);
+						item.CreateItem(id, name, translate, hint, totalAmount, returnAfterDrop, 0, collected, takenStatus, status, location, questId);
 						inventoryItems.Add(item);
 					}
 				}
