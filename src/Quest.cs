@@ -22,10 +22,10 @@ public class Quest
     /// Arrays are stored by reference, not copied. Null item or slot arrays would make the count
     /// methods throw.
     /// </summary>
-    public void CreateQuest(string xmlId, string xmlItemName, string[] xmlSearchItems, string xmlLocation, bool xmlDoneStatus, bool xmlTakenStatus, string xmlInvStatus, bool xmlAutomatic, string xmlQuestPrev, string[] xmlSlots)
+    public void CreateQuest(string xmlId, string xmlQuestName, string[] xmlSearchItems, string xmlLocation, bool xmlDoneStatus, bool xmlTakenStatus, string xmlInvStatus, bool xmlAutomatic, string xmlQuestPrev, string[] xmlSlots)
     {
         id = xmlId;
-        questName = xmlItemName;
+        questName = xmlQuestName;
         questItems = xmlSearchItems;
         location = xmlLocation;
         doneStatus = xmlDoneStatus;
