@@ -238,8 +238,8 @@ public class OptionsPanel : MonoBehaviour {
 	public void ToControlsPanel () {
 		SoundManager.Instance.PlayAudioFile ("open_about_panel");
 
-		GameObject aboutPanel = Instantiate (Resources.Load ("UI/GamepadControlsPanel")) as GameObject;
-		aboutPanel.transform.SetParent (this.transform.parent, false);
+		GameObject controlsPanel = Instantiate (Resources.Load ("UI/GamepadControlsPanel")) as GameObject;
+		controlsPanel.transform.SetParent (this.transform.parent, false);
 	}
 
 	public void ToGame() {
