@@ -22,7 +22,7 @@ public class MainMenuBerrie : MonoBehaviour
 
     private void CreateStarFx()
     {
-        GameObject FX = (GameObject)Instantiate(Resources.Load("FX/AfterTakeParticle (Main Menu)")) as GameObject;
+        GameObject FX = Instantiate(Resources.Load("FX/AfterTakeParticle (Main Menu)")) as GameObject;
         // The effect is placed at the berry's world position.
         FX.transform.localPosition = transform.position;
     }

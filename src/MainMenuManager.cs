@@ -165,7 +165,7 @@ public class MainMenuManager : MonoBehaviour
     {
         // Each call creates a new panel from Resources under the UI camera. Callers check
         // OptionsPanel.Instance before calling.
-        GameObject go = (GameObject)Instantiate(Resources.Load("UI/OptionsPanel")) as GameObject;
+        GameObject go = Instantiate(Resources.Load("UI/OptionsPanel")) as GameObject;
         go.transform.SetParent(cameraUI.transform, false);
         // Scale is reset after parenting so the panel keeps its authored size.
         go.transform.localScale = Vector3.one;
@@ -174,7 +174,7 @@ public class MainMenuManager : MonoBehaviour
     public void ShowAboutPanel()
     {
         SoundManager.Instance.PlayAudioFile("open_about_panel");
-        GameObject go = (GameObject)Instantiate(Resources.Load("UI/AboutPanel")) as GameObject;
+        GameObject go = Instantiate(Resources.Load("UI/AboutPanel")) as GameObject;
         go.transform.SetParent(cameraUI.transform, false);
     }
 
