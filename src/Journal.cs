@@ -96,14 +96,14 @@ public class Journal : MonoBehaviour
     {
         Debug.Log("Journal: Try to take new quest");
         bool wasTaken = false;
-        Quest queuQuest = allQuestsList.Find(x => x.GetQuestName() == questName);
-        if(!queuQuest.GetQuestDoneStatus())
+        Quest quest = allQuestsList.Find(x => x.GetQuestName() == questName);
+        if(!quest.GetQuestDoneStatus())
         {
-            if(!queuQuest.GetQuestTakenStatus())
+            if(!quest.GetQuestTakenStatus())
             {
-                if(CheckAllPreviousQuest(queuQuest.GetPreviousQuest()))
+                if(CheckAllPreviousQuest(quest.GetPreviousQuest()))
                 {
-                    AddNewQuest(queuQuest);
+                    AddNewQuest(quest);
                     wasTaken = true;
                 }
                 else
