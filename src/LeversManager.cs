@@ -18,7 +18,7 @@ public class LeversManager : MonoBehaviour
     /// <summary>
     /// Records lever presses in order as digits: red is 1, yellow 2, green 3.
     /// </summary>
-    string sum;
+    string sequence;
 
     void Awake()
     {
@@ -116,15 +116,15 @@ public class LeversManager : MonoBehaviour
     public void CheckSequence(int number)
     {
         // The first press appends to a null string, which concatenates as empty, so red gives "1".
-        sum = sum + number;
-        Debug.Log(sum);
+        sequence = sequence + number;
+        Debug.Log(sequence);
         // Only "123" solves it; any other three-press order resets. Each lever becomes
         // non-clickable once pressed, so no digit repeats.
-        if(sum == "123")
+        if(sequence == "123")
         {
             Journal.Instance.ActionQuest("Q113", "mg_lamps", "");
         }
-        else if(sum == "132" || sum == "213" || sum == "321" || sum == "312" || sum == "231")
+        else if(sequence == "132" || sequence == "213" || sequence == "321" || sequence == "312" || sequence == "231")
         {
             ResetAllLevers();
         }
@@ -141,7 +141,7 @@ public class LeversManager : MonoBehaviour
         leverRed.GetComponent<Button>().interactable = true;
         leverYellow.GetComponent<Button>().interactable = true;
         leverGreen.GetComponent<Button>().interactable = true;
-        sum = "";
+        sequence = "";
         lampRed.SetActive(false);
         lampYellow.SetActive(false);
         lampGreen.SetActive(false);
