@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Two-page side list of item windows: the first page holds up to itemsCounter windows, the
+/// Two-page side list of item windows: the first page holds up to pageCapacity windows, the
 /// overflow moves to the second page.
 /// </summary>
 public class InventoryListManager : MonoBehaviour
@@ -27,7 +27,7 @@ public class InventoryListManager : MonoBehaviour
     /// <summary>
     /// Page capacity; six normally, five after MoveLeftForMobile.
     /// </summary>
-    int itemsCounter = 6;
+    int pageCapacity = 6;
 
     public List<GameObject> collectedItems = new List<GameObject>();
 
@@ -56,7 +56,7 @@ public class InventoryListManager : MonoBehaviour
 
     void MoveLeftForMobile()
     {
-        itemsCounter = 5;
+        pageCapacity = 5;
         transform.localPosition = new Vector3(transform.localPosition.x - 30, transform.localPosition.y, transform.localPosition.z);
         invList.GetComponent<GridLayoutGroup>().spacing = new Vector2(0f, 80f);
         invList2.GetComponent<GridLayoutGroup>().spacing = new Vector2(0f, 80f);
@@ -99,7 +99,7 @@ public class InventoryListManager : MonoBehaviour
         listObject.transform.SetParent(invList.transform, false);
         listObject.transform.SetSiblingIndex(0);
         // Loops until the first page fits, moving one window per CheckList call.
-        while (invList.transform.childCount > itemsCounter)
+        while (invList.transform.childCount > pageCapacity)
         {
             CheckList();
         }
@@ -107,10 +107,10 @@ public class InventoryListManager : MonoBehaviour
 
     void CheckList()
     {
-        if (invList.transform.childCount > itemsCounter)
+        if (invList.transform.childCount > pageCapacity)
         {
             // The child just past capacity is moved, e.g. capacity 6 moves child index 6.
-            invList.transform.GetChild(itemsCounter).SetParent(invList2.transform, false);
+            invList.transform.GetChild(pageCapacity).SetParent(invList2.transform, false);
             ShowButtons(true);
         }
     }
@@ -143,7 +143,7 @@ public class InventoryListManager : MonoBehaviour
             removedWindow.GetComponent<InventoryWindow>().DestroyQuest();
             // After a removal, the first window of the second page fills the gap; paging buttons
             // hide when the second page empties.
-            if (invList.transform.childCount < itemsCounter + 1 && invList2.transform.childCount > 0)
+            if (invList.transform.childCount < pageCapacity + 1 && invList2.transform.childCount > 0)
             {
                 invList2.transform.GetChild(0).SetParent(invList.transform);
                 if (invList2.transform.childCount < 1)
