@@ -20,24 +20,24 @@ public class MainMenuBerries : MonoBehaviour
         }
     }
 
-    private int berriesIndex;
-    private int berriesIndexMax = 3;
+    private int berriesToShow;
+    private int berriesToShowMax = 3;
 
     public List<GameObject> berries = new List<GameObject>();
 
     private void Start()
     {
         // Three berries are shown at start.
-        berriesIndex = 3;
+        berriesToShow = 3;
         ShowBerries();
     }
 
     public void CheckBerries()
     {
-        // Counts one taken berry; at berriesIndexMax the same count is shown again.
-        berriesIndex += 1;
+        // Counts one taken berry; at berriesToShowMax the same count is shown again.
+        berriesToShow += 1;
 
-        if(berriesIndex == berriesIndexMax)
+        if(berriesToShow == berriesToShowMax)
         {
             ShowBerries();
         }
@@ -49,13 +49,13 @@ public class MainMenuBerries : MonoBehaviour
 
         // Only inactive berries count toward the total, so the list must hold at least that many
         // berries.
-        while (berriesIndex > 0)
+        while (berriesToShow > 0)
         {
             int randBerrieIndex = rnd.Next(berries.Count);
 
             if (berries[randBerrieIndex].activeSelf == false)
             {
-                berriesIndex -= 1;
+                berriesToShow -= 1;
                 berries[randBerrieIndex].SetActive(true);
             }
         }
