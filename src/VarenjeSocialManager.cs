@@ -31,11 +31,11 @@ public class VarenjeSocialManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Reporting 100 percent progress completes the achievement. load only logs the result.
+    /// Reporting 100 percent progress completes the achievement. OnProgressReported only logs the result.
     /// </summary>
     public void UnlockAchievement(string achievementID)
     {
-        Social.ReportProgress(achievementID, 100.0, load);
+        Social.ReportProgress(achievementID, 100.0, OnProgressReported);
     }
 
     /// <summary>
@@ -94,7 +94,7 @@ public class VarenjeSocialManager : MonoBehaviour
     /// <summary>
     /// Callback for ReportProgress. It logs only and never retries.
     /// </summary>
-    void load(bool result)
+    void OnProgressReported(bool result)
     {
         if (result)
         {
