@@ -1,4 +1,4 @@
-// The start (JOBS.md C01): boots the game on the engine stand-in as Unity would, waits for the main
+// The start: boots the game on the engine stand-in as Unity would, waits for the main
 // menu, picks an empty save slot as a player would, runs until the new game's first location and quits.
 using System;
 using System.IO;
