@@ -90,7 +90,7 @@ public static class LocationScene
         GameHost.Fill(Obj("InventoryListManager", canvas, typeof(Animator), typeof(InventoryListManager)).GetComponent<InventoryListManager>()).prefabWindow = WindowPrefab();
         GameHost.Fill(Obj("HintManager", canvas, typeof(HintManager)).GetComponent<HintManager>());
         foreach (Type type in new[] { typeof(LocContentManager), typeof(AreaBlocks), typeof(SwipeManager), game.GetType(loc + "Manager"), game.GetType(loc + "QuestImplementation"), game.GetType(loc + "HiddenPanelsManager"), game.GetType(loc + "MGManager"), typeof(SkipMG) })
-            GameHost.Fill((Component)Obj(type.Name, null, type).GetComponent(type));
+            GameHost.Fill(Obj(type.Name, null, type).GetComponent(type));
         Engine.CreatePrefab("FX/StarWayParticles", "StarWayParticles").AddComponent<ItemFlyer>();
     }
 
