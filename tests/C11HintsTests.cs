@@ -114,11 +114,11 @@ public class C11HintsTests : GameTest
         void Move(int field, int index) { order.Remove(field); order.Insert(index, field); }
         int row = (num - 1) * 5;
         int[] column = { num - 1, num + 4, num + 9 };
-        int[] f = column.Select(i => order[i]).ToArray();
+        int[] columnFields = column.Select(i => order[i]).ToArray();
         if (side == "Left") Move(order[row], row + 4);
         else if (side == "Right") Move(order[row + 4], row);
-        else if (side == "Up") { Move(f[0], column[2]); Move(f[1], column[0]); Move(f[2], column[1]); }
-        else { Move(f[0], column[1]); Move(f[1], column[2]); Move(f[2], column[0]); }
+        else if (side == "Up") { Move(columnFields[0], column[2]); Move(columnFields[1], column[0]); Move(columnFields[2], column[1]); }
+        else { Move(columnFields[0], column[1]); Move(columnFields[1], column[2]); Move(columnFields[2], column[0]); }
         return order.ToArray();
     }
 }
