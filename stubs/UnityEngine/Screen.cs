@@ -5,7 +5,7 @@ namespace UnityEngine
 {
     public static class Screen
     {
-        static bool current = true;
+        static bool currentFullScreen = true;
         static (int width, int height, bool fullScreen)? pending;
 
         public static int width { get; private set; } = 1920;
@@ -13,7 +13,7 @@ namespace UnityEngine
 
         public static bool fullScreen
         {
-            get => current;
+            get => currentFullScreen;
             set => pending = (pending?.width ?? width, pending?.height ?? height, value);
         }
 
@@ -25,7 +25,7 @@ namespace UnityEngine
         /// <summary>Applies what the frame asked for.</summary>
         internal static void EndFrame()
         {
-            if (pending is (int w, int h, bool f)) (width, height, current) = (w, h, f);
+            if (pending is (int w, int h, bool f)) (width, height, currentFullScreen) = (w, h, f);
             pending = null;
         }
 
@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             width = 1920;
             height = 1080;
-            current = true;
+            currentFullScreen = true;
             pending = null;
         }
     }
