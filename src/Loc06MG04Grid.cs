@@ -43,23 +43,23 @@ public class Loc06MG04Grid : MonoBehaviour
 
         // The offsets assume rows of 8. Index 10 shows 1, 2, 3, 9, 10, 11, 17, 18 and 19. Cells
         // past the list's bounds or the row's edge are left out.
-        List<int> index2 = new List<int>();
+        List<int> block = new List<int>();
 
-        index2.Add(index - 9);
-        index2.Add(index - 8);
-        index2.Add(index - 7);
-        index2.Add(index - 1);
-        index2.Add(index);
-        index2.Add(index + 1);
-        index2.Add(index + 7);
-        index2.Add(index + 8);
-        index2.Add(index + 9);
+        block.Add(index - 9);
+        block.Add(index - 8);
+        block.Add(index - 7);
+        block.Add(index - 1);
+        block.Add(index);
+        block.Add(index + 1);
+        block.Add(index + 7);
+        block.Add(index + 8);
+        block.Add(index + 9);
 
-        for (int i = 0; i < index2.Count; i++)
+        for (int i = 0; i < block.Count; i++)
         {
-            if (index2[i] < slots.Count && index2[i] >= 0 && Mathf.Abs(index2[i] % 8 - index % 8) <= 1)
+            if (block[i] < slots.Count && block[i] >= 0 && Mathf.Abs(block[i] % 8 - index % 8) <= 1)
             {
-                slots[index2[i]].GetComponent<Loc06MG04Button>().Show(true);
+                slots[block[i]].GetComponent<Loc06MG04Button>().Show(true);
             }
         }
 
@@ -93,10 +93,10 @@ public class Loc06MG04Grid : MonoBehaviour
     /// Scans forward from the spider's own slot, and that slot counts too. Returns null when every
     /// slot from there on is shown, and the spider then stays put.
     /// </summary>
-    private GameObject GetFreeSlot(int last)
+    private GameObject GetFreeSlot(int spiderIndex)
     {
         // The spider only ever moves toward higher indices, never back.
-        for (int i = last; i < slots.Count; i++)
+        for (int i = spiderIndex; i < slots.Count; i++)
         {
             if (slots[i].GetComponent<Loc06MG04Button>().shown == false)
             {
