@@ -57,11 +57,11 @@ public class Loc07MG03 : MonoBehaviour
     }
 
     /// <summary>
-    /// number indexes breaks. index is the bar number, 1–4.
+    /// group indexes breaks. bar is the bar number, 1–4.
     /// </summary>
-    public void HideBreak(int number, int index)
+    public void HideBreak(int group, int bar)
     {
-        breaks[number].HideBreak(index.ToString());
+        breaks[group].HideBreak(bar.ToString());
     }
 
     public void WinGame()
