@@ -126,7 +126,7 @@ public class Loc07MG03Breaks : MonoBehaviour
     /// </summary>
     public void HideBreak(string index)
     {
-        anim.SetBool("Show" + index.ToString(), !anim.GetBool("Show" + index.ToString()));
+        anim.SetBool("Show" + index, !anim.GetBool("Show" + index));
     }
 
     public bool CheckBools()
