@@ -59,17 +59,17 @@ public class Loc07MG04 : MonoBehaviour
     /// </summary>
     public void Check()
     {
-        int check = 0;
+        int matches = 0;
 
         for (int i = 0; i < breaks.Count; i++)
         {
             if (breaks[i].GetMovedStatus() == moveStatus[i])
             {
-                check += 1;
+                matches += 1;
             }
         }
 
-        if (check == breaks.Count)
+        if (matches == breaks.Count)
         {
             WinGame();
         }
