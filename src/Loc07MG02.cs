@@ -52,37 +52,37 @@ public class Loc07MG02 : MonoBehaviour
     /// Expects "&lt;column&gt; Next" or "&lt;column&gt; Prev". Any other string moves nothing, but
     /// Check still runs.
     /// </summary>
-    public void PressButton(string index)
+    public void PressButton(string buttonName)
     {
-        if (index == "1 Next")
+        if (buttonName == "1 Next")
         {
             colomn1.Next();
         }
-        else if (index == "1 Prev")
+        else if (buttonName == "1 Prev")
         {
             colomn1.Previous();
         }
-        else if (index == "2 Next")
+        else if (buttonName == "2 Next")
         {
             colomn2.Next();
         }
-        else if (index == "2 Prev")
+        else if (buttonName == "2 Prev")
         {
             colomn2.Previous();
         }
-        else if (index == "3 Next")
+        else if (buttonName == "3 Next")
         {
             colomn3.Next();
         }
-        else if (index == "3 Prev")
+        else if (buttonName == "3 Prev")
         {
             colomn3.Previous();
         }
-        else if (index == "4 Next")
+        else if (buttonName == "4 Next")
         {
             colomn4.Next();
         }
-        else if (index == "4 Prev")
+        else if (buttonName == "4 Prev")
         {
             colomn4.Previous();
         }
