@@ -59,16 +59,16 @@ public class Loc03MG03IconPanel : MonoBehaviour
     /// </summary>
     private bool CheckRow(int start, int end)
     {
-        int index = 0;
+        int matchCount = 0;
         for(int i = start; i < end; i++)
         {
             if(transform.GetChild(i).GetComponent<Loc03MG03Button>().type == transform.GetChild(i + 1).GetComponent<Loc03MG03Button>().type)
             {
-                index++;
+                matchCount++;
             }
         }
         
-        if(index == 4)
+        if(matchCount == 4)
         {
             return true;
         }
