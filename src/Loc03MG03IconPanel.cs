@@ -160,12 +160,12 @@ public class Loc03MG03IconPanel : MonoBehaviour
     /// </summary>
     private void ReplaceTwoIcons(Loc03MG03Button icon1, Loc03MG03Button icon2, int index1, int index2)
     {
-        Transform temp1 = icon1.transform.parent;
-        Transform temp2 = icon2.transform.parent;
+        Transform parent1 = icon1.transform.parent;
+        Transform parent2 = icon2.transform.parent;
 
         // replace parents
-        icon1.transform.SetParent(temp2);
-        icon2.transform.SetParent(temp1);  
+        icon1.transform.SetParent(parent2);
+        icon2.transform.SetParent(parent1);  
 
         // move to right cell
         icon1.transform.localPosition = new Vector3(0, 0, 0);
