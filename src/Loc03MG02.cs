@@ -48,10 +48,10 @@ public class Loc03MG02 : MonoBehaviour
             if (puzzle.name == slots[i].name)
             {
                
-                Vector3 tempSlot = slots[i].transform.position;
-                if (puzzle.transform.position.x < tempSlot.x +10f && puzzle.transform.position.x > tempSlot.x-10f)
+                Vector3 slotPosition = slots[i].transform.position;
+                if (puzzle.transform.position.x < slotPosition.x +10f && puzzle.transform.position.x > slotPosition.x-10f)
                 {
-                    if (puzzle.transform.position.y < tempSlot.y + 10f && puzzle.transform.position.y > tempSlot.y -10f)
+                    if (puzzle.transform.position.y < slotPosition.y + 10f && puzzle.transform.position.y > slotPosition.y -10f)
                     {
                         SoundManager.Instance.PlayAudioFile("loc03_mg02_place");
                         IncreaseMoveCounter();
