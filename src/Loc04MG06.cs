@@ -108,8 +108,7 @@ public class Loc04MG06 : MonoBehaviour
     {
         // Each column's digit is its active GameObject's name, so the code is the four names
         // joined in column order.
-        string currentNumber = colomn1.GetCurrentNumber() + colomn2.GetCurrentNumber() + colomn3.GetCurrentNumber() + colomn4.GetCurrentNumber();
-        this.currentNumber = currentNumber;
+        currentNumber = colomn1.GetCurrentNumber() + colomn2.GetCurrentNumber() + colomn3.GetCurrentNumber() + colomn4.GetCurrentNumber();
         if (currentNumber == "7389")
         {
             WinGame();
