@@ -54,7 +54,7 @@ public class Loc04MG01 : MonoBehaviour
 
     public void Press(string circle)
     {
-        // Presses are ignored until WaitDestroy re-enables input, so a second ring cannot rotate
+        // Presses are ignored until WaitThenRenumber re-enables input, so a second ring cannot rotate
         // while the first is still mid-animation.
         if (interactable)
         {
@@ -69,7 +69,7 @@ public class Loc04MG01 : MonoBehaviour
                     circles[i].GetComponent<Loc04MG01Circle>().Rotate();
                 }
             }
-            StartCoroutine(WaitDestroy(circle));
+            StartCoroutine(WaitThenRenumber(circle));
         }
     }
 
@@ -77,7 +77,7 @@ public class Loc04MG01 : MonoBehaviour
     /// The 0.2 second wait lets the rotate animation move the icons before they are detached and
     /// renumbered.
     /// </summary>
-    IEnumerator WaitDestroy(string circle)
+    IEnumerator WaitThenRenumber(string circle)
     {
         yield return new WaitForSeconds(0.2f);
         interactable = true;
