@@ -98,83 +98,83 @@ public class Loc04MG01 : MonoBehaviour
     private void Check()
     {
         checkCode = "";
-        List<string> words = new List<string>();
+        List<string> slotColors = new List<string>();
         for (int i = 0; i < 16; i++)
         {
-            words.Add("");
+            slotColors.Add("");
         }
 
         for (int i = 0; i < icons.Count; i++)
         {
             if (icons[i].number == 1)
             {
-                words[0] = icons[i].color;
+                slotColors[0] = icons[i].color;
             }
             if (icons[i].number == 2)
             {
-                words[1] = icons[i].color;
+                slotColors[1] = icons[i].color;
             }
             if (icons[i].number == 3)
             {
-                words[2] = icons[i].color;
+                slotColors[2] = icons[i].color;
             }
             if (icons[i].number == 4)
             {
-                words[3] = icons[i].color;
+                slotColors[3] = icons[i].color;
             }
             if (icons[i].number == 5)
             {
-                words[4] = icons[i].color;
+                slotColors[4] = icons[i].color;
             }
             if (icons[i].number == 6)
             {
-                words[5] = icons[i].color;
+                slotColors[5] = icons[i].color;
             }
             if (icons[i].number == 7)
             {
-                words[6] = icons[i].color;
+                slotColors[6] = icons[i].color;
             }
             if (icons[i].number == 8)
             {
-                words[7] = icons[i].color;
+                slotColors[7] = icons[i].color;
             }
             if (icons[i].number == 9)
             {
-                words[8] = icons[i].color;
+                slotColors[8] = icons[i].color;
             }
             if (icons[i].number == 10)
             {
-                words[9] = icons[i].color;
+                slotColors[9] = icons[i].color;
             }
             if (icons[i].number == 11)
             {
-                words[10] = icons[i].color;
+                slotColors[10] = icons[i].color;
             }
             if (icons[i].number == 12)
             {
-                words[11] = icons[i].color;
+                slotColors[11] = icons[i].color;
             }
             if (icons[i].number == 13)
             {
-                words[12] = icons[i].color;
+                slotColors[12] = icons[i].color;
             }
             if (icons[i].number == 14)
             {
-                words[13] = icons[i].color;
+                slotColors[13] = icons[i].color;
             }
             if (icons[i].number == 15)
             {
-                words[14] = icons[i].color;
+                slotColors[14] = icons[i].color;
             }
             if (icons[i].number == 16)
             {
-                words[15] = icons[i].color;
+                slotColors[15] = icons[i].color;
             }
         }
 
-        for (int i = 0; i < words.Count; i++)
+        for (int i = 0; i < slotColors.Count; i++)
         {
-            checkCode += words[i];
+            checkCode += slotColors[i];
         }
 
         if (code == checkCode)
