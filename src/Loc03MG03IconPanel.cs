@@ -59,16 +59,16 @@ public class Loc03MG03IconPanel : MonoBehaviour
     /// </summary>
     private bool CheckRow(int start, int end)
     {
-        int index = 0;
+        int matchCount = 0;
         for(int i = start; i < end; i++)
         {
             if(transform.GetChild(i).GetComponent<Loc03MG03Button>().type == transform.GetChild(i + 1).GetComponent<Loc03MG03Button>().type)
             {
-                index++;
+                matchCount++;
             }
         }
         
-        if(index == 4)
+        if(matchCount == 4)
         {
             return true;
         }
@@ -160,12 +160,12 @@ public class Loc03MG03IconPanel : MonoBehaviour
     /// </summary>
     private void ReplaceTwoIcons(Loc03MG03Button icon1, Loc03MG03Button icon2, int index1, int index2)
     {
-        Transform temp1 = icon1.transform.parent;
-        Transform temp2 = icon2.transform.parent;
+        Transform parent1 = icon1.transform.parent;
+        Transform parent2 = icon2.transform.parent;
 
         // replace parents
-        icon1.transform.SetParent(temp2);
-        icon2.transform.SetParent(temp1);  
+        icon1.transform.SetParent(parent2);
+        icon2.transform.SetParent(parent1);  
 
         // move to right cell
         icon1.transform.localPosition = new Vector3(0, 0, 0);
