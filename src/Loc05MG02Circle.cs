@@ -79,8 +79,7 @@ public class Loc05MG02Circle : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         if (dragEnabled == true)
         {
             Vector3 pos = mainCamera.ScreenToWorldPoint(Input.mousePosition);
-            Vector3 p2 = new Vector3(pos.x, pos.y, 30);
-            this.transform.position = p2;
+            this.transform.position = new Vector3(pos.x, pos.y, 30);
         }
     }
     public void OnEndDrag(PointerEventData eventData)
