@@ -103,7 +103,7 @@ public class Loc05MGManager : MonoBehaviour
 
         // The prefab must exist at Resources path "MiniGames/Loc05/MG" plus the index, e.g.
         // "MiniGames/Loc05/MG4".
-        activeMG = (GameObject)Instantiate(Resources.Load("MiniGames/Loc05/MG" + index) as GameObject);
+        activeMG = Instantiate(Resources.Load("MiniGames/Loc05/MG" + index) as GameObject);
         // Parented with worldPositionStays true, then position and scale are overwritten so the
         // panel sits at z = -50 at 70% size.
         activeMG.transform.SetParent(Loc05HiddenPanelsManager.Instance.transform, true);
