@@ -90,7 +90,7 @@ public class Loc05MG04 : MonoBehaviour
 
         char[] chars = combinations[currentCombinationIndex].ToCharArray();
 
-        int nonClickedCounter = 0;
+        int clickedCounter = 0;
 
         for (int i = 0; i < chars.Length; i++)
         {
@@ -99,11 +99,11 @@ public class Loc05MG04 : MonoBehaviour
              if (!buttons[int.Parse(chars[i].ToString())].GetComponent<Button>().interactable)
              {
                 Debug.Log(int.Parse(chars[i].ToString()));
-                 nonClickedCounter++;
+                 clickedCounter++;
              }
         }
 
-        if (nonClickedCounter == chars.Length)
+        if (clickedCounter == chars.Length)
         {
             isCorrect = true;
         }
