@@ -94,8 +94,8 @@ public class Loc05MG04 : MonoBehaviour
 
         for (int i = 0; i < chars.Length; i++)
         {
-             // A repeated digit such as the two 6s in "9632"... no repeat there, but a digit that
-             // appears twice would be counted twice here while needing only one press.
+             // A digit that appears twice in a round would be counted twice here while needing
+             // only one press.
              if (!buttons[int.Parse(chars[i].ToString())].GetComponent<Button>().interactable)
              {
                 Debug.Log(int.Parse(chars[i].ToString()));
