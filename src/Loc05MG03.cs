@@ -135,10 +135,10 @@ public class Loc05MG03 : MonoBehaviour
         // Note buttons stay locked while the sequence is shown and unlock when the notes hide.
         Loc05MG03ButtonPanel.Instance.LockButtons(true);
         counterTime = counterTimeMax;
-        char[] array = combinations[currentCombinationIndex].ToCharArray();
-        for (int i = 0; i < array.Length; i++)
+        char[] chars = combinations[currentCombinationIndex].ToCharArray();
+        for (int i = 0; i < chars.Length; i++)
         {
-            ShowNote(int.Parse(array[i].ToString()));
+            ShowNote(int.Parse(chars[i].ToString()));
         }
         StartCoroutine(WaitThenHideHotes((int)counterTimeMax));
     }
