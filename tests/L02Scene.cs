@@ -23,7 +23,7 @@ public static class L02Scene
         LocationScene.Enter("Loc02", Props);
     }
 
-    /// <summary>Only what mini-game 5 and the skip button need (C13/C14): the managers, the skip button and MG5.</summary>
+    /// <summary>Only what mini-game 5 and the skip button need: the managers, the skip button and MG5.</summary>
     public static void EnterForMG5()
     {
         MG5();
