@@ -84,17 +84,17 @@ public class Loc01Closet : MonoBehaviour
     {
         ShowBubble(false);
         
-        Color CloseBtn;
+        Color lightColor;
         
-        CloseBtn = doorLight.GetComponent<Image>().color;
+        lightColor = doorLight.GetComponent<Image>().color;
 
         if(status){            
-        CloseBtn.a = 255;
-        doorLight.GetComponent<Image>().color = CloseBtn;
+        lightColor.a = 255;
+        doorLight.GetComponent<Image>().color = lightColor;
         }
         else{
-        CloseBtn.a = 1f;
-        doorLight.GetComponent<Image>().color = CloseBtn;
+        lightColor.a = 1f;
+        doorLight.GetComponent<Image>().color = lightColor;
         }
     }
 
