@@ -10,7 +10,7 @@ public class L1MG1Button : MonoBehaviour
     public L1MG1Manager gm01Manager;
 
     private Button button;
-    private bool check = false;
+    private bool aligned = false;
     private float rightRotation;
 
     public string buttonType;
@@ -104,11 +104,11 @@ public class L1MG1Button : MonoBehaviour
     {
 
         SoundManager.Instance.PlayAudioFile("loc01_mg01_click");
-        // Type 1 tiles toggle back and forth between two angles. The check flag records which way
+        // Type 1 tiles toggle back and forth between two angles. The aligned flag records which way
         // to turn next.
         if (buttonType == "buttonType1")
         {
-            if (!check)
+            if (!aligned)
             {
                 transform.Rotate(0, 0, 90);
             }
@@ -133,12 +133,12 @@ public class L1MG1Button : MonoBehaviour
                 SoundManager.Instance.PlayAudioFile("loc01_mg01_connect");
             }
 
-            check = true;
+            aligned = true;
 
         }
-        else if (check)
+        else if (aligned)
         {
-            check = false;
+            aligned = false;
         }
 
 

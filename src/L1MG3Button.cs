@@ -11,12 +11,12 @@ public class L1MG3Button : MonoBehaviour
 
     public L1MG3Manager mg03Manager;
 
-    bool check;
+    bool aligned;
 
     // Use this for initialization
     void Start()
     {
-        check = false;
+        aligned = false;
         rightRotation = gameObject.transform.rotation.eulerAngles.z;
         // Random.Range(1, 4) gives 1 to 3, so the piece starts 60, 120 or 180 degrees away from
         // its solved angle.
@@ -43,17 +43,17 @@ public class L1MG3Button : MonoBehaviour
         }
 
 
-        // The check flag keeps the manager's count to one entry per piece, taken off again when
+        // The aligned flag keeps the manager's count to one entry per piece, taken off again when
         // the piece leaves alignment. A degree of slack absorbs float drift in the angle read back.
         if (System.Math.Abs(rightRotation - gameObject.transform.rotation.eulerAngles.z) < 1)
         {
-            check = true;
+            aligned = true;
             mg03Manager.IncrementCount();
         }
-        else if (check)
+        else if (aligned)
         {
             mg03Manager.DecrementCount();
-            check = false;
+            aligned = false;
         }
     }
 }
