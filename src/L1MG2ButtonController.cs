@@ -22,20 +22,20 @@ public class L1MG2ButtonController : MonoBehaviour
         diskRed.transform.Rotate(0, 0, -90);
         diskYellow.transform.Rotate(0, 0, -45);
 
-        foreach (var disk in redDiskNumbers)
+        foreach (var number in redDiskNumbers)
         {
             // Number labels are reset to world angle zero so that they stay upright whatever the
             // disk rotation.
-            disk.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
+            number.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
         }
 
-        foreach (var disk in greenDiskNumbers)
+        foreach (var number in greenDiskNumbers)
         {
-            disk.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
+            number.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
         }
-        foreach (var disk in yellowDiskNumbers)
+        foreach (var number in yellowDiskNumbers)
         {
-            disk.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
+            number.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
         }
     }
 
