@@ -43,8 +43,7 @@ public class L1MG4Manager : MonoBehaviour
         if (countRightPositions == 6 && !win)
         {
             SoundManager.Instance.PlayAudioFile("loc01_mg04_done");
-            var Sprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/green");
-            redButton.overrideSprite = Sprite;
+            redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/green");
             redButton.GetComponent<Button>().interactable = false;
             win = true;
             SkipMG.Instance.HideSkip(true);
@@ -52,8 +51,7 @@ public class L1MG4Manager : MonoBehaviour
         }
         else
         {
-            var Sprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/red");
-            redButton.overrideSprite = Sprite;
+            redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/red");
         }
     }
 
@@ -75,13 +73,11 @@ public class L1MG4Manager : MonoBehaviour
         // down from 7.
         if (countRightPositions == 6)
         {
-            var Sprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/green");
-            redButton.overrideSprite = Sprite;
+            redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/green");
         }
         else
         {
-            var Sprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/red");
-            redButton.overrideSprite = Sprite;
+            redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG04/red");
         }
     }
 

@@ -59,8 +59,7 @@ public class L1MG5Manager : MonoBehaviour
             // Checked on every digit, so the pad solves itself without pressing the check button.
             if (codeText.text == "6 1 9 2")
             {
-                Sprite sprGreen = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/green");
-                redButton.overrideSprite = sprGreen;
+                redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/green");
                 redButton.GetComponent<Button>().interactable = false;
                 // Once win is set, EnterCode ignores all further input.
                 win = true;
@@ -69,8 +68,7 @@ public class L1MG5Manager : MonoBehaviour
             }
             else
             {
-                Sprite sprRed = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/red");
-                redButton.overrideSprite = sprRed;
+                redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/red");
             }
         }
     }
@@ -104,14 +102,12 @@ public class L1MG5Manager : MonoBehaviour
         {
             Win();
 
-            Sprite sprGreen = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/green");
-            redButton.overrideSprite = sprGreen;
+            redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/green");
             SoundManager.Instance.PlayAudioFile("loc01_mg05_digits_right");
         }
         else
         {
-            Sprite sprRed = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/red");
-            redButton.overrideSprite = sprRed;
+            redButton.overrideSprite = Resources.Load<Sprite>("MiniGames/Objects/Loc01/MG05/red");
             SoundManager.Instance.PlayAudioFile("loc01_mg05_digits_wrong");
 
             codeText.gameObject.SetActive(false);
