@@ -29,9 +29,8 @@ public class Loc02HouseDoor : MonoBehaviour
     {
         if(ProfileManager.Instance.loc02States.Q205Done==true)
         {
-            Button btn = doorClosed.GetComponent<Button>();
             // Quest handling is cleared so the door click only opens the minigame.
-            btn.onClick.RemoveAllListeners();
+            doorClosed.GetComponent<Button>().onClick.RemoveAllListeners();
             Destroy(doorClosed.GetComponent<QuestGiver>());
             
             if(ProfileManager.Instance.loc02States.mg01Done==true)
