@@ -42,8 +42,7 @@ public class L1MG1Button : MonoBehaviour
             image.overrideSprite = imageRed;
 
             // Random.Range(1, 3) yields 1 or 2, giving an offset of -90 or -180 degrees.
-            int randRot = -90 * Random.Range(1, 3);
-            transform.Rotate(0, 0, randRot);
+            transform.Rotate(0, 0, -90 * Random.Range(1, 3));
         }
         button.onClick.AddListener(() => RotateObject());
     }

@@ -20,8 +20,7 @@ public class L1MG3Button : MonoBehaviour
         rightRotation = gameObject.transform.rotation.eulerAngles.z;
         // Random.Range(1, 4) gives 1 to 3, so the piece starts 60, 120 or 180 degrees away from
         // its solved angle.
-        int randRot = -60 * Random.Range(1, 4);
-        transform.Rotate(0, 0, randRot);
+        transform.Rotate(0, 0, -60 * Random.Range(1, 4));
     }
 
     void OnMouseDown()

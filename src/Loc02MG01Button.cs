@@ -29,8 +29,7 @@ public class Loc02MG01Button : MonoBehaviour
     {
         // Random.Range with ints excludes the upper bound, so this is 1 or 2 quarter turns, never
         // already solved.
-        int randomNum = Random.Range(1, 3);
-        transform.Rotate(0, 0, 90 * randomNum);
+        transform.Rotate(0, 0, 90 * Random.Range(1, 3));
         currentRotation = (int)gameObject.transform.rotation.eulerAngles.z;
     }
 
