@@ -46,8 +46,7 @@ public class Loc02MG04 : MonoBehaviour
         else
         {
             lamps.ActivateNextLamp();
-            int nextComb = combNumber + 1;
-            circles.SetTrigger("Combination " + nextComb);
+            circles.SetTrigger("Combination " + (combNumber + 1));
         }
     }
 
