@@ -77,14 +77,14 @@ public class Loc02MG05ColorPanel : MonoBehaviour
     /// </summary>
     string GetSequence()
     {
-        string number = "";
+        string sequence = "";
 
         for (int i = 0; i < colors.Count; i++)
         {
-            number += colors[i].GetComponent<Loc02MG05Color>().GetCurrentColorNumber();
+            sequence += colors[i].GetComponent<Loc02MG05Color>().GetCurrentColorNumber();
         }
 
-        return number;
+        return sequence;
     }
 
 }
